@@ -1,0 +1,251 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using Assistant;
+using Model.DB.HisCfg;
+
+namespace Dal.Base.HisCfg
+{
+    public abstract class DalDataFormType : HisCfgBase
+    {
+        #region  Functions
+
+        public DalDataFormType() : base() { }
+
+        /// <summary>
+        /// 指定数据库
+        /// </summary>
+        /// <param name="eSqlConnType">连接类型</param>
+        public DalDataFormType(ESqlConnType eSqlConnType)
+            : base(eSqlConnType)
+        { }
+
+        /// <summary>
+        /// 生成实例
+        /// </summary>
+        /// <returns></returns>
+        public static Dal.HisCfg.DalDataFormType Instance()
+        {
+            return new Dal.HisCfg.DalDataFormType();
+        }
+
+        #endregion Functions
+
+
+        #region Virtual Function
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns>自增列</returns>
+        public virtual int Add(string sqlConn, ModDataFormType model)
+        {
+            const string strSql = @"insert into DataFormType ([LanguageId],[TypeId],[DataFormName])values(@LanguageId,@TypeId,@DataFormName);select SCOPE_IDENTITY() as InsertId";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@DataFormName", OleDbType.VarChar, 100)};
+
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.DataFormName;
+
+            object obj = base.ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, parameters);
+            if (obj == null)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
+        }
+
+        /// <summary>
+        /// 插入(没有返回自增列)
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns>是否成功</returns>
+        public virtual bool AddNoReturn(string sqlConn, ModDataFormType model)
+        {
+            const string strSql = @"insert into DataFormType ([LanguageId],[TypeId],[DataFormName])values(@LanguageId,@TypeId,@DataFormName)";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@DataFormName", OleDbType.VarChar, 100)};
+
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.DataFormName;
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns></returns>
+        public virtual bool Update(string sqlConn, ModDataFormType model)
+        {
+            const string strSql = @"update DataFormType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[DataFormName] = @DataFormName  where [Id]=@Id";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@Id", OleDbType.Integer, 4),
+				new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+				new OleDbParameter("@DataFormName", OleDbType.VarChar, 100)};
+
+            parameters[0].Value = model.Id;
+            parameters[1].Value = model.LanguageId;
+            parameters[2].Value = model.TypeId;
+            parameters[3].Value = model.DataFormName;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 更新位段
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="fieldName">位段名字</param>
+        /// <param name="setValue">设置值</param>
+        /// <param name="id">主键</param>
+        /// <returns></returns>
+        public bool UpdateBitField(string sqlConn, string fieldName, bool setValue, int id)
+        {
+            string safeField = "[" + (fieldName ?? "").Trim('[', ']').Replace("]", "]]") + "]";
+            string strSql = string.Format(@"update DataFormType set {0} = @SetValue where [Id]=@Id", safeField);
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@SetValue", OleDbType.Integer, 1),
+				new OleDbParameter("@Id", OleDbType.Integer, 4)};
+
+            parameters[0].Value = setValue;
+            parameters[1].Value = id;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public virtual bool Delete(string sqlConn, int id)
+        {
+            const string strSql = @"delete from DataFormType where [Id]=@Id";
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@Id", OleDbType.Integer)
+			};
+
+            parameters[0].Value = id;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据(实例)
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="id">主键</param>
+        /// <returns></returns>
+        public virtual ModDataFormType GetModel(string sqlConn, int id)
+        {
+            string strSql = "select * from DataFormType where [Id]=@Id";
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@Id", OleDbType.Integer)
+			};
+            parameters[0].Value = id;
+
+            using (OleDbDataReader dr = base.ExecuteReader(sqlConn, strSql, parameters))
+            {
+                ModDataFormType model = null;
+                if (dr.Read())
+                {
+                    model = new ModDataFormType();
+                    if (dr["Id"] != DBNull.Value)
+                        model.Id = int.Parse(dr["Id"].ToString());
+                    if (dr["LanguageId"] != DBNull.Value)
+                        model.LanguageId = short.Parse(dr["LanguageId"].ToString());
+                    if (dr["TypeId"] != DBNull.Value)
+                        model.TypeId = short.Parse(dr["TypeId"].ToString());
+                    model.DataFormName = dr["DataFormName"].ToString();
+                }
+                dr.Close();
+                return model;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据(表格)
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="top">读取条数(零表示不限制)</param>
+        /// <param name="col">列字段(如果为空则表示全部字段)</param>
+        /// <param name="where">where条件(不包括"where"本身,为空表示没有条件)</param>
+        /// <param name="orderby">order by 排序(不包括"order by"本身,为空表示没有排序)</param>
+        /// <returns>数据表</returns>
+        public DataTable GetSelectList(string sqlConn, int top, string col, string where, string orderby)
+        {
+            string topStr = "";
+            string whereStr = "";
+            string orderbyStr = "";
+
+            if (top < 0)
+            {
+                top = 0;
+            }
+            if (top > 0)
+            {
+                topStr = " top " + top.ToString();
+            }
+            if (string.IsNullOrEmpty(col))
+            {
+                col = "*";
+            }
+            if (!string.IsNullOrEmpty(where))
+            {
+                whereStr = " where " + where;
+            }
+            if (!string.IsNullOrEmpty(orderby))
+            {
+                orderbyStr = " order by " + orderby;
+            }
+
+            string sqlStr = string.Format(@"select {3} {0} from DataFormType {1} {2}",
+                                                            col, whereStr, orderbyStr, topStr);
+            DataTable dt = base.ExecuteDataset(sqlConn, sqlStr).Tables[0];
+            return dt;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using Assistant;
+using Model.DB.HisCfg;
+
+namespace Dal.Base.HisCfg
+{
+    public abstract class DalLanguage : HisCfgBase
+    {
+        #region  Functions
+
+        public DalLanguage() : base() { }
+
+        /// <summary>
+        /// 指定数据库
+        /// </summary>
+        /// <param name="eSqlConnType">连接类型</param>
+        public DalLanguage(ESqlConnType eSqlConnType)
+            : base(eSqlConnType)
+        { }
+
+        /// <summary>
+        /// 生成实例
+        /// </summary>
+        /// <returns></returns>
+        public static Dal.HisCfg.DalLanguage Instance()
+        {
+            return new Dal.HisCfg.DalLanguage();
+        }
+
+        #endregion Functions
+
+
+        #region Virtual Function
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns>自增列</returns>
+        public virtual int Add(string sqlConn, ModLanguage model)
+        {
+            const string strSql = @"insert into Language ([Language],[IsUsed])values(@Language,@IsUsed);select SCOPE_IDENTITY() as InsertId";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@Language", OleDbType.VarChar, 50),
+				new OleDbParameter("@IsUsed", OleDbType.SmallInt, 2)};
+
+            parameters[0].Value = model.Language;
+            parameters[1].Value = model.IsUsed;
+
+            object obj = base.ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, parameters);
+            if (obj == null)
+            {
+                return 0;
+            }
+            return int.Parse(obj.ToString());
+        }
+
+        /// <summary>
+        /// 插入(没有返回自增列)
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns>是否成功</returns>
+        public virtual bool AddNoReturn(string sqlConn, ModLanguage model)
+        {
+            const string strSql = @"insert into Language ([Language],[IsUsed])values(@Language,@IsUsed)";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@Language", OleDbType.VarChar, 50),
+				new OleDbParameter("@IsUsed", OleDbType.SmallInt, 2)};
+
+            parameters[0].Value = model.Language;
+            parameters[1].Value = model.IsUsed;
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="sqlConn">连接串</param>
+        /// <returns></returns>
+        public virtual bool Update(string sqlConn, ModLanguage model)
+        {
+            const string strSql = @"update Language set [Language] = @Language ,[IsUsed] = @IsUsed  where [Id]=@Id";
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@Id", OleDbType.Integer, 4),
+				new OleDbParameter("@Language", OleDbType.VarChar, 50),
+				new OleDbParameter("@IsUsed", OleDbType.SmallInt, 2)};
+
+            parameters[0].Value = model.Id;
+            parameters[1].Value = model.Language;
+            parameters[2].Value = model.IsUsed;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 更新位段
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="fieldName">位段名字</param>
+        /// <param name="setValue">设置值</param>
+        /// <param name="id">主键</param>
+        /// <returns></returns>
+        public bool UpdateBitField(string sqlConn, string fieldName, bool setValue, int id)
+        {
+            string safeField = "[" + (fieldName ?? "").Trim('[', ']').Replace("]", "]]") + "]";
+            string strSql = string.Format(@"update Language set {0} = @SetValue where [Id]=@Id", safeField);
+            OleDbParameter[] parameters = {
+				new OleDbParameter("@SetValue", OleDbType.Integer, 1),
+				new OleDbParameter("@Id", OleDbType.Integer, 4)};
+
+            parameters[0].Value = setValue;
+            parameters[1].Value = id;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public virtual bool Delete(string sqlConn, int id)
+        {
+            const string strSql = @"delete from Language where [Id]=@Id";
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@Id", OleDbType.Integer)
+			};
+
+            parameters[0].Value = id;
+
+            if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据(实例)
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="id">主键</param>
+        /// <returns></returns>
+        public virtual ModLanguage GetModel(string sqlConn, int id)
+        {
+            string strSql = "select * from Language where [Id]=@Id";
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@Id", OleDbType.Integer)
+			};
+            parameters[0].Value = id;
+
+            using (OleDbDataReader dr = base.ExecuteReader(sqlConn, strSql, parameters))
+            {
+                ModLanguage model = null;
+                if (dr.Read())
+                {
+                    model = new ModLanguage();
+                    if (dr["Id"] != DBNull.Value)
+                        model.Id = int.Parse(dr["Id"].ToString());
+                    model.Language = dr["Language"].ToString();
+                    if (dr["IsUsed"] != DBNull.Value)
+                        model.IsUsed = short.Parse(dr["IsUsed"].ToString());
+                }
+                dr.Close();
+                return model;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据(表格)
+        /// </summary>
+        /// <param name="sqlConn">连接串</param>
+        /// <param name="top">读取条数(零表示不限制)</param>
+        /// <param name="col">列字段(如果为空则表示全部字段)</param>
+        /// <param name="where">where条件(不包括"where"本身,为空表示没有条件)</param>
+        /// <param name="orderby">order by 排序(不包括"order by"本身,为空表示没有排序)</param>
+        /// <returns>数据表</returns>
+        public DataTable GetSelectList(string sqlConn, int top, string col, string where, string orderby)
+        {
+            string topStr = "";
+            string whereStr = "";
+            string orderbyStr = "";
+
+            if (top < 0)
+            {
+                top = 0;
+            }
+            if (top > 0)
+            {
+                topStr = " top " + top.ToString();
+            }
+            if (string.IsNullOrEmpty(col))
+            {
+                col = "*";
+            }
+            if (!string.IsNullOrEmpty(where))
+            {
+                whereStr = " where " + where;
+            }
+            if (!string.IsNullOrEmpty(orderby))
+            {
+                orderbyStr = " order by " + orderby;
+            }
+
+            string sqlStr = string.Format(@"select {3} {0} from Language {1} {2}",
+                                                            col, whereStr, orderbyStr, topStr);
+            DataTable dt = base.ExecuteDataset(sqlConn, sqlStr).Tables[0];
+            return dt;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Data.OleDb;
+using System.Data;
+using Model.DB.HisCfg;
+
+namespace Dal.Base.HisCfg
+{
+    /// <summary>
+    /// 	数据访问类:PrintComPortType
+    /// </summary>
+    public abstract class DalPrintComPortType : HisCfgBase
+    {
+        public DalPrintComPortType()
+        { }
+
+        public DalPrintComPortType(ESqlConnType eSqlConnType)
+            : base(eSqlConnType)
+        { }
+
+        
+
+        #region  基本方法
+
+        public static Dal.HisCfg.DalPrintComPortType Instance()
+        {
+            return new Dal.HisCfg.DalPrintComPortType();
+        }
+        
+        
+
+        #region  增加一条数据
+
+        public virtual int Add(string sqlConn, ModPrintComPortType model)
+        {
+            string sqlStr = "insert into PrintComPortType (" +
+                            "[LanguageId]," +
+                            "[TypeId]," +
+                            "[PrintComPortName])" +
+                            "values(" +
+                            "@LanguageId," +
+                            "@TypeId," +
+                            "@PrintComPortName);select SCOPE_IDENTITY() as InsertId";
+            OleDbParameter[] parameter ={ 
+                                        new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@PrintComPortName", OleDbType.VarChar, 100) };
+            parameter[0].Value = model.LanguageId;
+            parameter[1].Value = model.TypeId;
+            parameter[2].Value = model.PrintComPortName;
+            object obj = ExecuteScalar(sqlConn, sqlStr, DB.ReadAndWrite, parameter);
+            if (obj == null)
+            {
+                return 0;
+            }
+            else
+            {
+                return int.Parse(obj.ToString());
+            }
+        }
+
+        public virtual bool AddNoReturn(string sqlConn, ModPrintComPortType model)
+        {
+            string sqlStr = "insert into PrintComPortType (" +
+                            "[LanguageId]," +
+                            "[TypeId]," +
+                            "[PrintComPortName])" +
+                            "values(" +
+                            "@LanguageId," +
+                            "@TypeId," +
+                            "@PrintComPortName)";
+            OleDbParameter[] parameter ={ 
+                                        new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@PrintComPortName", OleDbType.VarChar, 100) };
+            parameter[0].Value = model.LanguageId;
+            parameter[1].Value = model.TypeId;
+            parameter[2].Value = model.PrintComPortName;
+            if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
+                return true;
+            else
+                return false;
+        }
+
+        #endregion
+
+        #region  更新一条数据
+
+        public virtual bool Update(string sqlConn, ModPrintComPortType model)
+        {
+            string sqlStr = "update PrintComPortType set " +
+                            "[LanguageId] = @LanguageId ," +
+                            "[TypeId] = @TypeId ," +
+                            "[PrintComPortName] = @PrintComPortName " +
+                            " where [Id]=@Id";
+            OleDbParameter[] parameter ={
+                                        new OleDbParameter("@Id", OleDbType.Integer, 4),
+                                        new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
+                                        new OleDbParameter("@PrintComPortName", OleDbType.VarChar, 100) };
+            parameter[0].Value = model.Id;
+            parameter[1].Value = model.LanguageId;
+            parameter[2].Value = model.TypeId;
+            parameter[3].Value = model.PrintComPortName;
+           
+            if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
+                return true;
+            else
+                return false;
+        }
+        
+        /// <summary>
+        /// 修改一列数据
+        /// </summary>
+        public bool UpdateBitField(string sqlConn, string fieldName, bool setValue, int id)
+        {
+            if (string.IsNullOrEmpty(fieldName) || !System.Text.RegularExpressions.Regex.IsMatch(fieldName, @"^\[?\w+\]?$"))
+                return false;
+            string sqlStr = string.Format("update PrintComPortType set {0} = @SetValue where [Id]=@Id", fieldName);
+
+            OleDbParameter[] parameter ={ 
+                                        new OleDbParameter("@SetValue", OleDbType.Integer, 1),
+                                        new OleDbParameter("@Id", OleDbType.Integer, 4)
+                                      };
+            parameter[0].Value = setValue;
+            parameter[1].Value = id;
+            if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
+                return true;
+            else
+                return false;
+        }
+
+        #endregion
+
+        #region  删除一条数据
+             
+        public virtual bool Delete(string sqlConn, int id)
+        {
+            string sqlStr = "delete from PrintComPortType where [Id]=@Id";
+
+			OleDbParameter[] parameter ={
+					new OleDbParameter("@Id", OleDbType.Integer)};
+			parameter[0].Value = id;
+
+            
+            if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
+                return true;
+            else
+                return false;
+        }
+        #endregion
+        
+        
+        #region  查询单个实体
+
+        public virtual ModPrintComPortType GetModel(string sqlConn, int id)
+        {
+            string sqlStr = "select * from PrintComPortType where [Id]=@Id";
+
+			OleDbParameter[] parameter ={
+					new OleDbParameter("@Id", OleDbType.Integer)};
+			parameter[0].Value = id;
+
+			ModPrintComPortType model=null;
+            using (OleDbDataReader dr = ExecuteReader(sqlConn, sqlStr, parameter))
+            {
+                if (dr.Read())
+                {
+                    model = new ModPrintComPortType();
+                    if (dr["Id"] != DBNull.Value)
+                        model.Id = int.Parse(dr["Id"].ToString());
+                    if (dr["LanguageId"] != DBNull.Value)
+                        model.LanguageId = short.Parse(dr["LanguageId"].ToString());
+                    if (dr["TypeId"] != DBNull.Value)
+                        model.TypeId = short.Parse(dr["TypeId"].ToString());
+                    model.PrintComPortName = dr["PrintComPortName"].ToString();
+                }
+                dr.Close();
+                return model;
+            }
+        }
+        
+
+
+        #endregion
+        
+         #region  获取记录
+
+        /// <summary>
+        /// 获取数据集
+        /// </summary>
+        /// <param name="top">前几条记录</param>
+        /// <param name="col">列名</param>
+        /// <param name="where">条件(不带where)</param>
+        /// <param name="orderby">orderby(不带order by)</param>
+        public DataTable GetSelectList(string sqlConn, int top, string col, string where, string orderby)
+        {
+            string topStr = "";
+            if (top < 0) top = 0;
+            if (top > 0) topStr = " top " + top.ToString();
+            if (string.IsNullOrEmpty(col)) col = "*";
+            if (!string.IsNullOrEmpty(where)) where = " where " + where;
+            if (!string.IsNullOrEmpty(orderby)) orderby = " order by " + orderby;
+
+            string sqlStr = string.Format("select {3} {0} from PrintComPortType {1} {2}", col, where, orderby, topStr);
+            DataTable dt = ExecuteDataset(sqlConn, sqlStr).Tables[0];
+
+            return dt;
+        }
+#endregion
+
+        #endregion
+    }
+
+}

@@ -1,0 +1,15 @@
+namespace Bll.HisCfg
+{
+   using Bll.Base.HisCfg;
+
+   /// <summary>
+   /// Adds nothing to the base; all behaviour is inherited.
+   /// </summary>
+   public class BllLanguage : Bll.Base.HisCfg.BllLanguage 
+   {
+       /// <summary>
+       /// 构造函数
+       /// </summary>
+       public BllLanguage() { }
+   }
+}
