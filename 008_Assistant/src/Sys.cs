@@ -385,7 +385,12 @@ namespace Assistant
             ERROR,
             WARNING,
             DEBUG,
-            INFO
+            INFO,
+            // Names that other parts of the suite use for the same five levels
+            FATAL = ERROR, Error = ERROR, EXCEPTION = ERROR, LV_ERR = ERROR, LOG_LEVEL_ERROR = ERROR,
+            LV_WARN = WARNING, IMPORTANT = WARNING,
+            LOG_LEVEL_DEBUG = DEBUG, DETAIL = DEBUG, LEVEL_2 = DEBUG,
+            LV_INFORM = INFO, MESSAGE = INFO, MSG = INFO, NORMAL = INFO, RUN_INFORMATIVE = INFO
         }
     }
 

@@ -184,6 +184,7 @@ namespace Model.DB
         public static string SHJ = ".shj";
         public static string HDA = ".HDA";
         public static string HIS = ".HIS";
+        public static string HDGF = ".HDGF";
 
         //文件搜索符
         public static string SHM_ALL = "*.mshm";

@@ -14,5 +14,6 @@ namespace Model.Meter
         public float LowLimit;		// 下限
         public float valuePercent;		// 标度
         public Int32 DecimalPoint;		// 小数点位置，范围0～4
+        public string Unit;					// 单位
     }
 }

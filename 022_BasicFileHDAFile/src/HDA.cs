@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using Assistant;
 
-using BasicFile.FileBase;
 
 namespace BasicFile.HDAFile
 {

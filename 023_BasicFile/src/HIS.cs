@@ -1,4 +1,3 @@
-using Function;
 using System;
 using System.Linq;
 using System.Text;
