@@ -282,6 +282,11 @@ namespace BasicFile.HDGFFile
                     ParseDataHeader(ref DataHeadAddr,dh.IndexTableItem,ref dh);
                     DataTable dt = CreateFile(i, ref dh);
                     dh.dtRecData = dt;
+                    ParseDataHeaderItem(ref dh);
+                    if (!ReadRecData(dt, dh))
+                    {
+                        return false;
+                    }
                     if (_SaveConfigToFile)
                     {
                         SaveConfigFile(i, ref dh);
@@ -567,6 +572,43 @@ namespace BasicFile.HDGFFile
                     
             }
             
+        }
+
+        /// <summary>
+        /// Fills dt with one row per log item: the time, then each channel's value from ParseData.
+        /// Each group takes singlegroup_pages pages from DataAddr; its first page holds
+        /// loginfirstpage items from DataIndex, later pages maxlogiteminonepage items from their
+        /// start. An item holds LogGroupSize entries, one per GroupIndex; the value is the last
+        /// 2 bytes of an entry (after the quality code for type Three). False if the file ends early.
+        /// </summary>
+        private bool ReadRecData(DataTable dt, DataHeader dh)
+        {
+            DataHeaderItem p = dh.dataHdItem;
+            int item = dh.LogGroupSize * DataLenth();
+            byte[] b = new byte[DataLenth()];
+            using (FileStream fs = new FileStream(_ReadPath, FileMode.Open, FileAccess.Read))
+            {
+                for (int k = 0; k < dh.LogItemCount; k++)
+                {
+                    DataRow row = dt.NewRow();
+                    row[0] = dh.StartTime.AddMilliseconds((double)k * dh.LogInterval * _fHeader.BaseTimeUnit).ToString("yyyy-MM-dd HH:mm:ss.fff");
+                    bool first = k < p.loginfirstpage;
+                    int page = first ? 0 : 1 + (k - p.loginfirstpage) / p.maxlogiteminonepage;
+                    long off = first ? dh.DataIndex + (long)k * item : (long)((k - p.loginfirstpage) % p.maxlogiteminonepage) * item;
+                    for (int i = 0; i < dh.ChanArry.Length; i++)
+                    {
+                        ChanInfo ch = dh.ChanArry[i];
+                        fs.Seek(p.DataAddr + (long)(ch.GroupID * p.singlegroup_pages + page) * p.pagesize + off + ch.GroupIndex * b.Length, SeekOrigin.Begin);
+                        if (fs.Read(b, 0, b.Length) < b.Length)
+                        {
+                            return false;
+                        }
+                        row[i + 1] = ParseData(b, b.Length - 2, dh, ch).ToString();
+                    }
+                    dt.Rows.Add(row);
+                }
+            }
+            return true;
         }
 
         private bool ParseIndexTable(byte[] data, ref IndexTable item)
