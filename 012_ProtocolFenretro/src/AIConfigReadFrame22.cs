@@ -4,7 +4,7 @@ using Device;
 using Model.DB.MeterCfg;
 using Model.DB;
 using General;
-using Graph;
+using ZedGraph;
 using Bll.MeterCfg;
 using System.Data;
 

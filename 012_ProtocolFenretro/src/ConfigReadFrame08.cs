@@ -1,7 +1,7 @@
 using System;
 using CommProc;
 using General;
-using Model.DB.Base;
+using Assistant;
 
 namespace Protocol.Fenretro
 {

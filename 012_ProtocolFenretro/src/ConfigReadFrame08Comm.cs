@@ -7,7 +7,7 @@ namespace Protocol.Fenretro
     /// </summary>
     public class ConfigReadFrame08Comm : ConfigReadFrame08
     {
-        Graph.ColorSymbolRotator cs = new Graph.ColorSymbolRotator();
+        ZedGraph.ColorSymbolRotator cs = new ZedGraph.ColorSymbolRotator();
 
         public ConfigReadFrame08Comm(Device.Meter meter)
             : base(meter)

@@ -1,6 +1,5 @@
 using CommProc;
 using General;
-using Model.DB.Base;
 using System;
 
 namespace Protocol.Fenretro

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Assistant;
 using Device;
-using Graph;
+using ZedGraph;
 using Model.DB;
 using Model.DB.MeterCfg;
 

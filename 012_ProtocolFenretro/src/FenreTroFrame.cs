@@ -2,9 +2,7 @@ using System;
 using General;
 using Assistant;
 using CommProc;
-using BLL;
 using Model.DB.Meter;
-using Model.DB.Base;
 
 namespace Protocol.Fenretro
 {

@@ -1,7 +1,6 @@
 using System;
 using Device;
 #region 引用定义
-using BLL.BLLMod;
 using Model.DB.Meter;
 using Model.Meter;
 using Model.DB;

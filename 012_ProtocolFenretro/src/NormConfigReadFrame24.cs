@@ -1,9 +1,7 @@
 using Device;
-using Model.StoreObject;
 using Model.DB;
 using Assistant;
 using CommProc;
-using BLL.BLLMod;
 using Model.DB.Meter;
 using Model.Meter;
 

@@ -10,7 +10,7 @@ namespace Protocol.Fenretro
     using CommProc;
     using Device;
     using General;
-    using Graph;
+    using ZedGraph;
     using Model.Meter;
     using Model.DB;
     using Model.DB.MeterCfg;

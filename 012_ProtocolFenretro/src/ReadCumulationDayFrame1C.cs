@@ -1,6 +1,5 @@
 using System;
 using General;
-using Model.DB.Base;
 using CommProc;
 
 namespace Protocol.Fenretro
@@ -65,7 +64,7 @@ namespace Protocol.Fenretro
                     // The fraction is stored times 100000; e.g. 12 and 50000 give 12.5.
                     cumulaitonData.reportValue = intReportValue + floatReportValue * 0.00001;
                     cumulaitonData.reportType = cumulationType;
-                    cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "CUMULATION_DAY_BUS"));
+                    cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "DAY"));
                     saveProc.SaveCumulateHourData(_controler, _controler.controlerInfo.CumulationMeterDBName, cumulaitonData);
                 }
             }

@@ -6,8 +6,6 @@ using Model.Meter;
 using Model.DB;
 using Assistant;
 using CommProc;
-using Model.ClassInfo;
-using BLL.BLLMod;
 namespace Protocol.Fenretro
 {
     public class ReadCumulationHourFrame1E : FenreTroFrame

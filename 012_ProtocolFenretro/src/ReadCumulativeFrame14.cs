@@ -1,5 +1,4 @@
 using System;
-using Model.DB.Base;
 using Assistant;
 using General;
 using CommProc;
@@ -48,7 +47,7 @@ namespace Protocol.Fenretro
                 cumulaitonData.reportTime = DateTime.Now;
                 cumulaitonData.reportValue = num;
                 cumulaitonData.reportType = reportType;
-                cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "CUMULATION_HOUR_BUS"));
+                cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "HOUR"));
                 saveProc.SaveCumulateHourData(_controler, _controler.controlerInfo.CumulationMeterDBName, cumulaitonData);
             }
 

@@ -6,7 +6,6 @@ using General;
 using Model.Meter;
 using System.Data;
 using Model.DB.Meter;
-using Bll.Meter;
 using Model.DB;
 using Bll.MeterCfg;
 using Model.DB.MeterCfg;

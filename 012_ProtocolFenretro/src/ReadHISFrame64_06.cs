@@ -5,7 +5,7 @@ using Assistant;
 using Model.DB.MeterCfg;
 using Model.DB;
 using General;
-using Graph;
+using ZedGraph;
 using Bll.MeterCfg;
 using Model.Meter;
 using CommProc;

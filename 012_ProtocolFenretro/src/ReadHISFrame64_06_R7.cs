@@ -4,7 +4,7 @@ using Assistant;
 using CommProc;
 using Device;
 using General;
-using Graph;
+using ZedGraph;
 using Model.DB;
 using Model.Meter;
 

@@ -2,8 +2,6 @@ using General;
 using Assistant;
 using Device;
 using Model.DB;
-using Model.DB.HisProcDisp;
-using Bll.HisProcDisp;
 using Bll.ProjectCfg;
 
 namespace CommProc
@@ -28,6 +26,8 @@ namespace CommProc
         /// Used only when cycling is on, after the last frame of a pass.
         /// </summary>
         WAIT_NEXT_CYCLE, //一次系列通讯等待下一次通讯
-        NONE            //空闲
+        NONE,           //空闲
+        RCV_FRAME = SEND_NEXT, //收到正确回应，发送下一帧
+        IDLE = NONE
     };
 }

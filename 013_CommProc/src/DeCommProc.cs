@@ -61,7 +61,11 @@ namespace CommProc
              CONCENTRATOR,
              RTDATA,
              HISDATA,
-             WRITEDATA
+             WRITEDATA,
+             FRAME_CUR_CMD = CONFIGDATA,
+             FRAME_REAL_CMD = RTDATA,
+             FRAME_HIS_DATA = HISDATA,
+             FRAME_SET_CMD = WRITEDATA
          }
         protected struct ProcInfo
         {
@@ -479,7 +483,7 @@ namespace CommProc
         protected virtual void SendFrame(Frame frame, FRAME_TYPE type)
         {
             CommDevice commDevice = frame.commDevice;
-            MeterCfg.ViewModMeterInfo meter = commDevice.viewModMeterInfo;
+            Model.DB.MeterCfg.ViewModMeterInfo meter = commDevice.viewModMeterInfo;
 
             Syslog.Instance.CommLog(Syslog.LOG_LEVEL.DEBUG, meter.Id + "厂家：" + meter.MeterName + "，ID: " + meter.Id + "，发送帧：");
 

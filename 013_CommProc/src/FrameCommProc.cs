@@ -2,7 +2,6 @@ using General;
 using Assistant;
 using System.Threading;
 using Comm.Media;
-using Comm.Media.Concrete;
 
 namespace CommProc
 {

@@ -4,7 +4,6 @@ using General;
 using Assistant;
 using System.Threading;
 using Comm.Media;
-using Comm.Media.Concrete;
 using System.Collections;
 using Device;
 

@@ -92,7 +92,9 @@ namespace General
             Ethernet,
             Pipe,
             GPRS_DRAMELOR = 10,   //以太網代理的文件模式
-            GPRS_FOUR_FAITH = 101  //GPRS-MAIL-LINEGATE方式
+            GPRS_FOUR_FAITH = 101,  //GPRS-MAIL-LINEGATE方式
+            serial = SERIAL,
+            ethernet = Ethernet
         };
 
         /// <summary>
@@ -132,7 +134,8 @@ namespace General
         public enum DB_Source_Type
         {
             SQLSERVER = 0,
-            XML = 1
+            XML = 1,
+            AccessDB = SQLSERVER
         }
 
         public struct DebugPara
@@ -364,13 +367,18 @@ namespace General
         public DataTable dtR5000UnitInfo;
         public DataTable dtR3000TagCode;
         /// <summary>
+        /// The application folder that the configuration is read from. A host that runs the code
+        /// from another folder, such as a test runner, sets it before the first Instance.
+        /// </summary>
+        public static string StartupPath = System.Windows.Forms.Application.StartupPath;
+        /// <summary>
         /// When the startup folder is a drive root such as "D:\", it is cut to "D:". The appended
         /// paths begin with a backslash, so "D:" + @"\Oem\oemConfig.xml" gives
         /// "D:\Oem\oemConfig.xml".
         /// </summary>
         private bool InitAllPara()
         {
-            string DBPath = System.Windows.Forms.Application.StartupPath;
+            string DBPath = StartupPath;
             if (DBPath.ToString().Length <= 3)
             {
                 DBPath = DBPath.Substring(0, 2);

@@ -71,5 +71,23 @@ namespace Dal.MeterCfg
                 return true;
             }
         }
+
+        /// <summary>
+        /// 按MeDataMainId更新所有明细的结束时间和状态
+        /// </summary>
+        public bool updateEndTimeByMeDataMainId(string sqlConn, int MeDataMainId, System.DateTime EndTime, int ADState)
+        {
+            string sqlStr = "update MeDataDtl set [ADState] = @ADState, [EndTime] = @EndTime where [MeDataMainId] = @MeDataMainId";
+            OleDbParameter[] parameters =
+                {
+                    new OleDbParameter("@ADState", OleDbType.SmallInt),
+                    new OleDbParameter("@EndTime", OleDbType.Date),
+                    new OleDbParameter("@MeDataMainId", OleDbType.Integer)
+              };
+            parameters[0].Value = ADState;
+            parameters[1].Value = EndTime;
+            parameters[2].Value = MeDataMainId;
+            return ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameters) > 0;
+        }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Device;
-using Model.MeterCfg;
 using System.Threading;
 using Assistant;
 using Bll.MeterCfg;

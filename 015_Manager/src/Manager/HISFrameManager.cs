@@ -1,6 +1,5 @@
 using System;
 using General;
-using Model.MeterCfg;
 using Protocol.Fenretro;
 
 namespace Manager

@@ -8,8 +8,6 @@ using Device;
 using Bll.MeterCfg;
 using Bll.ProjectCfg;
 using Model.DB.MeterCfg;
-using Model.MeterReadTask;
-using Model.MeterCfg;
 using Model.DB;
 using System.Data.OleDb;
 using System.Windows.Forms;

@@ -11,9 +11,9 @@ namespace DBAccess
         /// <summary>
         /// 创建新的设备数据
         /// </summary>
-        public MeterCfg.ViewModMeterInfo AddNewCommDeviceInfo(string owner,string deviceClass, string id, int addr, string dtuid, int state)
+        public Model.DB.MeterCfg.ViewModMeterInfo AddNewCommDeviceInfo(string owner,string deviceClass, string id, int addr, string dtuid, int state)
         {
-            MeterCfg.ViewModMeterInfo viewModMeterInfo = new MeterCfg.ViewModMeterInfo();
+            Model.DB.MeterCfg.ViewModMeterInfo viewModMeterInfo = new Model.DB.MeterCfg.ViewModMeterInfo();
 
             // id must be a number that fits in a short, otherwise Convert throws. owner and dtuid
             // are not stored.

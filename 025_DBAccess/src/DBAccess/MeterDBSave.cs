@@ -182,7 +182,7 @@ namespace DBAccess
                 // the history table are excluded. For example, num = 5 adds DB1, DB2 and DB3.
                 for (int i = 1; i <= num - 2; i++)
                 {
-                    tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != num - 2 ? "," : ")"));
+                    tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != num - 2 ? "," : ""));
                 }
 
 
@@ -280,7 +280,7 @@ namespace DBAccess
 
                 for (int i = 1; i <= (fieldsLength - 2); i++)
                 {
-                    tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != (fieldsLength - 2) ? "," : ")"));
+                    tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != (fieldsLength - 2) ? "," : ""));
                 }
                 try
                 {
@@ -398,7 +398,7 @@ namespace DBAccess
 
                     for (int i = 1; i <= (fieldsLength - 2); i++)
                     {
-                        tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != (fieldsLength - 2) ? "," : ")"));
+                        tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != (fieldsLength - 2) ? "," : ""));
                     }
                     try
                     {
@@ -538,7 +538,7 @@ namespace DBAccess
 
                     for (int i = 1; i <= lastchlNo; i++)
                     {
-                        tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != lastchlNo ? "," : ")"));
+                        tbl.Append("[" + FIELD_CODE.DB + i + "] real " + (i != lastchlNo ? "," : ""));
                     }
 
                     // Unlike the other writers, a failed ALTER here goes to the outer catch and

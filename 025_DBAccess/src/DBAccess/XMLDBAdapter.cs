@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Model.DB;
 using Model.Meter;
 using Assistant;
-using BLL;
 using General;
 using System.Xml;
 
@@ -311,7 +310,7 @@ namespace DBAccess
             // addr is converted twice here and again below. A null or non-numeric ADDR, State or
             // Port throws FormatException or ArgumentNullException out of the whole load, unlike
             // the logged item reads.
-            MeterCfg.ViewModMeterInfo info = _dbAdapterImpl.AddNewCommDeviceInfo(manuName, deviceClass, addr, Convert.ToInt32(addr), dtuid, Convert.ToInt32(state));
+            Model.DB.MeterCfg.ViewModMeterInfo info = _dbAdapterImpl.AddNewCommDeviceInfo(manuName, deviceClass, addr, Convert.ToInt32(addr), dtuid, Convert.ToInt32(state));
 
             DeviceInfo controlerInfo = new DeviceInfo();
             controlerInfo.viewModMeterInfo = info;

@@ -122,7 +122,7 @@ namespace Dal.Base.HisCfg
             parameters[16].Value = model.HISMax;
             parameters[17].Value = model.DevImage;
             parameters[18].Value = model.State;
-            object obj = this.ExecuteScalar(sqlConn, strSql, DB.ESqlConnType.ReadAndWrite, parameters);
+            object obj = this.ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, parameters);
             if (obj == null)
             {
                 return 0;
@@ -217,7 +217,7 @@ namespace Dal.Base.HisCfg
             parameters[16].Value = model.HISMax;
             parameters[17].Value = model.DevImage;
             parameters[18].Value = model.State;
-            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ESqlConnType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
                 return true;
             else
                 return false;
@@ -291,7 +291,7 @@ namespace Dal.Base.HisCfg
             parameters[17].Value = model.HISMax;
             parameters[18].Value = model.DevImage;
             parameters[19].Value = model.State;
-            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ESqlConnType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
                 return true;
             else
                 return false;
@@ -309,7 +309,7 @@ namespace Dal.Base.HisCfg
 					 new OleDbParameter("@Id", OleDbType.Integer,4)    };
             parameters[0].Value = setValue;
             parameters[1].Value = id;
-            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ESqlConnType.ReadAndWrite, parameters) > 0)
+            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
                 return true;
             else
                 return false;
@@ -324,7 +324,7 @@ namespace Dal.Base.HisCfg
             string strSql = "delete from RecInfo where [Id]=@Id";
             OleDbParameter[] param = { new OleDbParameter("@Id", OleDbType.Integer) };
             param[0].Value = id;
-            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ESqlConnType.ReadAndWrite, param) > 0)
+            if (this.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, param) > 0)
                 return true;
             else
                 return false;
