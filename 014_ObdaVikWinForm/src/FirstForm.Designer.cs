@@ -109,7 +109,7 @@ namespace ObdaVik.WinForm
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(this.imageList1, resources.GetObject("imageList1.ImageStream"), 1);
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "接受.png");
             // 

@@ -69,7 +69,7 @@ namespace ObdaVik.WinForm
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            BlankImages.Load(this.imageList2, resources.GetObject("imageList2.ImageStream"), 1);
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "仪表小.png");
             // 
@@ -132,7 +132,7 @@ namespace ObdaVik.WinForm
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(this.imageList1, resources.GetObject("imageList1.ImageStream"), 2);
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "application.png");
             this.imageList1.Images.SetKeyName(1, "MR3600彩色宽屏无纸记录仪 右边小图 蓝色.png");

@@ -12,7 +12,6 @@ using Bll.HisCfg;
 using Bll.MeterCfg;
 using Bll.ProjectCfg;
 
-using HDAOperate;
 
 using Model.DB;
 using Model.DB.HisCfg;
@@ -20,11 +19,10 @@ using Model.DB.MeterCfg;
 using Model.DB.ProjectCfg;
 using Model.DB.Structure;
 
-using HSDK;
 
-using ObdaVik.Base;
 
 using ProManager;
+using ObdaVik.WinForm.SolutionForms;
 
 namespace ObdaVik.WinForm
 {

@@ -8,6 +8,7 @@ using UIManage;
 using Model.DB.MeterCfg;
 using Model.DB;
 using Assistant;
+using BasicFile;
 
 namespace ObdaVik.WinForm
 {

@@ -20,16 +20,13 @@ using System.IO;
 using Bll.Base.HisCfg;
 using Bll.HisCfg;
 using ObdaVik.WinForm.SolutionForms;
-using Bll.Base.MeterCfg;
 using Bll.MeterCfg;
 using Model.DB.MeterCfg;
 using Device;
 using Comm.Media;
-using General.XML;
 using System.Data;
 using Protocol.Fenretro;
 using CommProc;
-using HISFile;
 using Bll;
 
 namespace ObdaVik.WinForm
@@ -181,6 +178,7 @@ namespace ObdaVik.WinForm
         public MainForm()
         {
             InitializeComponent();
+            DockPanelMain.Theme = new DockTheme.MonoTheme();
             InitAppPara();
             // The UI culture must be set before the ResourceManager reads strings, so LoadResource
             // picks the configured language.
@@ -931,7 +929,7 @@ namespace ObdaVik.WinForm
         {
             // Dismisses a pending tip box before a file opened from outside is handled, so it does
             // not block the new dialogs.
-            KillMessageBox();
+            try { KillMessageBox(); } catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { }
             string dropName = XcfFilePath;
 
             // An empty path means a normal start with no file. The start page is shown, and a

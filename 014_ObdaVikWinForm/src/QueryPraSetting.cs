@@ -1,8 +1,6 @@
 using Assistant;
-using Bll.Base.HisCfg;
 using Bll.HisCfg;
 using General;
-using HISFile;
 using Model;
 using Model.DB;
 using Model.DB.HisCfg;
@@ -12,6 +10,7 @@ using System.Data;
 using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
+using ObdaVik.WinForm.SolutionForms;
 
 namespace ObdaVik.WinForm
 {

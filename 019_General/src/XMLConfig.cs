@@ -181,6 +181,13 @@ namespace General
             public int FrameMode;
             public int HeartBeatTimeOut;
         }
+        /// <summary>
+        /// OEM numbers that the program treats apart (OEMINFO.OEM; 0 to 5 are named at OEM below).
+        /// </summary>
+        public class OEMType
+        {
+            public const int OEM_GP = 6;
+        }
         public struct OEMINFO
         { 
             public int OEM;

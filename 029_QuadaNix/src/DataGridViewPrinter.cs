@@ -14,7 +14,7 @@ namespace QuadaNix
         /// Labels such as the device, date and number captions are read from the resources of
         /// Frm_PrintSet.
         /// </summary>
-        private ResourceManager m_R = new ResourceManager(typeof(Frm_PrintSet));
+        private ResourceManager m_R = new ResourceManager(typeof(ObdaVik.WinForm.SolutionForms.FrmPrintSet));
 
         private List<int> Decimals = new List<int>();
         private List<bool> VAC = new List<bool>();

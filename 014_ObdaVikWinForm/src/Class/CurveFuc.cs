@@ -4,7 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using Graph;
+using ZedGraph;
 using System.IO;
 using UIManage;
 using ObdaVik.WinForm.SolutionForms;

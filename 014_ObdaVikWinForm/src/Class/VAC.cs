@@ -33,16 +33,16 @@ namespace ObdaVik.WinForm.Class
                 {
                     switch (formula.FormulaType)
                     {
-                        case FormulaType.Exponential:
+                        case FormulaType.FormulaType1:
                             _str =
-                                (formula.D * Math.Pow(10, (formula.A * (singnal + formula.B) + formula.C))).ToString
+                                (formula.CoefficientD * Math.Pow(10, (formula.CoefficientA * (singnal + formula.CoefficientB) + formula.CoefficientC))).ToString
                                     ("E1");
                             break;
-                        case FormulaType.LinearStage:
-                            _str = (formula.A * (singnal + formula.B) + formula.C).ToString("E1");
+                        case FormulaType.FormulaType2:
+                            _str = (formula.CoefficientA * (singnal + formula.CoefficientB) + formula.CoefficientC).ToString("E1");
                             break;
-                        case FormulaType.Linear:
-                            _str = ((formula.A + formula.B * (singnal + formula.C)) * formula.D).ToString("E1");
+                        case FormulaType.FormulaType3:
+                            _str = ((formula.CoefficientA + formula.CoefficientB * (singnal + formula.CoefficientC)) * formula.CoefficientD).ToString("E1");
                             break;
                     }
                     return _str;

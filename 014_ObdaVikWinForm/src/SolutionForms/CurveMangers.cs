@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using UIManage;
 using Model.DB.MeterCfg;
 using System.Collections;
-using ObdaVik.WinForm.HisForm;
 using System.Data;
-using Model.Meter.YAxiscfg;
 using Model.DB;
 using Bll.HisCfg;
 namespace ObdaVik.WinForm.SolutionForms
@@ -308,7 +306,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <param name="Index">Index</param>
         /// <param name="e">当前勾选事件参数</param>
         /// <param name="pane">pane</param>
-        public static void CheckYAxisIsExit(bool isY2Axis, int Index, ItemCheckedEventArgs e, Graph.GraphPane pane)
+        public static void CheckYAxisIsExit(bool isY2Axis, int Index, ItemCheckedEventArgs e, ZedGraph.GraphPane pane)
         {
             int sameYIndexcount = 0;
             for (int i = 0; i < pane.CurveList.Count; i++)
@@ -360,7 +358,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <param name="Index">Index</param>
         /// <param name="boolCheckSate">当前勾选状态</param>
         /// <param name="pane">pane</param>
-        public static void CheckYAxisIsExit(bool isY2Axis, int Index, bool boolCheckSate, Graph.GraphPane pane)
+        public static void CheckYAxisIsExit(bool isY2Axis, int Index, bool boolCheckSate, ZedGraph.GraphPane pane)
         {
             // Same rule as the overload above, but driven by a plain check state instead of an
             // item check event.

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Graph;
+using ZedGraph;
 using Bll.MeterCfg;
 using Model.DB.MeterCfg;
 using UIManage;

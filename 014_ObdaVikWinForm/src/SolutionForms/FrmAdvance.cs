@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Assistant;
-using HISFile;
 using Manager;
 using Model.DB;
 using Model.DB.MeterCfg;

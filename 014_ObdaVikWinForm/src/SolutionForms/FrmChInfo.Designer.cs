@@ -1,5 +1,6 @@
 using UIManage;
 using ObdaVik.WinForm.Class;
+using Velmeto_RT;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

@@ -7,10 +7,10 @@ using System.Resources;
 using WeifenLuo.WinFormsUI.Docking;
 using Model.DB.MeterCfg;
 using UIManage;
-using Graph;
+using ZedGraph;
 using ObdaVik.WinForm.Class;
 using Model.DB;
-using ObdaVik.WinForm.Class.CurveFuc;
+using static ObdaVik.WinForm.Class.CurveFuc;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

@@ -10,14 +10,12 @@ using Model.DB;
 using BasicFile.HDAFile;
 using BasicFile.HDGFFile;
 using Model.DB.MeterCfg;
-using Assistant.Communication;
-using Assistant.TransFile;
 using BasicFile.HISFile;
 using Model.DB.ProjectCfg;
 using Bll.MeterCfg;
 using Bll.ProjectCfg;
 using Assistant;
-using Graph;
+using ZedGraph;
 using Bll;
 using ADODB;
 

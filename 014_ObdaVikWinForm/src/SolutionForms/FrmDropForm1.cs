@@ -13,14 +13,12 @@ namespace ObdaVik.WinForm.SolutionForms
     using WeifenLuo.WinFormsUI.Docking;
     using Assistant;
 	using ADODB;
-    using Graph;
+    using ZedGraph;
     using Model.DB.MeterCfg;
     using Model.DB.ProjectCfg;
     using Model.DB;
     using Bll.ProjectCfg;
     using Bll.MeterCfg;
-    using Bll.Base.MeterCfg;
-    using Bll.Base.ProjectCfg;
     using BasicFile.HDAFile;
     using BasicFile.HISFile;
     #endregion

@@ -3,13 +3,6 @@ using System.Resources;
 
 using Model.DB.ProjectCfg;
 using ObdaVik.WinForm.SolutionForms;
-using ObdaVik.BLL.DBOperate;
-using UIManage.UIFactory;
-using UIManage.UIFactory.DevUI;
-using Manager.General;
-using Manager.Control;
-using Device.Rect;
-using ObdaVik.WinForm.SolutionManage;
 
 namespace ObdaVik.WinForm.SolutionForms
 {

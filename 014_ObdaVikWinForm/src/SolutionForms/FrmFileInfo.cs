@@ -220,7 +220,7 @@ namespace ObdaVik.WinForm.SolutionForms
 
         #region 基本事件
         private int CurrrentCfgIndex = 0;//通道组态存储索引
-        MeterCfg.ModMeDataMain mod=null;
+        Model.DB.MeterCfg.ModMeDataMain mod=null;
         List<RectInfo> listCfg = null;//组态接收容器
         
         /// <summary>

@@ -253,7 +253,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(this.imageList1, resources.GetObject("imageList1.ImageStream"), 1);
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "page.png");
             // 
@@ -301,7 +301,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            BlankImages.Load(this.imageList2, resources.GetObject("imageList2.ImageStream"), 1);
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "database.png");
             // 

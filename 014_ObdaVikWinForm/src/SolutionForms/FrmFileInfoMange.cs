@@ -7,18 +7,17 @@ using System.Data;
 using Model.DB;
 using Model.DB.MeterCfg;
 using Assistant;
-using ObdaVik.WinForm.GraphicsManage;
 using UIManage;
 using ProManager;
 using System.Resources;
 using Bll;
 using Bll.MeterCfg;
-using Graph;
+using ZedGraph;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
     //存储对比信息
-    public class FrmFileInfoMange:DockContent
+    public partial class FrmFileInfoMange:DockContent
     {
         public MainForm m_Main = null;      //主窗体
         private string m_ConstrTemp = string.Empty;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.IO;
 using Model.DB;
-using ObdaVik.WinForm.Public.Common;
 using Model.DB.ProjectCfg;
 using Bll.ProjectCfg;
 using Assistant;
@@ -422,10 +421,10 @@ namespace ObdaVik.WinForm.SolutionForms
                     ProcessStartInfo procInfo = new ProcessStartInfo();
                     try
                     {
-                        procInfo.FileName = m_App.DirectoryPath + @"\Velmeto RT";
+                        procInfo.FileName = m_App.DirectoryPath + @"\Velmeto RT.exe";
                         // The arguments are one comma-joined string: project path, application
-                        // directory, then the literal "RT".
-                        procInfo.Arguments = tbProPath.Text + "," + m_App.DirectoryPath + ",RT";
+                        // directory, the literal "RT", then the UI culture.
+                        procInfo.Arguments = tbProPath.Text + "," + m_App.DirectoryPath + ",RT," + System.Globalization.CultureInfo.CurrentUICulture.Name;
                         procInfo.WindowStyle = ProcessWindowStyle.Normal;
                         // The form is closed before the acquisition program is started, so the
                         // start call runs after this window has begun closing. If the start
@@ -648,7 +647,7 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void AINum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ObdaVik.WinForm.Public.Common.HISCurrFun.CheckNumber(sender, e);
+            HISCurrFun.CheckNumber(sender, e);
         }
 
         private void tbReadInterval_Leave(object sender, EventArgs e)
@@ -746,12 +745,12 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void txtDataAddr_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ObdaVik.WinForm.Public.Common.HISCurrFun.CheckNumber(sender, e);
+            HISCurrFun.CheckNumber(sender, e);
         }
 
         private void txtRegisterNum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ObdaVik.WinForm.Public.Common.HISCurrFun.CheckNumber(sender, e);
+            HISCurrFun.CheckNumber(sender, e);
         }
 
         private void txtRegisterNum_Leave(object sender, EventArgs e)
@@ -900,12 +899,12 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void txt01DataAddr_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ObdaVik.WinForm.Public.Common.HISCurrFun.CheckNumber(sender, e);
+            HISCurrFun.CheckNumber(sender, e);
         }
 
         private void txtAINumber01_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ObdaVik.WinForm.Public.Common.HISCurrFun.CheckNumber(sender, e);
+            HISCurrFun.CheckNumber(sender, e);
         }
 
         private void GroupSin_Enter(object sender, EventArgs e)

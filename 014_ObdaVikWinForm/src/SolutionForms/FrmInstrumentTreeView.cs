@@ -13,11 +13,9 @@ namespace ObdaVik.WinForm.SolutionForms
     using Model.DB;
     using Bll;
     using Bll.ProjectCfg;
-    using Model.DB.DeviceCfg;
     using Protocol.Fenretro;
     using ProManager;
     using System.Diagnostics.Eventing.Reader;
-    using ObdaVik.UIManage;
     using Manager;
     using Model.DB.MeterCfg;
     using Model.DB.ProjectCfg;
@@ -36,7 +34,7 @@ namespace ObdaVik.WinForm.SolutionForms
         public MainForm m_Main = null;
         private ResourceManager m_R = null;
         public DataTable RectList = null;
-        public ProManager.ProManager p_Manager = null;
+        public global::ProManager.ProManager p_Manager = null;
         public TreeView treeViewGuid;
         private ToolStripMenuItem ToolStripMenuItemReName;
         public FrmSingleFileInfoMange _SingelFileInfo = null;//单文件信息管理
@@ -471,7 +469,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             // A new ProManager replaces the old one on every rebuild, which resets MeterList and
             // SelectIndex. Anything that held the old manager or an old index is stale afterwards.
-            p_Manager = new ProManager.ProManager();
+            p_Manager = new global::ProManager.ProManager();
             treeViewGuid.Enabled = true;
             treeViewGuid.Nodes.Clear();
             p_Manager.ModProjectMain = m_Project;
@@ -908,7 +906,7 @@ namespace ObdaVik.WinForm.SolutionForms
             this.contextMenuStrip2.SuspendLayout();
             this.SuspendLayout();
             // imageList1
-            imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(imageList1, resources.GetObject("imageList1.ImageStream"), 14);
             imageList1.TransparentColor = System.Drawing.Color.Transparent;
             imageList1.Images.SetKeyName(0, "application.png");
             imageList1.Images.SetKeyName(1, "coins.png");

@@ -7,19 +7,14 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ObdaVik.WinForm.Class;
-using ObdaVik.WinForm.Class.IniFileCnfg;
 using UIManage;
-using Model.DB.DataBase;
-using Comm.Manager;
-using Graph;
-using BLLFactory;
+using ZedGraph;
 using System.Drawing.Printing;
-using Velmeto.MeterArithmetic;
 using WeifenLuo.WinFormsUI.Docking;
 using Assistant;
 using System.Resources;
 using Model.DB.MeterCfg;
-using ObdaVik.WinForm.Class.CurveFuc;
+using static ObdaVik.WinForm.Class.CurveFuc;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
@@ -824,12 +819,12 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void zedGraphSingelY_Leave(object sender, EventArgs e)
         {
-            zedGraphSingelY.toopTip.Dispose();
+            zedGraphSingelY.toopTip().Dispose();
         }
 
         private void zedGraphSingelY_MouseLeave(object sender, EventArgs e)
         {
-            zedGraphSingelY.toopTip.Dispose();
+            zedGraphSingelY.toopTip().Dispose();
         }
 
         protected override void Dispose(bool disposing)
@@ -847,7 +842,7 @@ namespace ObdaVik.WinForm.SolutionForms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMulCurve));
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.panel2 = new System.Windows.Forms.Panel();
-            this.zedGraphSingelY = new Graph.ZedGraphControl();
+            this.zedGraphSingelY = new ZedGraph.ZedGraphControl();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolShowSet = new System.Windows.Forms.ToolStripButton();
             this.toolCurveSetting = new System.Windows.Forms.ToolStripButton();
@@ -893,9 +888,9 @@ namespace ObdaVik.WinForm.SolutionForms
             this.zedGraphSingelY.ScrollMinY2 = 0D;
             this.zedGraphSingelY.Size = new System.Drawing.Size(1158, 564);
             this.zedGraphSingelY.TabIndex = 11;
-            this.zedGraphSingelY.MouseDownEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseDownEvent);
-            this.zedGraphSingelY.MouseUpEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseUpEvent);
-            this.zedGraphSingelY.MouseMoveEvent += new Graph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseMoveEvent);
+            this.zedGraphSingelY.MouseDownEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseDownEvent);
+            this.zedGraphSingelY.MouseUpEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseUpEvent);
+            this.zedGraphSingelY.MouseMoveEvent += new ZedGraph.ZedGraphControl.ZedMouseEventHandler(this.zedGraphSingelY_MouseMoveEvent);
             this.zedGraphSingelY.Leave += new System.EventHandler(this.zedGraphSingelY_Leave);
             this.zedGraphSingelY.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.zedGraphSingelY_MouseDoubleClick);
             this.zedGraphSingelY.MouseLeave += new System.EventHandler(this.zedGraphSingelY_MouseLeave);

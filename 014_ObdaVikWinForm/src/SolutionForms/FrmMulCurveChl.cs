@@ -6,16 +6,15 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
+using Velmeto_RT;
 using Model.DB;
-using ObdaVik.WinForm.IDockContentBaseForm;
 using Model.DB.MeterCfg;
 using Device;
 using UIManage;
-using Protocol.SPBAP;
-using Comm.Media.Port485;
 using Model.Meter;
 using Manager;
-using Graph;
+using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using ObdaVik.WinForm.Class;
 
 namespace ObdaVik.WinForm.SolutionForms

@@ -9,7 +9,6 @@ using Bll.HisCfg;
 using Model.DB;
 using Model.DB.HisCfg;
 using UIManage;
-using ObdaVik.WinForm.AppForms.ExtForms;
 using System.Resources;
 
 namespace ObdaVik.WinForm.SolutionForms

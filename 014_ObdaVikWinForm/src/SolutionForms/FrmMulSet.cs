@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Assistant;
-using HDAFile;
 using UIManage;
 using Manager;
 using Model.DB;

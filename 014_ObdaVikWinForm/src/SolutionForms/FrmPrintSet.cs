@@ -161,7 +161,7 @@ namespace ObdaVik.WinForm.SolutionForms
 
                 try
                 {
-                    DataGridViewPrinter MyDataGridViewPrinter = new DataGridViewPrinter(dataGridView1, this.Decimals, this.VAC);
+                    DataGridViewPrinter MyDataGridViewPrinter = new DataGridViewPrinter(dataGridView1, this.Decimals, this.VAC, "yyyy-MM-dd HH:mm:ss");
                     MyDataGridViewPrinter.HeaderText = "历史数据报表";
                     MyDataGridViewPrinter.OnPrintHeader += new DataGridViewPrinter.PrintHeaderFooterEventHandler(printer_OnPrintHeader);
                     MyDataGridViewPrinter.Print();

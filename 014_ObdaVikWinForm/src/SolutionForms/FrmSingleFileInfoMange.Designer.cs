@@ -240,7 +240,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(this.imageList1, resources.GetObject("imageList1.ImageStream"), 1);
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "page_gear.png");
             // 

@@ -49,7 +49,7 @@ namespace ObdaVik.WinForm.SolutionForms
         WaitForm _Wait = new WaitForm();
 
         #region 添加VAC图像支持
-        VACDLL2._0.vac _vac = new VACDLL2._0.vac();
+        VACDLL2._0.VacImporter _vac = new VACDLL2._0.VacImporter();
         /// <summary>
         /// 保存列表文件
         /// </summary>

@@ -11,7 +11,6 @@ using ObdaVik.WinForm.Class;
 using VACDLL2._0;
 using Bll.HisCfg;
 using General;
-using Bll.Base.HisCfg;
 using Model.DB.HisCfg;
 using Bll.MeterCfg;
 using UIManage;
@@ -34,7 +33,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// paths.
         /// </summary>
         String VacPath = Application.StartupPath + "\\ExcelTable\\";
-        private vac _vac = new vac();
+        private VacImporter _vac = new VacImporter();
         /// <summary>
         /// Placeholder text, also used as the "no file chosen" value when comparing cells, tags and
         /// paths.

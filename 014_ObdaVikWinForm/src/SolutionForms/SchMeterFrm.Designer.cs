@@ -99,7 +99,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            BlankImages.Load(this.imageList, resources.GetObject("imageList.ImageStream"), 1);
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList.Images.SetKeyName(0, "R1000.png");
             // 

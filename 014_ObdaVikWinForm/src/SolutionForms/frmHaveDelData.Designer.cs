@@ -1,5 +1,4 @@
 using System;
-using ObdaVik.SourceCode.Assistant;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
@@ -104,7 +103,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            BlankImages.Load(this.imageList1, resources.GetObject("imageList1.ImageStream"), 1);
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "coins_delete.png");
             // 

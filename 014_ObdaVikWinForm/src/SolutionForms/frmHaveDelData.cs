@@ -5,11 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using Bll.MeterCfg;
 using Bll;
-using Bll.Periphery;
 using Model.DB;
 using System.IO;
 using Assistant;
-using ObdaVik.SourceCode.Assistant;
 namespace ObdaVik.WinForm.SolutionForms
 {
     public partial class FrmHaveDelData : Form
