@@ -35,7 +35,7 @@ namespace AlroRex
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.zedGraphControl1 = new Graph.ZedGraphControl();
+            this.zedGraphControl1 = new ZedGraph.ZedGraphControl();
             this.listView1 = new Velmeto_RT.ListViewUser();
             this.statusStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -87,7 +87,7 @@ namespace AlroRex
             // 
             // toolShow
             // 
-            this.toolShow.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolShow.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolShow.Image = ((System.Drawing.Image)(resources.GetObject("toolShow.Image")));
             this.toolShow.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolShow.Name = "toolShow";

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Graph;
+using ZedGraph;
 using System.Resources;
 using System.Threading;
 using Model.DB;
 using Model.Meter;
-using ObdaVik;
 using System.Drawing.Imaging;
 using Manager;
 using Bll.ProjectCfg;
@@ -109,6 +108,15 @@ namespace AlroRex
             zedGraphControl1.IsShowContextMenu = false;
         }
         /// <summary>
+        /// The form with its texts in the language passed on the command line.
+        /// </summary>
+        public RealDataCurve(List<Meter> _CurAllMeterList, string lang)
+            : this(_CurAllMeterList)
+        {
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(lang);
+            LoadResource();
+        }
+        /// <summary>
         /// 加载资源
         /// </summary>
         public void LoadResource()
@@ -169,6 +177,32 @@ namespace AlroRex
             listView1.Columns.Add("通道", 60, System.Windows.Forms.HorizontalAlignment.Left);
             listView1.Columns.Add("百分量", 80, System.Windows.Forms.HorizontalAlignment.Left);
             listView1.Columns.Add("工程量", 80, System.Windows.Forms.HorizontalAlignment.Left);
+        }
+        /// <summary>
+        /// Fills the list's percent and engineering columns from the newest point of each curve.
+        /// The rows follow the curves' order; a row carries its high limit in Tag, its low limit
+        /// in Name and its decimals in ImageIndex. A point pinned at a clamp shows "+...."/"-....".
+        /// </summary>
+        public void InitListData(List<PointPairList> lists)
+        {
+            for (int k = 0; k < listView1.Items.Count && k < lists.Count; k++)
+            {
+                ListViewItem item = listView1.Items[k];
+                if (lists[k].Count == 0 || double.IsNaN(lists[k][lists[k].Count - 1].Y))
+                {
+                    continue;
+                }
+                double percent = lists[k][lists[k].Count - 1].Y;
+                if (percent >= MaxRang || percent <= MinRang)
+                {
+                    item.SubItems[2].Text = item.SubItems[3].Text = percent >= MaxRang ? "+...." : "-....";
+                    continue;
+                }
+                double high = double.Parse(item.Tag.ToString());
+                double low = double.Parse(item.Name);
+                item.SubItems[2].Text = percent.ToString("F2") + "%";
+                item.SubItems[3].Text = (low + percent / 100 * (high - low)).ToString("F" + item.ImageIndex);
+            }
         }
         #endregion
         #region 曲线的初始化

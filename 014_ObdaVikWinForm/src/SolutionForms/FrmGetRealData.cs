@@ -421,10 +421,11 @@ namespace ObdaVik.WinForm.SolutionForms
                     ProcessStartInfo procInfo = new ProcessStartInfo();
                     try
                     {
-                        procInfo.FileName = m_App.DirectoryPath + @"\Velmeto RT.exe";
-                        // The arguments are one comma-joined string: project path, application
+                        procInfo.FileName = m_App.DirectoryPath + Path.DirectorySeparatorChar + "Velmeto RT.exe";
+                        // The arguments are one quoted, comma-joined string (quoted so that its
+                        // backslashes and spaces pass as written): project path, application
                         // directory, the literal "RT", then the UI culture.
-                        procInfo.Arguments = tbProPath.Text + "," + m_App.DirectoryPath + ",RT," + System.Globalization.CultureInfo.CurrentUICulture.Name;
+                        procInfo.Arguments = "\"" + tbProPath.Text + "," + m_App.DirectoryPath + ",RT," + System.Globalization.CultureInfo.CurrentUICulture.Name + "\"";
                         procInfo.WindowStyle = ProcessWindowStyle.Normal;
                         // The form is closed before the acquisition program is started, so the
                         // start call runs after this window has begun closing. If the start

@@ -370,11 +370,11 @@ namespace ObdaVik.WinForm.SolutionForms
                 ProcessStartInfo Info = new ProcessStartInfo();
                 try
                 {
-                    Info.FileName = m_App.DirectoryPath + @"\Velmeto Info.exe";
-                    // Arguments are one comma-separated string: group path, program directory,
+                    Info.FileName = m_App.DirectoryPath + Path.DirectorySeparatorChar + "Velmeto Info.exe";
+                    // Arguments are one quoted, comma-separated string: group path, program directory,
                     // "Info" for the read mode, then the UI culture; a comma in either path would split it
                     // wrongly.
-                    Info.Arguments = tbProPath.Text + ","+m_App.DirectoryPath+",Info," + System.Globalization.CultureInfo.CurrentUICulture.Name;
+                    Info.Arguments = "\"" + tbProPath.Text + ","+m_App.DirectoryPath+",Info," + System.Globalization.CultureInfo.CurrentUICulture.Name + "\"";
                     Info.WindowStyle = ProcessWindowStyle.Normal;
                     // The dialog is closed before the collector starts; if Process.Start fails,
                     // the message is shown after the form is already closed.
