@@ -73,13 +73,16 @@ INSERT INTO RecClass ([Id], [LanguageId], [ClassName], [ClassCode], [State]) VAL
 INSERT INTO RecInfo ([ClassId], [LanguageId], [State], [Name], [Code], [Desc], [DevImage], [OemName])
   SELECT v.column1, 0, 1, v.column2, v.column2, '0', v.column2 || '.png', v.column2 FROM (VALUES
   (48, 'mR3000'), (48, 'mR4000'), (48, 'mR5000'), (48, 'mR3300'), (48, 'mR4300'), (48, 'mR3600'), (48, 'mR4600'),
-  (48, 'mR1500'), (48, 'mC1500'), (48, 'mF1500'), (48, 'mL1500'),
   (43, 'R1000'), (43, 'C1000'), (43, 'F1000'), (43, 'C3000'), (43, 'R3100'), (43, 'R4100'), (43, 'R4500'),
   (43, 'C3900'), (43, 'E6500'), (43, 'U6-200'), (43, 'U6-2001'), (43, 'AR3000'), (43, 'AR4000'), (43, 'F1000E'),
   (43, 'C1000E'), (43, 'R1000E'), (43, 'AR3500'), (43, 'AR4500'), (43, 'AR3100'), (43, 'AR4100'), (43, 'CPR3000'),
   (43, 'CPR4000'), (43, 'C3100'), (43, 'C4100'), (43, 'C3200'), (43, 'C4200'), (43, 'CPC3200'), (43, 'CPC4200'),
   (43, 'C3500'), (43, 'AR6000'), (43, 'C6000'), (43, 'AR60001'), (43, 'C60001'), (43, 'CPC3500'), (43, 'C3600'),
   (43, 'R3000'), (43, 'R4000'), (43, 'R5000')) v;
+-- The 1500 models read over Modbus: FrmGetRealData and FrmReadInfo know them by the Ids 80 to 83.
+INSERT INTO RecInfo ([Id], [ClassId], [LanguageId], [State], [Name], [Code], [Desc], [DevImage], [OemName])
+  SELECT v.column1, 48, 0, 1, v.column2, v.column2, '0', v.column2 || '.png', v.column2 FROM (VALUES
+  (80, 'mR1500'), (81, 'mC1500'), (82, 'mF1500'), (83, 'mL1500')) v;
 -- Series and type codes as Model.Meter.GeneralInfo names them (seriesDesc, typeDesc).
 INSERT INTO RecType ([LanguageId], [TypeId], [TypeCode], [TypeName]) VALUES
   (0, 0, 'R', 'R'), (0, 1, 'C', 'C'), (0, 2, 'F', 'F'), (0, 128, 'mR', 'mR'), (0, 129, 'mC', 'mC'), (0, 130, 'mF', 'mF');

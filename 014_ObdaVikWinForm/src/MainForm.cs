@@ -658,12 +658,19 @@ namespace ObdaVik.WinForm
             {
                 // Process.ProcessName carries no ".exe" extension, so the StartExe names must be
                 // given without it.
-                if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
+                try
                 {
-                    MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // Stops at the first match; any running real-time or history process blocks
-                    // the action.
-                    return true;
+                    if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
+                    {
+                        MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // Stops at the first match; any running real-time or history process blocks
+                        // the action.
+                        return true;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process ended during the scan.
                 }
             }
             return false;

@@ -27,12 +27,14 @@ namespace ObdaVik.WinForm
         EventInfo = 13
     }
 
-    /// <summary>The programs of the application folder, as built.</summary>
+    /// <summary>The programs of the application folder, as built: their process names (the file names
+    /// without ".exe").</summary>
     public class StartExe
     {
-        public const string HISEXE = "mHIS.exe";
-        public const string RTexe = "Velmeto RT.exe";
-        public const string InfoExe = "Velmeto Info.exe";
+        // The history reader: the collector reads history (HIS) as well as device information.
+        public const string HISEXE = "Velmeto Info";
+        public const string RTexe = "Velmeto RT";
+        public const string InfoExe = "Velmeto Info";
     }
 
     /// <summary>Endings of the files the program opens: recorder files in upper case, group files in lower case.</summary>

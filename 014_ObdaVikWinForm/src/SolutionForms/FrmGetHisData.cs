@@ -130,7 +130,7 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 try
                 {
-                    if (p.ProcessName + ".exe" == StartExe.InfoExe || p.ProcessName + ".exe" == StartExe.RTexe)
+                    if (p.ProcessName == StartExe.InfoExe || p.ProcessName == StartExe.RTexe)
                     {
                         MessageBox.Show("采集软件已经运行,请稍候再试！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -143,8 +143,8 @@ namespace ObdaVik.WinForm.SolutionForms
             try
             {
                 Close();
-                Process.Start(new ProcessStartInfo(Path.Combine(m_App.DirectoryPath, StartExe.InfoExe),
-                    m_Project.ShmPath + "," + m_App.DirectoryPath + ",HIS," + System.Globalization.CultureInfo.CurrentUICulture.Name));
+                Process.Start(new ProcessStartInfo(Path.Combine(m_App.DirectoryPath, StartExe.InfoExe + ".exe"),
+                    "\"" + m_Project.ShmPath + "," + m_App.DirectoryPath + ",HIS," + System.Globalization.CultureInfo.CurrentUICulture.Name + "\""));
             }
             catch (Exception)
             {
