@@ -61,6 +61,10 @@ namespace ADODB
             _table = sql.Substring(sql.LastIndexOf(" from ", StringComparison.OrdinalIgnoreCase) + 6).Trim();
             _command = new OleDbCommand();
             _command.Connection = ((Connection)ActiveConnection).oleDbConnection;
+            // The rows added go to the disk without a wait for each (as Jet's lazy writes), so
+            // that a file's records import in seconds.
+            _command.CommandText = "PRAGMA synchronous=OFF";
+            _command.ExecuteReader(CommandBehavior.Default).Dispose();
             _command.CommandText = sql;
             _keys.Clear();
             using (OleDbDataReader reader = _command.ExecuteReader(CommandBehavior.Default))
