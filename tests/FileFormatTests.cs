@@ -11,7 +11,7 @@ using Xunit;
 // way 014 FrmDropFiles does, and checks that a copy cut short is refused.
 public class FileFormatTests
 {
-    static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 20, 30);
+    internal static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 20, 30);
 
     static string Dir()
     {
@@ -39,26 +39,35 @@ public class FileFormatTests
         finally { if (f._fs != null) f._fs.Dispose(); }
     }
 
-    // HIS: 2 channels, 4 signed samples (type 1: -30000..30000 over low..high), 2 s interval.
+    // A HIS file: one 512-byte page per channel, signed samples (type 1: -30000..30000 over
+    // low..high) of v[channel][sample], 2 s interval from T0.
+    internal static byte[] HisFile(float[][] v, float[] hi, float[] lo, string[] tag, string[] unit)
+    {
+        int n = v.Length, k = v[0].Length;
+        byte[] b = new byte[512 * n + 2 * k];
+        b[0] = (byte)n; Put(b, 2, BitConverter.GetBytes((ushort)(32 + n * 28)));
+        Put(b, 4, new byte[] { 24, 3, 5, 10, 20, 30 });
+        Put(b, 10, BitConverter.GetBytes(512u)); Put(b, 14, BitConverter.GetBytes((uint)k));
+        b[18] = 1; b[19] = 0;
+        for (int c = 0; c < n; c++)
+        {
+            int r = 32 + 28 * c;
+            Str(b, r, tag[c]); Str(b, r + 8, unit[c]);
+            Put(b, r + 16, BitConverter.GetBytes(hi[c])); Put(b, r + 20, BitConverter.GetBytes(lo[c]));
+            for (int j = 0; j < k; j++)
+                Put(b, 512 * (c + 1) + 2 * j, BitConverter.GetBytes((short)Math.Round((v[c][j] - lo[c]) / (hi[c] - lo[c]) * 60000 - 30000)));
+        }
+        return b;
+    }
+
+    // HIS: 2 channels, 4 samples.
     [Fact]
     public void His_RoundTrip_And_ShortFileRefused()
     {
         float[][] v = { new float[] { 0f, 25.5f, -100f, 200f }, new float[] { 1f, 2f, 3f, 4.5f } };
         float[] hi = { 200f, 10f }, lo = { -100f, 0f };
         string[] tag = { "TI-101", "FT-202" }, unit = { "kPa", "m3/h" };
-        byte[] b = new byte[1024 + 8];
-        b[0] = 2; Put(b, 2, BitConverter.GetBytes((ushort)(32 + 2 * 28)));
-        Put(b, 4, new byte[] { 24, 3, 5, 10, 20, 30 });
-        Put(b, 10, BitConverter.GetBytes(512u)); Put(b, 14, BitConverter.GetBytes(4u));
-        b[18] = 1; b[19] = 0;
-        for (int c = 0; c < 2; c++)
-        {
-            int r = 32 + 28 * c;
-            Str(b, r, tag[c]); Str(b, r + 8, unit[c]);
-            Put(b, r + 16, BitConverter.GetBytes(hi[c])); Put(b, r + 20, BitConverter.GetBytes(lo[c]));
-            for (int j = 0; j < 4; j++)
-                Put(b, 512 * (c + 1) + 2 * j, BitConverter.GetBytes((short)Math.Round((v[c][j] - lo[c]) / (hi[c] - lo[c]) * 60000 - 30000)));
-        }
+        byte[] b = HisFile(v, hi, lo, tag, unit);
         string path = Path.Combine(Dir(), "a.HIS");
         File.WriteAllBytes(path, b);
 
@@ -93,38 +102,48 @@ public class FileFormatTests
         return d;
     }
 
-    // HDA: 2 analog channels, 2 index blocks (3 samples at 2 s, then 2 samples at 4 x 125 ms), uint16 data.
-    [Fact]
-    public void Hda_RoundTrip_And_ShortFileRefused()
+    internal static readonly DateTime HdaEnd0 = T0.AddSeconds(4), HdaEnd1 = T0.AddMinutes(1).AddMilliseconds(500);
+
+    // An HDA file of analog channels, 2 index blocks (raw[c][0..2] at 2 s from T0, then raw[c][3..4]
+    // at 4 x 125 ms up to HdaEnd1), uint16 data.
+    internal static byte[] HdaFile(ushort[][] raw, float[] hi, float[] lo, string[] tag, string[] unit)
     {
-        ushort[][] raw = { new ushort[] { 0, 6553, 32768, 65535, 100 }, new ushort[] { 65535, 1, 2, 3, 40000 } };
-        float[] hi = { 655.35f, 50f }, lo = { 0f, -50f };
-        string[] tag = { "PT-1", "TT-2" }, unit = { "MPa", "mA" };
-        DateTime end0 = T0.AddSeconds(4), end1 = T0.AddMinutes(1).AddMilliseconds(500);
-        const int ch0 = 56, idx = ch0 + 2 * 64, dat = idx + 2 * 16, len = 10;
-        byte[] b = new byte[dat + 2 * len];
+        int n = raw.Length;
+        int ch0 = 56, idx = ch0 + n * 64, dat = idx + 2 * 16, len = 10;
+        byte[] b = new byte[dat + n * len];
         Str(b, 0, "HDAT");
-        uint[] h = { (uint)b.Length, ch0, idx, dat };
+        uint[] h = { (uint)b.Length, (uint)ch0, (uint)idx, (uint)dat };
         for (int i = 0; i < 4; i++) Put(b, 4 + 4 * i, BitConverter.GetBytes(h[i]));
-        Put(b, 20, HdaDate(T0)); Put(b, 28, HdaDate(end1));
-        uint[] h2 = { 2, 2, 5, 0, len };
+        Put(b, 20, HdaDate(T0)); Put(b, 28, HdaDate(HdaEnd1));
+        uint[] h2 = { (uint)n, 2, 5, 0, (uint)len };
         for (int i = 0; i < 5; i++) Put(b, 36 + 4 * i, BitConverter.GetBytes(h2[i]));
-        for (int c = 0; c < 2; c++)
+        for (int c = 0; c < n; c++)
         {
             int r = ch0 + 64 * c;
             Str(b, r, tag[c]); Str(b, r + 12, unit[c]);
             Put(b, r + 20, BitConverter.GetBytes(hi[c])); Put(b, r + 24, BitConverter.GetBytes(lo[c]));
             for (int j = 0; j < 5; j++) Put(b, dat + len * c + 2 * j, BitConverter.GetBytes(raw[c][j]));
         }
-        Put(b, idx, HdaDate(end0)); Put(b, idx + 8, BitConverter.GetBytes(3u)); b[idx + 12] = 1; b[idx + 13] = 2;
-        Put(b, idx + 16, HdaDate(end1)); Put(b, idx + 24, BitConverter.GetBytes(2u)); b[idx + 28] = 0; b[idx + 29] = 4;
+        Put(b, idx, HdaDate(HdaEnd0)); Put(b, idx + 8, BitConverter.GetBytes(3u)); b[idx + 12] = 1; b[idx + 13] = 2;
+        Put(b, idx + 16, HdaDate(HdaEnd1)); Put(b, idx + 24, BitConverter.GetBytes(2u)); b[idx + 28] = 0; b[idx + 29] = 4;
+        return b;
+    }
+
+    // HDA: 2 channels.
+    [Fact]
+    public void Hda_RoundTrip_And_ShortFileRefused()
+    {
+        ushort[][] raw = { new ushort[] { 0, 6553, 32768, 65535, 100 }, new ushort[] { 65535, 1, 2, 3, 40000 } };
+        float[] hi = { 655.35f, 50f }, lo = { 0f, -50f };
+        string[] tag = { "PT-1", "TT-2" }, unit = { "MPa", "mA" };
+        byte[] b = HdaFile(raw, hi, lo, tag, unit);
         string path = Path.Combine(Dir(), "a.HDA");
         File.WriteAllBytes(path, b);
 
         HDA hda = new HDA();
         Assert.True(Parse(hda, path), hda.Clew);
         Assert.Equal(2, hda.BlockData.Length);
-        DateTime[] times = { T0, T0.AddSeconds(2), T0.AddSeconds(4), end1.AddMilliseconds(-500), end1 };
+        DateTime[] times = { T0, T0.AddSeconds(2), HdaEnd0, HdaEnd1.AddMilliseconds(-500), HdaEnd1 };
         for (int c = 0; c < 2; c++)
         {
             int k = 0;
