@@ -553,7 +553,8 @@ namespace ObdaVik.WinForm
         /// </summary>
         public bool FileDropShm(string strPath, bool isFirstDef)
         {
-            string _shmPath = strPath.Substring(0, strPath.LastIndexOf("\\"));
+            // A path handed in by the system (dialog, drop, argument) may use '/' as separator.
+            string _shmPath = strPath.Substring(0, strPath.LastIndexOfAny(new[] { '\\', '/' }));
             if (!System.IO.File.Exists(_shmPath + Model.DB.HIS_DB.PROJECT_CONFIG_PATH))
             {
                 MessageBox.Show(m_Rm.GetString("MsgProjectConfigDBNotExist").Replace(Model.DB.KEY_HIS.ADAPTER_REPLACE, _shmPath + Model.DB.HIS_DB.PROJECT_CONFIG_PATH), m_Rm.GetString("MsgAbout"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -654,7 +655,7 @@ namespace ObdaVik.WinForm
                     FolderDialog dlg = new FolderDialog();
                     if (dlg.DisplayDialog() == DialogResult.OK)
                     {
-                        proPath = FilePath.Substring(FilePath.LastIndexOf("\\") + 1);
+                        proPath = FilePath.Substring(FilePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                         proPath = proPath.Substring(0, proPath.IndexOf("."));
                         if (dlg.Path.ToString().Length > 3)
                         {
@@ -667,8 +668,8 @@ namespace ObdaVik.WinForm
                     }
                     else
                     {
-                        proPath = FilePath.Substring(FilePath.LastIndexOf("\\") + 1);
-                        foldPath = FilePath.Substring(0, FilePath.LastIndexOf("\\")) + proPath.Substring(0, proPath.IndexOf("."));
+                        proPath = FilePath.Substring(FilePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
+                        foldPath = FilePath.Substring(0, FilePath.LastIndexOfAny(new[] { '\\', '/' })) + proPath.Substring(0, proPath.IndexOf("."));
                         _wait.Hide();
                         return;
                     }

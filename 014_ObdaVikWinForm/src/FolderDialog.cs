@@ -10,9 +10,10 @@ namespace ObdaVik.WinForm
     {
         /// <summary>
         /// One browser instance is shared by every DisplayDialog call, so Path reflects the most
-        /// recent selection.
+        /// recent selection. It is the Forms folder dialog, since Mono's FolderNameEditor.FolderBrowser
+        /// throws NotImplementedException from ShowDialog.
         /// </summary>
-        FolderNameEditor.FolderBrowser fDialog = new System.Windows.Forms.Design.FolderNameEditor.FolderBrowser();
+        FolderBrowserDialog fDialog = new FolderBrowserDialog();
         public FolderDialog()
         {
             
@@ -43,7 +44,7 @@ namespace ObdaVik.WinForm
         {
             get
             {
-                return fDialog.DirectoryPath;     
+                return fDialog.SelectedPath;     
             }
         }
 

@@ -656,9 +656,19 @@ namespace ObdaVik.WinForm
             Process[] processes = Process.GetProcesses();
             foreach (Process p in processes)
             {
+                // Mono reads a process's name only here, and throws for one that has ended since.
+                string name;
+                try
+                {
+                    name = p.ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
                 // Process.ProcessName carries no ".exe" extension, so the StartExe names must be
                 // given without it.
-                if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
+                if (name == StartExe.HISEXE || name == StartExe.RTexe)
                 {
                     MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // Stops at the first match; any running real-time or history process blocks
