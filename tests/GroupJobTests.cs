@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObdaVik.WinForm;
+using ObdaVik.WinForm.SolutionForms;
+using Xunit;
+
+// The group jobs of mHIS done as a user does them. Each test body runs in a process of its own whose
+// program lies in a fresh copy of the application folder (tests/Driver), starts the main form as
+// Main does and calls the handlers of the menus, buttons and dialogs; the dialogs the program opens
+// are answered in turn by the answers the body queues.
+public class GroupJobTests
+{
+    static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+
+    // Runs the static method body of this class by the driver in a fresh application folder.
+    static void Run(string body)
+    {
+        WithApp(app =>
+        {
+            foreach (string file in new[] { "TestDriver.exe", "mHIS.Tests.dll", "xunit.assert.dll" })
+            {
+                File.Copy(Path.Combine(Bin, file), Path.Combine(app, file));
+            }
+            File.Copy(Path.Combine(app, "mHIS.exe.config"), Path.Combine(app, "TestDriver.exe.config"));
+            ProcessStartInfo info = new ProcessStartInfo("mono", "TestDriver.exe GroupJobTests " + body) { WorkingDirectory = app, UseShellExecute = false, RedirectStandardError = true };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(app, "xdg");
+            info.EnvironmentVariables["HOME"] = app;
+            Directory.CreateDirectory(Path.Combine(app, "Desktop"));
+            using (Process driver = Process.Start(info))
+            {
+                var error = driver.StandardError.ReadToEndAsync();
+                if (!driver.WaitForExit(60000))
+                {
+                    driver.Kill();
+                }
+                driver.WaitForExit();
+                Assert.True(driver.ExitCode == 0, body + ": " + error.Result);
+            }
+        });
+    }
+
+    static void WithApp(Action<string> check)
+    {
+        string app = WinStartTests.AppFolder();
+        try
+        {
+            check(app);
+        }
+        finally
+        {
+            Directory.Delete(app, true);
+        }
+    }
+
+    // ---- in the driver's process ----
+
+    static readonly List<Func<Form, bool>> Answers = new List<Func<Form, bool>>();
+    static readonly List<string> Shown = new List<string>();
+    static readonly HashSet<Form> Seen = new HashSet<Form>();
+    static readonly HashSet<Form> Busy = new HashSet<Form>();
+    static Timer answering;
+
+    // mHIS as Main starts it: the main form, then its first timer tick (group list, default group).
+    static MainForm Start()
+    {
+        if (answering == null)
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            answering = new Timer { Interval = 100 };
+            answering.Tick += (s, e) => AnswerTopDialog();
+            answering.Start();
+        }
+        MainForm main = new MainForm();
+        main.Show();
+        Call(main, "timer1_Tick", null, EventArgs.Empty);
+        return main;
+    }
+
+    // Gives the topmost modal dialog the next answer (again on a later tick while it returns false);
+    // a message box's text is kept in Shown, an unexpected dialog is cancelled. The answer runs
+    // from the message loop, so that the dialogs it opens are answered in turn.
+    static void AnswerTopDialog()
+    {
+        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+        if (top == null || Busy.Contains(top))
+        {
+            return;
+        }
+        if (Seen.Add(top))
+        {
+            Shown.Add(top.GetType().Name == "MessageBoxForm" ? Get<string>(top, "msgbox_text") : top.Text);
+            Console.Error.WriteLine("dialog: " + Shown.Last());
+        }
+        if (Answers.Count == 0)
+        {
+            Shown.Add("unanswered");
+            top.DialogResult = DialogResult.Cancel;
+            return;
+        }
+        Func<Form, bool> answer = Answers[0];
+        Answers.RemoveAt(0);
+        Busy.Add(top);
+        top.BeginInvoke((Action)(() =>
+        {
+            if (!answer(top))
+            {
+                Answers.Insert(0, answer);
+            }
+            Busy.Remove(top);
+        }));
+    }
+
+    static void Answer(params Func<Form, bool>[] answers)
+    {
+        Answers.AddRange(answers);
+    }
+
+    static Func<Form, bool> Reply(DialogResult result)
+    {
+        return f => { f.DialogResult = result; return true; };
+    }
+
+    static T Get<T>(object o, string field)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null)
+            {
+                return (T)f.GetValue(o);
+            }
+        }
+        throw new MissingFieldException(o.GetType().Name, field);
+    }
+
+    static object Call(object o, string method, params object[] args)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m != null)
+            {
+                return m.Invoke(o, args);
+            }
+        }
+        throw new MissingMethodException(o.GetType().Name, method);
+    }
+
+    static Func<Form, bool> Fill(string box, string text, string click)
+    {
+        return f => { Get<TextBox>(f, box).Text = text; Call(f, click, null, EventArgs.Empty); return true; };
+    }
+
+    // Answers a file or folder dialog with the path, as typed or chosen there.
+    static Func<Form, bool> Pick(string path)
+    {
+        return f =>
+        {
+            object dialog = Get<object>(f, "owner");
+            FolderBrowserDialog folder = dialog as FolderBrowserDialog;
+            if (folder != null)
+            {
+                folder.SelectedPath = path;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            }
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        };
+    }
+
+    static string Group(string name)
+    {
+        return Path.Combine(Application.StartupPath, "Project", name);
+    }
+
+    static string Sql(string db, string sql)
+    {
+        return WinStartTests.Sqlite(db, sql);
+    }
+
+    static string His(string sql)
+    {
+        return Sql(Path.Combine(Application.StartupPath, "AccessDB", "HisConfig.mdb"), sql);
+    }
+
+    static string Tree(MainForm main)
+    {
+        TreeView tree = main._FirstForm.m_instru.treeViewGuid;
+        return tree.Nodes[0].Text + ":" + string.Join(",", tree.Nodes[0].Nodes.Cast<TreeNode>().Where(n => n.ImageIndex == (int)ImageIco.Item).Select(n => n.Text));
+    }
+
+    // Opens the group chosen in the group list by its toolbar, as asked.
+    static void Open(MainForm main, string name)
+    {
+        Select(main, name);
+        Answer(Reply(DialogResult.Yes));
+        Call(main._FirstForm, "toolOpen_Click", null, EventArgs.Empty);
+    }
+
+    static void Select(MainForm main, string name)
+    {
+        foreach (ListViewItem item in main._FirstForm.listViewMain.Items)
+        {
+            item.Selected = item.SubItems[1].Text == name;
+        }
+    }
+
+    // A new group made by FrmNewProject, as the group list's toolbar makes it.
+    static void MakeGroup(MainForm main, string name)
+    {
+        Answer(Fill("tbProjectName", name, "btnOK_Click"));
+        Call(main._FirstForm, "toolNew_Click", null, EventArgs.Empty);
+    }
+
+    [Fact]
+    public void NewGroup()
+    {
+        Run(nameof(NewGroupJob));
+    }
+
+    static void NewGroupJob()
+    {
+        MainForm main = Start();
+        Answer(Fill("tbProjectName", " ", "btnOK_Click"), Reply(DialogResult.OK));
+        MakeGroup(main, "G1");
+
+        Assert.Equal(new[] { "新建仪表组", "仪表组名称不能为空！" }, Shown);
+        Assert.True(File.Exists(Path.Combine(Group("G1"), "G1.mshm")));
+        string id = His("select Id from ProjectMain where ProName='G1'");
+        Assert.Equal(id + "|G1", Sql(Path.Combine(Group("G1"), "ProjectConfig.mdb"), "select Id, ProName from ProjectMain"));
+        Assert.Equal("G1", main._FirstForm.listViewMain.SelectedItems[0].SubItems[1].Text);
+        Assert.Equal("G1:", Tree(main));
+    }
+
+    [Fact]
+    public void LoadGroup()
+    {
+        Run(nameof(LoadGroupJob));
+    }
+
+    // A group left out of the list (its files kept) comes back by the load command, by a drop on the
+    // list and as the program's argument; loading it while listed is refused.
+    static void LoadGroupJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        string shm = Path.Combine(Group("G1"), "G1.mshm");
+        Unlist(main);
+        Answer(Pick(shm));
+        main.OpenPro();
+        Open(main, "G1");
+        Assert.Equal("G1:", Tree(main));
+        Answer(Pick(shm), Reply(DialogResult.OK));
+        main.OpenPro();
+        Assert.Equal("该仪表组已经存在！", Shown.Last());
+        Assert.Equal("1", His("select count(*) from ProjectMain where ProName='G1'"));
+
+        Unlist(main);
+        DataObject drop = new DataObject(DataFormats.FileDrop, new[] { shm });
+        Call(main._FirstForm, "listViewMain_DragDrop", null, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        Assert.Equal("1", His("select count(*) from ProjectMain where ProName='G1'"));
+
+        Unlist(main);
+        main.Dispose();
+        MainForm.XcfFilePath = shm;
+        main = Start();
+        Open(main, "G1");
+        Assert.Equal("G1:", Tree(main));
+    }
+
+    [Fact]
+    public void BackUpDeleteRestoreGroup()
+    {
+        Run(nameof(BackUpDeleteRestoreJob));
+    }
+
+    // A group is backed up, deleted with its folder and restored from the backup; a delete with no
+    // group chosen and a restore over the existing folder (not confirmed) change nothing.
+    static void BackUpDeleteRestoreJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        string zip = Path.Combine(Application.StartupPath, "G1.mshmzip");
+        Answer(Pick(zip), Reply(DialogResult.OK));
+        Call(main._FirstForm, "toolBackup_Click", null, EventArgs.Empty);
+        Assert.Equal("仪表组备份成功！", Shown.Last());
+        Answer(Pick(zip), Pick(Path.Combine(Application.StartupPath, "Project")), Reply(DialogResult.No));
+        Call(main._FirstForm, "toolComeback_Click", null, EventArgs.Empty);
+        Assert.StartsWith("文件夹", Shown.Last());
+
+        Select(main, "");
+        Answer(Reply(DialogResult.OK));
+        Call(main._FirstForm, "toolDelete_Click", null, EventArgs.Empty);
+        Assert.Equal("请选择要删除的仪表组！", Shown.Last());
+        Select(main, "G1");
+        Answer(f => { Get<CheckBox>(f, "chbDelFiles").Checked = true; Call(f, "btnDel_Click", null, EventArgs.Empty); return true; });
+        Call(main._FirstForm, "toolDelete_Click", null, EventArgs.Empty);
+        Assert.False(Directory.Exists(Group("G1")));
+        Assert.Equal("0", His("select count(*) from ProjectMain where ProName='G1'"));
+
+        Answer(Pick(zip), Pick(Path.Combine(Application.StartupPath, "Project")));
+        Call(main._FirstForm, "toolComeback_Click", null, EventArgs.Empty);
+        Open(main, "G1");
+        Assert.Equal("G1:", Tree(main));
+        Assert.True(File.Exists(Path.Combine(Group("G1"), "G1.mshm")));
+    }
+
+    // Deletes the selected group from the list by FrmDelProForm, its folder kept.
+    static void Unlist(MainForm main)
+    {
+        Select(main, "G1");
+        Answer(f => { Call(f, "btnDel_Click", null, EventArgs.Empty); return true; });
+        Call(main._FirstForm, "toolDelete_Click", null, EventArgs.Empty);
+        Assert.Equal("0", His("select count(*) from ProjectMain where ProName='G1'"));
+    }
+}
