@@ -119,7 +119,8 @@ namespace Model.DB
             {
                 HIS_CONFIG_STRATUP_PATH = HIS_CONFIG_STRATUP_PATH.Substring(0, 2);
             }
-            return HIS_CONFIG_STRATUP_PATH + DEV_IMG_FILE + "\\" + ImgName;
+            // The picture is opened by GDI+, which under Mono takes no '\\' for a separator.
+            return (HIS_CONFIG_STRATUP_PATH + DEV_IMG_FILE + "\\" + ImgName).Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         /// <summary>

@@ -374,8 +374,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
             }
             // Setting the series fires cmbSeriesRect_SelectedIndexChanged, which reloads the model
-            // list before the model text is set.
-            cmbSeriesRect.SelectedValue = ModRecInfo.ClassId;
+            // list before the model text is set. Mono finds the value by Equals, so it takes the
+            // type of the Id column (int), not the short of ClassId.
+            cmbSeriesRect.SelectedValue = (int)ModRecInfo.ClassId;
             cmbRecVertion.Text = ModRecInfo.OemName;
             txtrectAddr.Text = ModMeterInfo.RecAddress.ToString();
             // An id of 0 means unset and is shown as 1. Parity is the exception: it keeps 0.
