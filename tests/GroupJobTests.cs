@@ -108,9 +108,18 @@ public class GroupJobTests
         Busy.Add(top);
         top.BeginInvoke((Action)(() =>
         {
-            if (!answer(top))
+            try
             {
-                Answers.Insert(0, answer);
+                if (!answer(top))
+                {
+                    Answers.Insert(0, answer);
+                }
+            }
+            catch (Exception e)
+            {
+                Shown.Add(e.ToString());
+                Console.Error.WriteLine(e);
+                top.DialogResult = DialogResult.Cancel;
             }
             Busy.Remove(top);
         }));
@@ -312,6 +321,52 @@ public class GroupJobTests
         Open(main, "G1");
         Assert.Equal("G1:", Tree(main));
         Assert.True(File.Exists(Path.Combine(Group("G1"), "G1.mshm")));
+    }
+
+    [Fact]
+    public void Instrument_AddEditRenameDelete()
+    {
+        Run(nameof(InstrumentJob));
+    }
+
+    // A meter added to the group by FrmAddInstrument, FrmRectInfo and FrmAdvance (a name that is not
+    // one refused first), then edited, renamed and deleted from the tree.
+    static void InstrumentJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        FrmInstrumentTreeView tree = main._FirstForm.m_instru;
+        Answer(Fill("txtDbName", "1M", "btnNewRec_Click"), Reply(DialogResult.OK), Fill("txtDbName", "M1", "btnNewRec_Click"),
+            f => { Get<RadioButton>(f, "rdoCom").Checked = true; Get<TextBox>(f, "txtrectAddr").Text = "7"; Call(f, "btnAdvance_Click", null, EventArgs.Empty); return true; },
+            Fill("tbReadDelay", "9", "btConfirm_Click"),
+            f => { Call(f, "btnOK_Click", null, EventArgs.Empty); return true; });
+        Call(tree, "ToolStripMenuItemNewRec_Click", null, EventArgs.Empty);
+        Assert.Equal("G1:M1", Tree(main));
+        string meter = Path.Combine(Group("G1"), "M1", "MeterConfig.mdb");
+        Assert.Equal("M1|7|0|9", Sql(meter, "select MeterName, RecAddress, CommTypeId, DelayTime from MeterInfo"));
+        Assert.Equal(His("select Id from ProjectMain where ProName='G1'") + "|M1", Sql(Path.Combine(Group("G1"), "ProjectConfig.mdb"), "select ProjectMainId, DBName from ProjectDB"));
+
+        tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
+        Answer(f => { Get<TextBox>(f, "txtrectAddr").Text = "9"; Call(f, "btnOK_Click", null, EventArgs.Empty); return true; }, Reply(DialogResult.OK));
+        Call(tree, "ToolStripMenuItemCFG_Click", null, EventArgs.Empty);
+        Assert.Equal("M1|9|9", Sql(meter, "select MeterName, RecAddress, DelayTime from MeterInfo"));
+
+        tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
+        Call(tree, "ToolStripMenuItemReName_Click", null, EventArgs.Empty);
+        Get<TextBox>(tree.treeViewGuid, "edit_text_box").Text = "M2";
+        tree.treeViewGuid.SelectedNode.EndEdit(false);
+        Assert.Equal("G1:M2", Tree(main));
+        Assert.Equal("M2", Sql(Path.Combine(Group("G1"), "M2", "MeterConfig.mdb"), "select MeterName from MeterInfo"));
+        Assert.Equal("M2|\\M2\\MeterConfig.mdb", Sql(Path.Combine(Group("G1"), "ProjectConfig.mdb"), "select DBName, DBDiscPath from ProjectDB"));
+        Assert.True(File.Exists(Path.Combine(Group("G1"), "M2", "M2.shj")));
+
+        tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
+        Answer(Reply(DialogResult.Yes));
+        Call(tree, "toolDel_Click", null, EventArgs.Empty);
+        Assert.Equal("G1:", Tree(main));
+        Assert.False(Directory.Exists(Path.Combine(Group("G1"), "M2")));
+        Assert.Equal("", Sql(Path.Combine(Group("G1"), "ProjectConfig.mdb"), "select DBName from ProjectDB"));
+        Assert.Equal("仪表名称须以字母或下划线开头，只能包含字母、数字、下划线和减号！", Shown[2]);
     }
 
     // Deletes the selected group from the list by FrmDelProForm, its folder kept.
