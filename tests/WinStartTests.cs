@@ -33,7 +33,7 @@ public class WinStartTests
         return app;
     }
 
-    static string Sqlite(string db, string command)
+    internal static string Sqlite(string db, string command)
     {
         ProcessStartInfo info = new ProcessStartInfo("sqlite3", "-bail \"" + db + "\" \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
         using (Process p = Process.Start(info))

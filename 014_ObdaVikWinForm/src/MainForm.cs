@@ -656,21 +656,24 @@ namespace ObdaVik.WinForm
             Process[] processes = Process.GetProcesses();
             foreach (Process p in processes)
             {
-                // Process.ProcessName carries no ".exe" extension, so the StartExe names must be
-                // given without it.
+                // Mono reads a process's name only here, and throws for one that has ended since.
+                string name;
                 try
                 {
-                    if (p.ProcessName == StartExe.HISEXE || p.ProcessName == StartExe.RTexe)
-                    {
-                        MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        // Stops at the first match; any running real-time or history process blocks
-                        // the action.
-                        return true;
-                    }
+                    name = p.ProcessName;
                 }
                 catch (InvalidOperationException)
                 {
-                    // The process ended during the scan.
+                    continue;
+                }
+                // Process.ProcessName carries no ".exe" extension, so the StartExe names must be
+                // given without it.
+                if (name == StartExe.HISEXE || name == StartExe.RTexe)
+                {
+                    MessageBox.Show(m_Rm.GetString("MsgExist"), m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // Stops at the first match; any running real-time or history process blocks
+                    // the action.
+                    return true;
                 }
             }
             return false;
