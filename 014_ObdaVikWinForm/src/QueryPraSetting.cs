@@ -294,7 +294,8 @@ namespace ObdaVik.WinForm
             XmlDocument doc = new XmlDocument();
             // With no resolver, loading config.xml fetches no external DTD or entity.
             doc.XmlResolver = null;
-            doc.Load(m_App.DirectoryPath + "\\config.xml");
+            // Named as XMLConfig reads it, since a case-sensitive file system tells config.xml apart.
+            doc.Load(m_App.DirectoryPath + "\\Config.xml");
             // config.xml must have a Config element at its root. Otherwise SelectSingleNode
             // returns null and this line throws.
             XmlNodeList PortList = doc.SelectSingleNode("Config").ChildNodes;
@@ -371,7 +372,7 @@ namespace ObdaVik.WinForm
             }
             
             // The whole document is written back, replacing the file in place.
-            doc.Save(m_App.DirectoryPath + "\\config.xml");
+            doc.Save(m_App.DirectoryPath + "\\Config.xml");
            
         }
 

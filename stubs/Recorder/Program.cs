@@ -7,7 +7,8 @@ using Assistant;
 // Stand-in for a paperless recorder on the network (a device, which has no host here). It listens
 // on UDP at 127.0.0.1:<port> and answers as the recorder at <address>: the FenreTro frames and the
 // Modbus reads that the drivers and the history/info reads send, with values computed from the
-// time. It says nothing to the 00 broadcast or to another address.
+// time. It writes the time that a 00 broadcast (clock) sets to its output ("Clock <time>") and
+// answers nothing to it or to another address.
 //   mono Recorder.exe <port> <address> [channels] [modbus model id] [badcrc]
 // badcrc spoils the CRC of every reply.
 namespace Recorder
@@ -41,6 +42,10 @@ namespace Recorder
             {
                 IPEndPoint from = null;
                 byte[] request = udp.Receive(ref from);
+                if (request.Length == 13 && request[1] == 0x00 && FenreTroCRC.CheckCRC(request, request.Length))
+                {
+                    Console.WriteLine("Clock " + Time(request, 5).ToString("yyyy-MM-dd HH:mm:ss"));
+                }
                 byte[] reply = request.Length < 6 || request[0] != address ? null : Answer(request);
                 if (reply != null)
                 {

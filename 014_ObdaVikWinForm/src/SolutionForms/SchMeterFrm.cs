@@ -77,6 +77,17 @@ namespace ObdaVik.WinForm.SolutionForms
         public SchMeterFrm(MainForm mainFrom, Model.DB.MeterSchPara schPara,int Type,QueryPraSetting que)
         {
             InitializeComponent();
+            // The designer keeps the layout in typed resources, which the neutral ones lack: the
+            // list on top, the progress under it, the buttons in a row at the bottom.
+            ClientSize = new System.Drawing.Size(520, 335);
+            ListMeter.SetBounds(12, 12, 496, 250);
+            progSearch.SetBounds(12, 272, 430, 20);
+            schPercent.SetBounds(452, 275, 56, 16);
+            Button[] buttons = { btnSer, btStop, btnLast, btnNext, btnCancel };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                buttons[i].SetBounds(12 + i * 103, 302, 84, 23);
+            }
             // Turns off cross-thread checks so the Search thread can write controls directly.
             Control.CheckForIllegalCrossThreadCalls = false;//检测非法线程
             //保存查询参数主窗口
