@@ -369,6 +369,131 @@ public class GroupJobTests
         Assert.Equal("仪表名称须以字母或下划线开头，只能包含字母、数字、下划线和减号！", Shown[2]);
     }
 
+    [Fact]
+    public void SearchMeters_AddAFoundOneToTheGroup()
+    {
+        Run(nameof(SearchJob));
+    }
+
+    // The recorder at address 5 (a 1000 series model, which the user names) is found over UDP on
+    // 127.0.0.1 among the addresses 4..6 and added to the group; an address out of range is refused.
+    static void SearchJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        int port = Port();
+        Process recorder = Recorder(port);
+        try
+        {
+            AddFoundMeter(main, port, Fill("tbxAddStart", "0", "btnFind_Click"), Reply(DialogResult.OK));
+        }
+        finally
+        {
+            recorder.Kill();
+        }
+        Assert.Equal(new[] { "新建仪表组", "搜索仪表", "起始地址有误（应在1～247之间）！", "搜索仪表", "仪表型号", "加入仪表组" }, Shown);
+        Assert.Equal("G1:C1000_1", Tree(main));
+        Assert.Equal("127.0.0.1|" + port + "|5|1|" + His("select Id from RecInfo where Name='C1000'"),
+            Sql(Path.Combine(Group("G1"), "C1000_1", "MeterConfig.mdb"), "select IPAddress, FenreTroPort, RecAddress, CommTypeId, RecInfoId from MeterInfo"));
+    }
+
+    // Searches UDP 127.0.0.1:port at the addresses 4..6 by QueryPraSetting (after the answers given
+    // to it first) and SchMeterFrm, names the one meter found C1000 by FrmChMeterType and adds it to
+    // the group G1 by FrmList.
+    static void AddFoundMeter(MainForm main, int port, params Func<Form, bool>[] first)
+    {
+        Answer(f =>
+            {
+                Get<TabControl>(f, "tabCtlComm").SelectedIndex = 1;
+                Get<Control>(f, "startIpAddress").Text = "127.0.0.1";
+                Get<Control>(f, "endIpAddress").Text = "127.0.0.1";
+                Get<TextBox>(f, "tbPortNO").Text = port.ToString();
+                Get<TextBox>(f, "tbxAddEnd").Text = "6";
+                return true;
+            });
+        Answer(first);
+        Answer(Fill("tbxAddStart", "4", "btnFind_Click"),
+            f =>
+            {
+                ListView found = Get<ListView>(f, "ListMeter");
+                if (!Get<Button>(f, "btnNext").Enabled)
+                {
+                    return false;
+                }
+                Assert.Equal(new[] { "R1000", "以太网", "127.0.0.1", port.ToString(), "5" }, found.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+                found.Items[0].Selected = true;
+                Call(f, "ListMeter_MouseDoubleClick", found, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                return true;
+            },
+            f => { Get<ComboBox>(f, "cmbType").SelectedItem = "C1000"; ((Button)f.AcceptButton).PerformClick(); return true; },
+            f => { Call(f, "btnNext_Click", null, EventArgs.Empty); return true; },
+            f =>
+            {
+                TreeView groups = Get<TreeView>(f, "TreeViewSolution");
+                groups.SelectedNode = groups.Nodes.Cast<TreeNode>().Single(n => n.Text == "G1");
+                Call(f, "btnImport_Click", null, EventArgs.Empty);
+                Call(f, "btnCancel_Click", null, EventArgs.Empty);
+                return true;
+            });
+        Call(main, "toolSerch_Click", null, EventArgs.Empty);
+    }
+
+    [Fact]
+    public void ClockSync_TheRecorderGetsTheTime()
+    {
+        Run(nameof(ClockSyncJob));
+    }
+
+    // The clock of the group's meter is set by the 00 broadcast; without the group's database the
+    // sync is refused.
+    static void ClockSyncJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        int port = Port();
+        Process recorder = Recorder(port);
+        try
+        {
+            AddFoundMeter(main, port);
+            string db = Path.Combine(Group("G1"), "ProjectConfig.mdb");
+            File.Move(db, db + ".away");
+            Answer(Reply(DialogResult.OK));
+            Call(main, "toolStripTime_Click", null, EventArgs.Empty);
+            Assert.EndsWith("ProjectConfig.mdb 不存在！", Shown.Last());
+            File.Move(db + ".away", db);
+
+            Answer(Reply(DialogResult.OK));
+            Call(main, "toolStripTime_Click", null, EventArgs.Empty);
+            for (int i = 0; i < 100 && Shown.Last() != "对时完成！"; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal("对时完成！", Shown.Last());
+            string clock = recorder.StandardOutput.ReadLine();
+            Assert.InRange(DateTime.Now - DateTime.ParseExact(clock, "'Clock 'yyyy-MM-dd HH:mm:ss", null), TimeSpan.Zero, TimeSpan.FromSeconds(20));
+        }
+        finally
+        {
+            recorder.Kill();
+        }
+    }
+
+    static int Port()
+    {
+        return 20000 + Process.GetCurrentProcess().Id % 12000;
+    }
+
+    // The recorder stand-in at address 5 on UDP 127.0.0.1:port, with 4 channels and the model id of
+    // an R1000, once it listens.
+    static Process Recorder(int port)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("mono", "Recorder.exe " + port + " 5 4 22") { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true };
+        Process recorder = Process.Start(info);
+        recorder.StandardOutput.ReadLine();
+        return recorder;
+    }
+
     // Deletes the selected group from the list by FrmDelProForm, its folder kept.
     static void Unlist(MainForm main)
     {
