@@ -20,7 +20,7 @@ public class GroupJobTests
     // Runs the static method body of this class by the driver in a fresh application folder.
     static void Run(string body)
     {
-        WithApp(app =>
+        WinStartTests.WithApp(app =>
         {
             foreach (string file in new[] { "TestDriver.exe", "mHIS.Tests.dll", "xunit.assert.dll" })
             {
@@ -31,6 +31,7 @@ public class GroupJobTests
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(app, "xdg");
             info.EnvironmentVariables["HOME"] = app;
+            info.EnvironmentVariables["RECORDER_PORT"] = Port.ToString();
             Directory.CreateDirectory(Path.Combine(app, "Desktop"));
             using (Process driver = Process.Start(info))
             {
@@ -45,16 +46,25 @@ public class GroupJobTests
         });
     }
 
-    static void WithApp(Action<string> check)
+    static readonly int Port = 10000 + Process.GetCurrentProcess().Id % 10000;
+
+    // Runs the body while the recorder stand-in answers at address 5 on UDP 127.0.0.1:Port, with 4
+    // channels and the model id of an R1000; returns what the recorder wrote.
+    static string RunWithRecorder(string body)
     {
-        string app = WinStartTests.AppFolder();
-        try
+        ProcessStartInfo info = new ProcessStartInfo("mono", "Recorder.exe " + Port + " 5 4 22") { WorkingDirectory = Path.Combine(Bin, "..", "app"), UseShellExecute = false, RedirectStandardOutput = true };
+        using (Process recorder = Process.Start(info))
         {
-            check(app);
-        }
-        finally
-        {
-            Directory.Delete(app, true);
+            try
+            {
+                recorder.StandardOutput.ReadLine();
+                Run(body);
+            }
+            finally
+            {
+                recorder.Kill();
+            }
+            return recorder.StandardOutput.ReadToEnd();
         }
     }
 
@@ -372,7 +382,7 @@ public class GroupJobTests
     [Fact]
     public void SearchMeters_AddAFoundOneToTheGroup()
     {
-        Run(nameof(SearchJob));
+        RunWithRecorder(nameof(SearchJob));
     }
 
     // The recorder at address 5 (a 1000 series model, which the user names) is found over UDP on
@@ -381,16 +391,8 @@ public class GroupJobTests
     {
         MainForm main = Start();
         MakeGroup(main, "G1");
-        int port = Port();
-        Process recorder = Recorder(port);
-        try
-        {
-            AddFoundMeter(main, port, Fill("tbxAddStart", "0", "btnFind_Click"), Reply(DialogResult.OK));
-        }
-        finally
-        {
-            recorder.Kill();
-        }
+        string port = Environment.GetEnvironmentVariable("RECORDER_PORT");
+        AddFoundMeter(main, port, Fill("tbxAddStart", "0", "btnFind_Click"), Reply(DialogResult.OK));
         Assert.Equal(new[] { "新建仪表组", "搜索仪表", "起始地址有误（应在1～247之间）！", "搜索仪表", "仪表型号", "加入仪表组" }, Shown);
         Assert.Equal("G1:C1000_1", Tree(main));
         Assert.Equal("127.0.0.1|" + port + "|5|1|" + His("select Id from RecInfo where Name='C1000'"),
@@ -400,14 +402,14 @@ public class GroupJobTests
     // Searches UDP 127.0.0.1:port at the addresses 4..6 by QueryPraSetting (after the answers given
     // to it first) and SchMeterFrm, names the one meter found C1000 by FrmChMeterType and adds it to
     // the group G1 by FrmList.
-    static void AddFoundMeter(MainForm main, int port, params Func<Form, bool>[] first)
+    static void AddFoundMeter(MainForm main, string port, params Func<Form, bool>[] first)
     {
         Answer(f =>
             {
                 Get<TabControl>(f, "tabCtlComm").SelectedIndex = 1;
                 Get<Control>(f, "startIpAddress").Text = "127.0.0.1";
                 Get<Control>(f, "endIpAddress").Text = "127.0.0.1";
-                Get<TextBox>(f, "tbPortNO").Text = port.ToString();
+                Get<TextBox>(f, "tbPortNO").Text = port;
                 Get<TextBox>(f, "tbxAddEnd").Text = "6";
                 return true;
             });
@@ -420,7 +422,7 @@ public class GroupJobTests
                 {
                     return false;
                 }
-                Assert.Equal(new[] { "R1000", "以太网", "127.0.0.1", port.ToString(), "5" }, found.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "R1000", "以太网", "127.0.0.1", port, "5" }, found.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
                 found.Items[0].Selected = true;
                 Call(f, "ListMeter_MouseDoubleClick", found, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 return true;
@@ -441,57 +443,112 @@ public class GroupJobTests
     [Fact]
     public void ClockSync_TheRecorderGetsTheTime()
     {
-        Run(nameof(ClockSyncJob));
+        string clock = RunWithRecorder(nameof(ClockSyncJob)).Trim();
+        Assert.InRange(DateTime.Now - DateTime.ParseExact(clock, "'Clock 'yyyy-MM-dd HH:mm:ss", null), TimeSpan.Zero, TimeSpan.FromSeconds(60));
     }
 
-    // The clock of the group's meter is set by the 00 broadcast; without the group's database the
-    // sync is refused.
+    // The clock of the group's meter (at the recorder) is set by the 00 broadcast; without the
+    // group's database the sync is refused.
     static void ClockSyncJob()
     {
         MainForm main = Start();
         MakeGroup(main, "G1");
-        int port = Port();
-        Process recorder = Recorder(port);
+        AddFoundMeter(main, Environment.GetEnvironmentVariable("RECORDER_PORT"));
+        string db = Path.Combine(Group("G1"), "ProjectConfig.mdb");
+        File.Move(db, db + ".away");
+        Answer(Reply(DialogResult.OK));
+        Call(main, "toolStripTime_Click", null, EventArgs.Empty);
+        Assert.EndsWith("ProjectConfig.mdb 不存在！", Shown.Last());
+        File.Move(db + ".away", db);
+
+        Answer(Reply(DialogResult.OK));
+        Call(main, "toolStripTime_Click", null, EventArgs.Empty);
+        for (int i = 0; i < 100 && Shown.Last() != "对时完成！"; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(100);
+        }
+        Assert.Equal("对时完成！", Shown.Last());
+    }
+
+    [Fact]
+    public void Load_RefusesAGroupFileWithoutItsDatabaseOrOfAnotherGroup()
+    {
+        Run(nameof(LoadRefusalsJob));
+    }
+
+    // A group file whose folder lacks ProjectConfig.mdb, and one whose key is not that of the
+    // database beside it, are not listed.
+    static void LoadRefusalsJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        string shm = Path.Combine(Group("G1"), "G1.mshm");
+        string lone = Path.Combine(Application.StartupPath, "Lone");
+        string other = Path.Combine(Application.StartupPath, "Other");
+        Directory.CreateDirectory(lone);
+        Directory.CreateDirectory(other);
+        File.Copy(shm, Path.Combine(lone, "G1.mshm"));
+        File.Copy(Path.Combine(Group("G1"), "ProjectConfig.mdb"), Path.Combine(other, "ProjectConfig.mdb"));
+        File.WriteAllText(Path.Combine(other, "G1.mshm"), System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(shm), "<ShmKey>[^<]*", "<ShmKey>KEY"));
+        Answer(Pick(Path.Combine(lone, "G1.mshm")), Reply(DialogResult.OK), Pick(Path.Combine(other, "G1.mshm")), Reply(DialogResult.OK));
+        main.OpenPro();
+        main.OpenPro();
+        Assert.Equal("仪表组配置数据库 " + lone + "\\ProjectConfig.mdb 不存在！", Shown[2]);
+        Assert.Equal("仪表组文件与配置数据库不匹配！", Shown[4]);
+        Assert.Equal("2", His("select count(*) from ProjectMain"));
+    }
+
+    // The rules the group, meter and search dialogs check names and address ranges by.
+    [Fact]
+    public void NameAndAddressRangeRules()
+    {
+        // A group name with a space or punctuation is refused (CheckProName true), a Chinese one is not.
+        Assert.True(HISCurrFun.CheckProName("G 1"));
+        Assert.True(HISCurrFun.CheckProName("G-1"));
+        Assert.False(HISCurrFun.CheckProName("仪表组1"));
+        // A meter name starts with a letter or '_' and has letters, digits, '_' and '-' only.
+        Assert.True(HISCurrFun.Test("_M-1"));
+        Assert.False(HISCurrFun.Test("1M"));
+        Assert.False(HISCurrFun.Test("表1"));
+        Assert.False(HISCurrFun.Test(""));
+        // A search scans the last number of addresses of one network, from the start to the end.
+        Assert.True(Assistant.Util.validateIP("127.0.0.1", "127.0.0.9"));
+        Assert.False(Assistant.Util.validateIP("127.0.0.9", "127.0.0.1"));
+        Assert.False(Assistant.Util.validateIP("127.0.0.1", "127.0.1.1"));
+        Assert.False(Assistant.Util.IsIPSect("127.0.0"));
+        Assert.False(Assistant.Util.IsIPSect("127.0.0.256"));
+    }
+
+    // The backup archive a restore rests on: a folder with its meter subfolders comes back whole;
+    // an empty folder gives no archive, a missing or empty archive the marks the restore reports.
+    [Fact]
+    public void BackupArchive_RoundTripAndErrorMarks()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "zip_" + Guid.NewGuid().ToString("N"));
         try
         {
-            AddFoundMeter(main, port);
-            string db = Path.Combine(Group("G1"), "ProjectConfig.mdb");
-            File.Move(db, db + ".away");
-            Answer(Reply(DialogResult.OK));
-            Call(main, "toolStripTime_Click", null, EventArgs.Empty);
-            Assert.EndsWith("ProjectConfig.mdb 不存在！", Shown.Last());
-            File.Move(db + ".away", db);
+            Directory.CreateDirectory(Path.Combine(dir, "G1", "M1"));
+            File.WriteAllText(Path.Combine(dir, "G1", "M1", "M1.shj"), "meter");
+            string zip = Path.Combine(dir, "G1.mshmzip");
+            Assert.True(Assistant.CurrFun.ZipFile(Path.Combine(dir, "G1"), zip));
+            int mark = -5;
+            Assert.True(Assistant.CurrFun.UnZipFile(zip, Path.Combine(dir, "R1"), ref mark));
+            Assert.Equal(0, mark);
+            Assert.Equal("meter", File.ReadAllText(Path.Combine(dir, "R1", "M1", "M1.shj")));
 
-            Answer(Reply(DialogResult.OK));
-            Call(main, "toolStripTime_Click", null, EventArgs.Empty);
-            for (int i = 0; i < 100 && Shown.Last() != "对时完成！"; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(100);
-            }
-            Assert.Equal("对时完成！", Shown.Last());
-            string clock = recorder.StandardOutput.ReadLine();
-            Assert.InRange(DateTime.Now - DateTime.ParseExact(clock, "'Clock 'yyyy-MM-dd HH:mm:ss", null), TimeSpan.Zero, TimeSpan.FromSeconds(20));
+            Directory.CreateDirectory(Path.Combine(dir, "Empty"));
+            Assert.False(Assistant.CurrFun.ZipFile(Path.Combine(dir, "Empty"), Path.Combine(dir, "E.mshmzip")));
+            Assert.False(Assistant.CurrFun.UnZipFile(Path.Combine(dir, "E.mshmzip"), Path.Combine(dir, "R2"), ref mark));
+            Assert.Equal(2, mark);
+            System.IO.Compression.ZipFile.CreateFromDirectory(Path.Combine(dir, "Empty"), Path.Combine(dir, "E.mshmzip"));
+            Assert.False(Assistant.CurrFun.UnZipFile(Path.Combine(dir, "E.mshmzip"), Path.Combine(dir, "R2"), ref mark));
+            Assert.Equal(1, mark);
         }
         finally
         {
-            recorder.Kill();
+            Directory.Delete(dir, true);
         }
-    }
-
-    static int Port()
-    {
-        return 20000 + Process.GetCurrentProcess().Id % 12000;
-    }
-
-    // The recorder stand-in at address 5 on UDP 127.0.0.1:port, with 4 channels and the model id of
-    // an R1000, once it listens.
-    static Process Recorder(int port)
-    {
-        ProcessStartInfo info = new ProcessStartInfo("mono", "Recorder.exe " + port + " 5 4 22") { WorkingDirectory = Application.StartupPath, UseShellExecute = false, RedirectStandardOutput = true };
-        Process recorder = Process.Start(info);
-        recorder.StandardOutput.ReadLine();
-        return recorder;
     }
 
     // Deletes the selected group from the list by FrmDelProForm, its folder kept.

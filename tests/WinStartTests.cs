@@ -76,7 +76,7 @@ public class WinStartTests
     }
 
     // Runs the check on a fresh application folder, which is removed after.
-    static void WithApp(Action<string> check)
+    internal static void WithApp(Action<string> check)
     {
         string app = AppFolder();
         try
