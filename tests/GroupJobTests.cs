@@ -172,6 +172,7 @@ public class GroupJobTests
         throw new MissingMethodException(o.GetType().Name, method);
     }
 
+    // Types the text into the dialog's box and presses the button of the handler.
     static Func<Form, bool> Fill(string box, string text, string click)
     {
         return f => { Get<TextBox>(f, box).Text = text; Call(f, click, null, EventArgs.Empty); return true; };
@@ -211,6 +212,7 @@ public class GroupJobTests
         return Sql(Path.Combine(Application.StartupPath, "AccessDB", "HisConfig.mdb"), sql);
     }
 
+    // The open group's tree: the group and its meters.
     static string Tree(MainForm main)
     {
         TreeView tree = main._FirstForm.m_instru.treeViewGuid;
@@ -225,6 +227,7 @@ public class GroupJobTests
         Call(main._FirstForm, "toolOpen_Click", null, EventArgs.Empty);
     }
 
+    // Chooses the group in the group list (none for a name not listed).
     static void Select(MainForm main, string name)
     {
         foreach (ListViewItem item in main._FirstForm.listViewMain.Items)
@@ -241,11 +244,12 @@ public class GroupJobTests
     }
 
     [Fact]
-    public void NewGroup()
+    public void NewGroup_FolderFileAndRows()
     {
         Run(nameof(NewGroupJob));
     }
 
+    // The name left empty is refused, then G1 is made in the same dialog, listed and opened.
     static void NewGroupJob()
     {
         MainForm main = Start();
@@ -261,7 +265,7 @@ public class GroupJobTests
     }
 
     [Fact]
-    public void LoadGroup()
+    public void LoadGroup_ByCommandDropAndArgument()
     {
         Run(nameof(LoadGroupJob));
     }
@@ -297,7 +301,7 @@ public class GroupJobTests
     }
 
     [Fact]
-    public void BackUpDeleteRestoreGroup()
+    public void Group_BackedUpDeletedAndRestored()
     {
         Run(nameof(BackUpDeleteRestoreJob));
     }
@@ -339,8 +343,8 @@ public class GroupJobTests
         Run(nameof(InstrumentJob));
     }
 
-    // A meter added to the group by FrmAddInstrument, FrmRectInfo and FrmAdvance (a name that is not
-    // one refused first), then edited, renamed and deleted from the tree.
+    // A meter added to the group by FrmAddInstrument, FrmRectInfo and FrmAdvance (a name the rule
+    // refuses is tried first), then edited, renamed and deleted from the tree.
     static void InstrumentJob()
     {
         MainForm main = Start();
