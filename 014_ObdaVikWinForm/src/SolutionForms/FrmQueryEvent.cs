@@ -63,9 +63,9 @@ namespace ObdaVik.WinForm.SolutionForms
 
              bool isLinked = CurrFun.CheckTable(meterPath, HIS_DB.CUMULATION_METER_DB_CODE);
 
-             // CheckTable returning true is treated as the cumulative table being absent; the
-             // range and sliders are then left unchanged.
-             if (isLinked == true)
+             // CheckTable is true when the table exists (as FrmEventInfo reads it); without the
+             // cumulative table the range and sliders are left unchanged.
+             if (isLinked == false)
              {
                  MessageBox.Show("累积报表信息不存在！", m_Rm.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 
