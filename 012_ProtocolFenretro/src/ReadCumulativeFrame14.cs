@@ -47,7 +47,7 @@ namespace Protocol.Fenretro
                 cumulaitonData.reportTime = DateTime.Now;
                 cumulaitonData.reportValue = num;
                 cumulaitonData.reportType = reportType;
-                cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "HOUR"));
+                cumulaitonData.reportKind = (Model.DB.Meter.ModCumulateReport.Report_Kind)(Enum.Parse(typeof(Model.DB.Meter.ModCumulateReport.Report_Kind), "CUMULATIVE"));
                 saveProc.SaveCumulateHourData(_controler, _controler.controlerInfo.CumulationMeterDBName, cumulaitonData);
             }
 
