@@ -366,10 +366,10 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                // Both pickers get the full date-time text; each keeps the part its custom format
-                // shows.
-                dtStartTime.Text = dstart.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = dstart.AddSeconds(trackBarStartTime.Value).ToString();
+                // Both pickers get the full date and time; each shows the part its custom format
+                // shows. (The value itself, as Mono's picker parses a text only in its own format.)
+                dtStartTime.Value = dstart.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = dstart.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -391,8 +391,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = dstart.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = dstart.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = dstart.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = dstart.AddSeconds(trackBarEndTime.Value);
                 ret = true;
             }
         }
