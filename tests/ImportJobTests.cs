@@ -28,13 +28,13 @@ public class ImportJobTests
     [Fact]
     public void Import_HisAndHda_IntoAGroupMeter_AndIntoTheTemporaryView()
     {
-        InApp(nameof(ImportJobs));
+        InApp(typeof(ImportJobTests), nameof(ImportJobs));
     }
 
     [Fact]
     public void Import_DamagedFiles_AreRefused_AndLeaveNoRecord()
     {
-        InApp(nameof(RefusedJobs));
+        InApp(typeof(ImportJobTests), nameof(RefusedJobs));
     }
 
     static void ImportJobs()
@@ -102,7 +102,7 @@ public class ImportJobTests
         return main._FirstForm.m_instru._SingelFileInfo.FileListView.Items.Cast<ListViewItem>().Select(i => i.Text);
     }
 
-    static DataTable Rows(string db, string sql)
+    internal static DataTable Rows(string db, string sql)
     {
         DataTable table = new DataTable();
         new System.Data.OleDb.OleDbDataAdapter(sql, new System.Data.OleDb.OleDbConnection(HIS_DB.GetSqlConn(db))).Fill(table);
@@ -143,18 +143,18 @@ public class ImportJobTests
 
     // ---- mHIS in this process (started in the application folder) ----
 
-    static readonly List<string> Messages = new List<string>();
-    static readonly Queue<Action<Form>> Answers = new Queue<Action<Form>>();
+    internal static readonly List<string> Messages = new List<string>();
+    internal static readonly Queue<Action<Form>> Answers = new Queue<Action<Form>>();
 
-    static string Group
+    internal static string Group
     {
         get { return Application.StartupPath + HIS_DB.DEF_PROJECT_PATH + "\\" + Assistant.MeterGroup.DEF_METER_GROUP; }
     }
 
     // mHIS as a user starts it: the main form shown, the start page and the default group opened.
     // The modal windows are answered: a message box is noted and closed, another window takes the
-    // next queued answer or is cancelled.
-    static MainForm Start()
+    // next queued answer (run after the check, so that it may open windows too) or is cancelled.
+    internal static MainForm Start()
     {
         HashSet<Form> seen = new HashSet<Form>();
         Timer timer = new Timer { Interval = 50 };
@@ -171,7 +171,8 @@ public class ImportJobTests
                 }
                 else if (Answers.Count > 0)
                 {
-                    Answers.Dequeue()(f);
+                    Action<Form> answer = Answers.Dequeue();
+                    f.BeginInvoke((Action)(() => answer(f)));
                 }
                 else
                 {
@@ -187,7 +188,7 @@ public class ImportJobTests
     }
 
     // A meter folder in the default group, as the group's instrument list holds it.
-    static string AddMeter(string name)
+    internal static string AddMeter(string name)
     {
         string path = Group + "\\" + name;
         Directory.CreateDirectory(path);
@@ -208,12 +209,12 @@ public class ImportJobTests
         return path;
     }
 
-    static object Call(object target, string method, params object[] args)
+    internal static object Call(object target, string method, params object[] args)
     {
         return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
     }
 
-    static T Get<T>(object target, string field)
+    internal static T Get<T>(object target, string field)
     {
         for (Type type = target.GetType(); ; type = type.BaseType)
         {
@@ -225,9 +226,10 @@ public class ImportJobTests
         }
     }
 
-    // Runs the job method in a fresh application folder, in a process started there (a small
-    // program that calls the method), and fails with its output if the job throws.
-    static void InApp(string job)
+    // Runs the job (a static method of the test class) in a fresh application folder, in a process
+    // started there (a small program that calls the method), and fails with its output if the job
+    // throws.
+    internal static void InApp(Type tests, string job)
     {
         string app = WinStartTests.AppFolder();
         try
@@ -243,7 +245,7 @@ public class ImportJobTests
             {
                 File.Copy(test, Path.Combine(app, Path.GetFileName(test)));
             }
-            ProcessStartInfo info = new ProcessStartInfo("mono", "Job.exe mHIS.Tests.dll " + typeof(ImportJobTests).FullName + " " + job)
+            ProcessStartInfo info = new ProcessStartInfo("mono", "Job.exe mHIS.Tests.dll " + tests.FullName + " " + job)
             {
                 WorkingDirectory = app,
                 UseShellExecute = false,
