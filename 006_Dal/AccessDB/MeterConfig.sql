@@ -12,7 +12,7 @@ CREATE TABLE MeDataCfgMain ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Desc] TEXT,
   [ScreenPro] SMALLINT, [CodeForm] SMALLINT, [MeterState] SMALLINT);
 CREATE TABLE MeDataCfgDtl ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [MeDataCfgId] LONG, [AISample] LONG, [ChlType] LONG, [VacID] LONG,
   [HisChlNum] SMALLINT, [Decimals] SMALLINT, [Check] SMALLINT, [RlyChlName] TEXT, [Tag] TEXT, [Unit] TEXT, [ChlDesc] TEXT, [ChlUserInfo] TEXT,
-  [ChlColor] TEXT, [ChlDescNO] TEXT, [ChlDescOFF] TEXT, [VacPath] TEXT, [ChlRangeL] DOUBLE, [ChlRangeH] DOUBLE, [IsShowVAC] BIT);
+  [ChlColor] TEXT, [ChlDescNO] TEXT, [ChlDescOFF] TEXT, [VacPath] TEXT, [ChlRangeL] DOUBLE, [ChlRangeH] DOUBLE, [IsShowVAC] BIT DEFAULT 0);
 CREATE TABLE MeDataMain ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [RecordName] TEXT, [DelTime] TEXT, [MeDataCfgMainId] SMALLINT, [AMState] SMALLINT,
   [AllBeginTime] DATETIME, [AllEndTime] DATETIME, [GridColor] LONG, [BackColor] LONG, [XGrid] LONG, [YGrid] LONG, [ShowGrid] LONG,
   [InterVal] LONG, [ReadChlNum] LONG);

@@ -101,7 +101,7 @@ namespace System.Data.OleDb
         private static readonly Regex Token = new Regex(
             @"'(?:[^']|'')*'|\[;database=[^\]]*\]\.|\[[^\]]*\]|@\w+|\?|\bMOD\b|\bMSysObjects\b|(?<!KEY\s*)\bAUTOINCREMENT\b|(?<=\.)Check\b",
             RegexOptions.IgnoreCase);
-        private static readonly Regex Top = new Regex(@"\bselect\s+top\s+(\d+)\s", RegexOptions.IgnoreCase);
+        private static readonly Regex Top = new Regex(@"\bselect\s+(distinct\s+)?top\s+(\d+)\s", RegexOptions.IgnoreCase);
         private static readonly Regex Alter = new Regex(@"^\s*(ALTER\s+TABLE\s+\S+\s+ADD\s)(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private SqliteCommand command;
 
@@ -151,7 +151,7 @@ namespace System.Data.OleDb
             for (Match m = Top.Match(sql); m.Success; m = Top.Match(sql))
             {
                 int end = ScopeEnd(sql, m.Index + m.Length);
-                sql = sql.Substring(0, m.Index) + "select " + sql.Substring(m.Index + m.Length, end - m.Index - m.Length) + " LIMIT " + m.Groups[1].Value + sql.Substring(end);
+                sql = sql.Substring(0, m.Index) + "select " + m.Groups[1].Value + sql.Substring(m.Index + m.Length, end - m.Index - m.Length) + " LIMIT " + m.Groups[2].Value + sql.Substring(end);
             }
             SqliteCommand cmd = command = Connection.Sqlite.CreateCommand();
             int position = 0;

@@ -34,6 +34,7 @@ namespace ObdaVik.WinForm.SolutionForms
             dataGrid.AllowUserToDeleteRows = false;
             dataGrid.RowHeadersVisible = false;
             dataGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGrid.DataBindingComplete += dataGrid_DataBindingComplete;
             toolStrip.Items.Add("搜索", null, (s, e) => new FrmSerchData(Manage, this).ShowDialog());
             toolStrip.Items.Add("统计", null, (s, e) => new FrmTotal(Manage, AsDataSet()).ShowDialog());
             toolStrip.Items.Add("导出", null, (s, e) => new FrmExcel(Manage).ShowDialog());
@@ -103,11 +104,18 @@ namespace ObdaVik.WinForm.SolutionForms
                 view.Rows.Add(row);
             }
             dataGrid.DataSource = view;
+        }
+
+        /// <summary>The grid makes its columns when it binds (under Mono, once shown): they take the captions then.</summary>
+        private void dataGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            DataTable view = (DataTable)dataGrid.DataSource;
             foreach (DataGridViewColumn column in dataGrid.Columns)
             {
                 column.HeaderText = view.Columns[column.DataPropertyName].Caption;
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
+            dataGrid.Columns[1].Width = 160;
         }
     }
 }

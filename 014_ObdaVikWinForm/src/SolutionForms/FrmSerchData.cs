@@ -174,8 +174,8 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 // Both pickers get the full timestamp; each shows only its own part through its
                 // custom format.
-                dtStartTime.Text = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -191,8 +191,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = Mange.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true;
 
             }

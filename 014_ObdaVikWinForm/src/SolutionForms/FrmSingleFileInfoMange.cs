@@ -59,7 +59,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <summary>
         /// VAC图形路径地址
         /// </summary>
-        string VacPath = string.Format("{0}\\ExcelTable\\", Application.StartupPath);
+        string VacPath = string.Format("{0}\\ExcelTable\\", HIS_DB.HIS_CONFIG_STRATUP_PATH);
         #endregion
         #endregion
 

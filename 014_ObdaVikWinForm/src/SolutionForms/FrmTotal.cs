@@ -313,8 +313,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             // The full date-time string is written to both pickers, and each one keeps only the
             // part its format shows.
-            dtStartTime.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-            dtStartDate.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+            dtStartTime.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
+            dtStartDate.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarStartTime.Value);
             ret = true;
         }
 
@@ -331,8 +331,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 return;
 
             }
-            dtEndTime.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-            dtEndDate.Text = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+            dtEndTime.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
+            dtEndDate.Value = ((ModMeDataMain)Mange.ListRect[0].meDataMain).AllBeginTime.AddSeconds(trackBarEndTime.Value);
             ret = true;
         }
         /// <summary>

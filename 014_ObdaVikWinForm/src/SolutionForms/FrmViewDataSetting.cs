@@ -362,9 +362,10 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                // Each picker parses the full date-time string and shows only its own part.
-                dtStartTime.Text = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                // Each picker takes the full date-time and shows only its own part (set as Value: Mono parses
+                // a Text only in the picker's own format).
+                dtStartTime.Value = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = m_mod.AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -380,8 +381,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = m_mod.AllBeginTime.AddSeconds(trackBarEndTime.Value);
 
                 ret = true;
             }

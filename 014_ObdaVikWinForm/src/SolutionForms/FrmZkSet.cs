@@ -32,7 +32,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// Folder scanned for vacuum files in OEM 0 and used as the prefix when rebuilding their
         /// paths.
         /// </summary>
-        String VacPath = Application.StartupPath + "\\ExcelTable\\";
+        String VacPath = Model.DB.HIS_DB.HIS_CONFIG_STRATUP_PATH + "\\ExcelTable\\";
         private VacImporter _vac = new VacImporter();
         /// <summary>
         /// Placeholder text, also used as the "no file chosen" value when comparing cells, tags and
