@@ -562,8 +562,8 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 // ret is false while the pickers are written, so the picker handlers do not feed
                 // the value back into the track bar.
-                dtStartTime.Text = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
-                dtStartDate.Text = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value).ToString();
+                dtStartTime.Value = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value);
+                dtStartDate.Value = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarStartTime.Value);
                 ret = true;
             }
         }
@@ -578,8 +578,8 @@ namespace ObdaVik.WinForm.SolutionForms
             }
             else
             {
-                dtEndTime.Text = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
-                dtEndDate.Text = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value).ToString();
+                dtEndTime.Value = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value);
+                dtEndDate.Value = m_rManage.ListRect[0].meDataMain.AllBeginTime.AddSeconds(trackBarEndTime.Value);
                 ret = true;
             }
         }

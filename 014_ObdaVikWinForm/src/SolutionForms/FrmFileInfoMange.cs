@@ -134,10 +134,10 @@ namespace ObdaVik.WinForm.SolutionForms
             
             txtRectName.Text = m_Tep.CurrentRect;
             txtProLocation.Text = m_Tep.CurrentProLocation;
-            dtEndDate.Text = m_Tep.CurrentEndTime;
-            dtEndTime.Text = m_Tep.CurrentEndTime;
-            dtStartDate.Text = m_Tep.CurrentStartTime;
-            dtStartTime.Text = m_Tep.CurrentStartTime;
+            dtEndDate.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtEndTime.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtStartDate.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
+            dtStartTime.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
             txtFile.Text = m_Tep.CurrentText;
             GetListViewHeader();//配置文件列表
             if (m_Tep.CurrentRect != "")
