@@ -59,7 +59,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <summary>
         /// VAC图形路径地址
         /// </summary>
-        string VacPath = string.Format("{0}\\ExcelTable\\", Application.StartupPath);
+        string VacPath = string.Format("{0}\\ExcelTable\\", HIS_DB.HIS_CONFIG_STRATUP_PATH);
         #endregion
         #endregion
 
@@ -174,10 +174,10 @@ namespace ObdaVik.WinForm.SolutionForms
             txtRectName.Text = m_Tep.CurrentRect;
             txtProName.Text = m_Tep.CurrentProject;
             txtProLocation.Text = m_Tep.CurrentProLocation;
-            dtEndDate.Text = m_Tep.CurrentEndTime;
-            dtEndTime.Text = m_Tep.CurrentEndTime;
-            dtStartDate.Text = m_Tep.CurrentStartTime;
-            dtStartTime.Text = m_Tep.CurrentStartTime;
+            dtEndDate.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtEndTime.Value = Convert.ToDateTime(m_Tep.CurrentEndTime);
+            dtStartDate.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
+            dtStartTime.Value = Convert.ToDateTime(m_Tep.CurrentStartTime);
             txtFile.Text = m_Tep.CurrentText;
             if (m_Tep.CurrentRect != "")
             {
