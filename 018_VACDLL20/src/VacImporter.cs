@@ -114,9 +114,9 @@ namespace VACDLL2._0
 
             try
             {
-                // The sheet name is the first 8 characters of the file name, so shorter names
-                // throw and return null.
-                string tableName = path.Substring(path.LastIndexOf("\\") + 1, 8);
+                // The sheet name is the first 8 characters of the file name (after the last "\"
+                // or "/"), so shorter names throw and return null.
+                string tableName = path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1, 8);
 
                tableName+="$";
                 string sql = "select * from [" + tableName + "]";

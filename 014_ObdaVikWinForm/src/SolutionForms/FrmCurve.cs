@@ -204,7 +204,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             ViewMeDataMain main = Manage.ListRect[0].meDataMain;
             List<RectInfo> list = Manage.ListRect[0].mRectInfoList;
-            myPane = new GraphPane(zedGraph.GraphPane.Rect, "", "时间", "百分量(%)");
+            myPane = new GraphPane(zedGraph.MasterPane.Rect, "", "时间", "百分量(%)");
             CurveFuc.InitGraph(list, ref myPane, main);
             for (int i = 0; i < list.Count; i++)
             {
@@ -245,7 +245,7 @@ namespace ObdaVik.WinForm.SolutionForms
             ViewMeDataMain main = Manage.ListRect[0].meDataMain;
             List<RectInfo> list = Manage.ListRect[0].mRectInfoList;
             List<RectClassicByUnit> units = new CurveMangers(Manage).SelectCfg();
-            mypaneY = new GraphPane(zedGraph.GraphPane.Rect, "", "时间", "");
+            mypaneY = new GraphPane(zedGraph.MasterPane.Rect, "", "时间", "");
             mypaneY.YAxisList.Clear();
             mypaneY.Y2AxisList.Clear();
             V_CurveIndexMap.Clear();
@@ -296,7 +296,7 @@ namespace ObdaVik.WinForm.SolutionForms
             CurveFuc.H_MulYCurveMasterSeting(master);
             foreach (RectClassicByUnit unit in units)
             {
-                GraphPane pane = new GraphPane(zedGraph.GraphPane.Rect, "", "", unit.unit);
+                GraphPane pane = new GraphPane(zedGraph.MasterPane.Rect, "", "", unit.unit);
                 CurveFuc.InitH_Mul_Y(pane, main, units);
                 double pad = 0.05 * Math.Abs(unit.YMax - unit.YMin);
                 pane.YAxis.Scale.Min = Math.Min(unit.YMin, unit.YMax) - pad;

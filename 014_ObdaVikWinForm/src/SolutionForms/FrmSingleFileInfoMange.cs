@@ -585,7 +585,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         //如果文件存在，导入excel
                         if (System.IO.File.Exists(FieldPath + ".xls"))
                         {
-                            mrect.VacMod = _vac.ImportExcel(FieldPath);
+                            mrect.VacMod = _vac.ImportExcel(FieldPath + ".xls");
 
                             #region 添加文件验证检验
                             //如果文件类型不匹配，那么则取消显示VAC图形
