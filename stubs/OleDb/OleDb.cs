@@ -3,7 +3,8 @@
 // Mono.Data.Sqlite. It has only the types and members that the program calls, binds parameters by
 // position and returns Jet's value types as Jet does, and translates only the Jet SQL that the
 // program sends and SQLite refuses (TOP n, [;database=...], MSysObjects, MOD, CDate, a typeless
-// AUTOINCREMENT column, ALTER TABLE ... ADD of several columns, an unquoted .Check column).
+// AUTOINCREMENT column, ALTER TABLE ... ADD of several columns, an unquoted .Check column, DISTINCT TOP n),
+// and names a column that several joined tables share "Table.Column", as Jet does.
 // An Excel connection (Jet's "Excel 8.0" extended properties) reads its sheet through ExcelDataReader.
 using System.Collections.Generic;
 using System.Data.Common;
@@ -199,7 +200,19 @@ namespace System.Data.OleDb
 
         internal OleDbDataReader(SqliteDataReader reader) { this.reader = reader; }
 
-        public object this[string name] { get { return this[reader.GetOrdinal(name)]; } }
+        private string[] names;
+
+        public object this[string name]
+        {
+            get
+            {
+                for (int i = 0; i < FieldCount; i++)
+                {
+                    if (string.Equals(GetName(i), name, StringComparison.OrdinalIgnoreCase)) return this[i];
+                }
+                return this[reader.GetOrdinal(name)];
+            }
+        }
 
         internal object this[int i]
         {
@@ -224,7 +237,29 @@ namespace System.Data.OleDb
 
         public void Dispose() { reader.Close(); }
 
-        internal string GetName(int i) { return reader.GetName(i); }
+        /// <summary>The column's name as Jet gives it: a name that several joined tables share is "Table.Column".</summary>
+        internal string GetName(int i)
+        {
+            if (names == null)
+            {
+                DataTable schema = null;
+                names = new string[FieldCount];
+                for (int k = 0; k < names.Length; k++)
+                {
+                    names[k] = reader.GetName(k);
+                    for (int j = 0; j < names.Length; j++)
+                    {
+                        if (j != k && string.Equals(reader.GetName(j), names[k], StringComparison.OrdinalIgnoreCase))
+                        {
+                            schema = schema ?? reader.GetSchemaTable();
+                            names[k] = schema.Rows[k]["BaseTableName"] + "." + names[k];
+                            break;
+                        }
+                    }
+                }
+            }
+            return names[i];
+        }
 
         /// <summary>Jet's value type for a declared column type; null for a computed column, whose whole numbers (COUNT, MAX) come as Int32.</summary>
         internal static Type JetType(string declared)

@@ -244,7 +244,11 @@ namespace UIManage
             }
         }
 
-        /// <summary>Fills each channel's column with the values of its file, placed by seconds from the file's start.</summary>
+        /// <summary>
+        /// Fills each channel's column with the values of its file: a sample goes to the step at or
+        /// before its seconds from the file's start, the first sample of a step is kept, and samples
+        /// before the start or past the span are left out.
+        /// </summary>
         public void AssembledMulRectTblData()
         {
             int step = StepSeconds();
@@ -256,12 +260,12 @@ namespace UIManage
                     continue;
                 }
                 ViewMeDataMain main = rect.MeDataMain;
-                DataTable data = Bll.MeterCfg.BllPubOperate.Instance().GetTblByMulRect(HIS_DB.GetSqlConn(main.RectPath + main.DBDiscPath), main, rect.RectInfoList);
+                DataTable data = Bll.MeterCfg.BllPubOperate.Instance().GetTblByMulRect(HIS_DB.GetSqlConn(main.DBAbsPath), main, rect.RectInfoList);
                 foreach (DataRow dr in data.Rows)
                 {
                     double seconds = (DateTime.Parse(dr["Time"].ToString()) - main.SchBeginTime).TotalSeconds;
-                    int index = (int)Math.Round(seconds / step);
-                    if (seconds < 0 || index >= TblCurve.Rows.Count)
+                    int index = (int)Math.Floor(seconds / step);
+                    if (seconds < 0 || index >= TblCurve.Rows.Count || TblCurve.Rows[index][column].ToString().Length > 0)
                     {
                         continue;
                     }

@@ -75,7 +75,7 @@ namespace ObdaVik.WinForm.SolutionForms
 
             // The picker is hidden. m_MulRect is still null here, so dtSchStart_ValueChanged does
             // no range check on this first value.
-            dtSchStart.Text = DateTime.Now.ToString();
+            dtSchStart.Value = DateTime.Now;
 
             int maxspace = Assistant.TIME_PARA.MAX_INTERVAL;
             int mulspace = 0; // 数据间隔

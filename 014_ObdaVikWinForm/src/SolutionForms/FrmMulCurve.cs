@@ -148,6 +148,12 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             StartCount = 0;
             endCount = ObdaVik.WinForm.Properties.Settings.Default.PageCount - 1;
+            // One screen (FrmMulSet's ViewModel 1) shows all records on one page.
+            if (Manage.MulInfo.ViewModel == 1)
+            {
+                PageSize = Math.Max(1, m_MyData.Rows.Count);
+                endCount = PageSize - 1;
+            }
             PageTotalCount = m_MyData.Rows.Count;           //总记录数
             PageCount = PageTotalCount / PageSize;          //总页数
             if (PageTotalCount % PageSize > 0)            //如果有余数，则＋1作为总页数
@@ -201,7 +207,8 @@ namespace ObdaVik.WinForm.SolutionForms
            m_myPane.Chart.Fill = new Fill(Color.FromArgb(mod.BackColor), Color.FromArgb(mod.BackColor), 45.0f);
            m_myPane.XAxis.Title.FontSpec.Size = 9;
            m_myPane.YAxis.Title.FontSpec.Size = 9;
-           m_myPane.XAxis.Type = AxisType.Date;//设置X坐标为时间型                  
+           // X values are seconds from each file's start (the cursor reads them so): a linear axis.
+           m_myPane.XAxis.Type = AxisType.Linear;//设置X坐标为时间型                  
            m_myPane.XAxis.MajorGrid.Color = Color.FromArgb(mod.GridColor); //网格线颜色
            m_myPane.YAxis.MajorGrid.Color = Color.FromArgb(mod.GridColor); //为左边 
            m_myPane.XAxis.Title.FontSpec.Size =9;//设置横坐标字体大小
