@@ -31,11 +31,14 @@ public class MhisForms
 [Collection("mHIS forms")]
 public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
 {
+    // The folder of the tests' application folders and print server, removed after them.
+    static readonly string Temp = Path.Combine(Path.GetTempPath(), "mhis9_" + Guid.NewGuid().ToString("N"));
+
     // A printer for the print previews: the system's print server (cupsd, Debian package
     // cups-daemon) run from a folder of its own with one queue, which mHIS's process is pointed at.
     public sealed class Printer : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "cups9_" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Temp, "cups");
         readonly Process cupsd;
 
         public Printer()
@@ -69,7 +72,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
         {
             cupsd.Kill();
             cupsd.WaitForExit();
-            Directory.Delete(dir, true);
+            Directory.Delete(Temp, true);
         }
     }
 
@@ -78,7 +81,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
     static string AppFolder()
     {
         string built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app"));
-        string app = Path.Combine(Path.GetTempPath(), "mhis9_" + Guid.NewGuid().ToString("N"));
+        string app = Path.Combine(Temp, Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(app, "AccessDB"));
         Directory.CreateDirectory(Path.Combine(app, "Oem"));
         Directory.CreateDirectory(Path.Combine(app, "ExcelTable"));
