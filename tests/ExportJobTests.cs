@@ -21,14 +21,25 @@ using STATE = Assistant.STATE;
 // The export, print, saved-condition and delete/recover jobs of mHIS, run in this process through
 // the forms' own code: the main form opens a group whose meter holds one record written with the
 // Bll calls of the import; the dialogs the jobs open are answered by a robot on the UI thread.
+
+// The tests that run mHIS's forms in this process set its start folders (HIS_DB, XMLConfig), which
+// the other tests read too: they run alone.
+[CollectionDefinition("mHIS forms", DisableParallelization = true)]
+public class MhisForms
+{
+}
+
 [Collection("mHIS forms")]
 public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
 {
+    // The folder of the tests' application folders and print server, removed after them.
+    static readonly string Temp = Path.Combine(Path.GetTempPath(), "mhis9_" + Guid.NewGuid().ToString("N"));
+
     // A printer for the print previews: the system's print server (cupsd, Debian package
     // cups-daemon) run from a folder of its own with one queue, which mHIS's process is pointed at.
     public sealed class Printer : IDisposable
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "cups9_" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Temp, "cups");
         readonly Process cupsd;
 
         public Printer()
@@ -62,7 +73,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
         {
             cupsd.Kill();
             cupsd.WaitForExit();
-            Directory.Delete(dir, true);
+            Directory.Delete(Temp, true);
         }
     }
 
@@ -71,7 +82,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
     static string AppFolder()
     {
         string built = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app"));
-        string app = Path.Combine(Path.GetTempPath(), "mhis9_" + Guid.NewGuid().ToString("N"));
+        string app = Path.Combine(Temp, Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(app, "AccessDB"));
         Directory.CreateDirectory(Path.Combine(app, "Oem"));
         Directory.CreateDirectory(Path.Combine(app, "ExcelTable"));
