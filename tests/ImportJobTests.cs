@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -227,25 +226,18 @@ public class ImportJobTests
     }
 
     // Runs the job (a static method of the test class) in a fresh application folder, in a process
-    // started there (a small program that calls the method), and fails with its output if the job
-    // throws.
+    // started there by the test driver (tests/Driver), and fails with its output if the job throws.
     internal static void InApp(Type tests, string job)
     {
         string app = WinStartTests.AppFolder();
         try
         {
-            using (CodeDomProvider cs = CodeDomProvider.CreateProvider("CSharp"))
-            {
-                CompilerResults built = cs.CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(app, "Job.exe") },
-                    "static class Job { [System.STAThread] static void Main(string[] a) { System.Reflection.Assembly.LoadFrom(a[0]).GetType(a[1]).GetMethod(a[2], System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null); } }");
-                Assert.Empty(built.Errors);
-            }
-            File.Copy(Path.Combine(app, "mHIS.exe.config"), Path.Combine(app, "Job.exe.config"));
-            foreach (string test in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(f => Path.GetFileName(f).StartsWith("xunit.") || f.EndsWith("Tests.dll")))
+            File.Copy(Path.Combine(app, "mHIS.exe.config"), Path.Combine(app, "TestDriver.exe.config"));
+            foreach (string test in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => Path.GetFileName(f).StartsWith("xunit.") || f.EndsWith("Tests.dll") || f.EndsWith("TestDriver.exe")))
             {
                 File.Copy(test, Path.Combine(app, Path.GetFileName(test)));
             }
-            ProcessStartInfo info = new ProcessStartInfo("mono", "Job.exe mHIS.Tests.dll " + tests.FullName + " " + job)
+            ProcessStartInfo info = new ProcessStartInfo("mono", "TestDriver.exe " + tests.FullName + " " + job)
             {
                 WorkingDirectory = app,
                 UseShellExecute = false,
