@@ -11,7 +11,7 @@ public class WinStartTests
     const string DefGroup = "默认仪表组";
 
     // A fresh application folder: the built bin/app without groups, with pristine databases.
-    static string AppFolder()
+    internal static string AppFolder()
     {
         string source = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app"));
         string app = Path.Combine(Path.GetTempPath(), "mhis_" + Guid.NewGuid().ToString("N"));

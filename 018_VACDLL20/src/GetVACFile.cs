@@ -24,8 +24,9 @@ namespace VACDLL2._0
 
                 DataRow dr=dt.NewRow();
                 dr["Id"]=xuhao;
-                // A file name without a dot makes LastIndexOf return -1 and Substring throw.
-                dr["ZKFilePath"]= fit.ToString().Substring(0,fit.ToString().LastIndexOf(".")); ;
+                // A file name without a dot makes LastIndexOf return -1 and Substring throw. The
+                // name is taken as .NET's ToString gives it (Mono's gives the full path).
+                dr["ZKFilePath"]= fit.Name.Substring(0,fit.Name.LastIndexOf(".")); ;
 
                 xuhao++;
                 dt.Rows.Add(dr);

@@ -573,6 +573,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     // VACChecked is cleared.
                     if (mrect.VACChecked)
                     {
+                        // Each channel looks its own table up (a channel without one must not
+                        // take the previous channel's).
+                        FieldPath = string.Empty;
                         //检查字典列表是否存在，存在则添加到列表
                         foreach (System.Data.DataRow acdr in _dtvac.Rows)
                         {
