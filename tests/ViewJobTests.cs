@@ -222,22 +222,27 @@ public class ViewJobTests
         Assert.Null(main._Curve);
 
         channels.Items[0].Checked = channels.Items[2].Checked = true;
-        Mhis.View(main);
+        Ui.Next(f =>
+        {
+            Mhis.Get<DateTimePicker>(f, "dtStartTime").Value = Mhis.T0.AddSeconds(100);
+            Mhis.Call(f, "btnOK_Click", null, EventArgs.Empty);
+        });
+        Mhis.Call(main._FirstForm.m_instru._SingelFileInfo, "btnView_Click", null, EventArgs.Empty);
         FrmCurve curve = main._Curve;
         CurveList curves = curve.myPane.CurveList;
         Assert.Equal(new[] { true, false, true }, curves.Select(c => c.IsVisible));
         Assert.Equal(Color.FromArgb(255, 0, 120, 0).ToArgb(), ((LineItem)curves[2]).Color.ToArgb());
-        Assert.Equal(60, curves[2].Points[0].Y, 6);   // 20 m3/h of -100..100
-        Assert.Equal(new XDate(Mhis.T0).XLDate, curves[0].Points[0].X, 6);
+        Assert.Equal(ObdaVik.WinForm.Class.CurveFuc.OverRange.OverRangeH, curves[2].Points[0].Y);   // 120 m3/h, past -100..100
+        Assert.Equal(new XDate(Mhis.T0.AddSeconds(100)).XLDate, curves[0].Points[0].X, 6);
         Assert.Equal(new[] { 0, 1799 }, new[] { curve.StartCount, curve.endCount });
         DataTable table = (DataTable)Mhis.Get<DataGridView>(main._Data, "dataGrid").DataSource;
         Assert.Equal(new[] { "ID", "时间", "TAG1", "TAG3" }, table.Columns.Cast<DataColumn>().Select(c => c.Caption));
-        Assert.Equal(2000, table.Rows.Count);
-        Assert.Equal("20.0", table.Rows[1999]["Data3"]);
+        Assert.Equal(1900, table.Rows.Count);
+        Assert.Equal("120.0", table.Rows[1899]["Data3"]);
 
         Mhis.Click(curve, "toolStrip", "下一页");
-        Assert.Equal(new[] { 1800, 1999 }, new[] { curve.StartCount, curve.endCount });
-        Assert.Equal(200, curve.myPane.CurveList[0].NPts);
+        Assert.Equal(new[] { 1800, 1899 }, new[] { curve.StartCount, curve.endCount });
+        Assert.Equal(100, curve.myPane.CurveList[0].NPts);
         Mhis.Click(curve, "toolStrip", "下一页");
         Assert.Equal(1800, curve.StartCount);
         Mhis.Click(curve, "toolStrip", "首页");
