@@ -22,12 +22,6 @@ using STATE = Assistant.STATE;
 // the forms' own code: the main form opens a group whose meter holds one record written with the
 // Bll calls of the import; the dialogs the jobs open are answered by a robot on the UI thread.
 
-// The tests that run mHIS's forms in this process set its start folders (HIS_DB, XMLConfig), which
-// the other tests read too: they run alone.
-[CollectionDefinition("mHIS forms", DisableParallelization = true)]
-public class MhisForms
-{
-}
 
 [Collection("mHIS forms")]
 public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
