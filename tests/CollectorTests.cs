@@ -205,7 +205,8 @@ namespace mHIS.Tests
         {
             DateTime end = DateTime.Now.AddMinutes(-10);
             end = new DateTime(end.Year, end.Month, end.Day, end.Hour, end.Minute, 0);
-            string pro = Group("mL1500", 0, end.AddMinutes(-30), end, 30);
+            // Read in ReadCycle windows of 7 minutes (7, 7, 7, 7, 2): one row a sample time, no break rows.
+            string pro = Group("mL1500", 0, end.AddMinutes(-30), end, 7);
             Process collector = Run("Velmeto Info.exe", pro, "HIS");
 
             string config = Path.Combine(pro, "ProjectConfig.mdb");
@@ -237,13 +238,21 @@ namespace mHIS.Tests
         public void InfoRead_SavesAlarmsLogPowerDownAndCumulation()
         {
             string pro = Group("mL1500", 0, DateTime.Now.AddDays(-1), DateTime.Now, 30);
-            Run("Velmeto Info.exe", pro, "Info");
+            Process collector = Run("Velmeto Info.exe", pro, "Info");
 
             string db = Path.Combine(pro, "Meter1", "InfoMeterDB.mdb");
             foreach (string table in new[] { "AlarmMeterDB", "OperationMeterDB", "PowerDownMeterDB", "CumulationMeterDB" })
             {
                 Assert.True(Wait(() => Rows(db, "SELECT * FROM " + table).Rows.Count > 0, 60), table);
             }
+            // At 100 % (every info read done) closing asks nothing and the program ends; before,
+            // the warning is shown, and closing it (cancel) keeps the program open.
+            Assert.True(Wait(() =>
+            {
+                X11.Windows(_display, "提示", true);
+                X11.Windows(_display, "历史数据读取", true);
+                return collector.WaitForExit(3000);
+            }, 90));
         }
 
         [Fact]

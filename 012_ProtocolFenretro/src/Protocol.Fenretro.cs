@@ -340,7 +340,8 @@ namespace Protocol.Fenretro
             int dataNum = BitConverter.ToInt16(data, 54);
             DateTime beginTime = time;
             string strTime = string.Empty;
-            if ((beginTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(this._controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff") && this._controler.NewLastTime != null)) //不相等
+            // As in ReadHISFrame64_06: a window without a gap starts one interval after NewLastTime.
+            if ((beginTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != (Convert.ToDateTime(this._controler.NewLastTime) + span).ToString("yyyy-MM-dd HH:mm:ss.fff") && this._controler.NewLastTime != null)) //不相等
             {
                 hisData.SaveHISData(bChlNO, this._controler.NewLastTime, DEF_VALUE.BREAK_AREA);
             }

@@ -167,7 +167,9 @@ namespace Protocol.Fenretro
                 DateTime recTime = dt;
                 string tmresp = System.String.Empty;
 
-                if (recTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(_controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff") && _controler.NewLastTime != null)
+                // NewLastTime is the last record of the previous window; a window that goes on
+                // without a gap starts one record interval after it.
+                if (recTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != (Convert.ToDateTime(_controler.NewLastTime) + tspan).ToString("yyyy-MM-dd HH:mm:ss.fff") && _controler.NewLastTime != null)
                 {
                     hisData.SaveHISData(chl, _controler.NewLastTime, DEF_VALUE.BREAK_AREA);
                 }
