@@ -151,6 +151,12 @@ namespace CSeriesmL1500
                     }
                     
                     
+                    // The info frames count the reads done in ReadFinishNum against the ReadInfoNum
+                    // queued; the progress is read as ReceivePercent.
+                    if (XMLConfig.Instance.controlerPara.InfoCommEnable == 1)
+                    {
+                        _commStatistic.ReceivePercent = Math.Min(100, 100f * _commStatistic.ReadFinishNum / _commStatistic.ReadInfoNum);
+                    }
                     while (nextframe != null)
                     {
                         HIS_DB.RTFrameState = true;

@@ -123,11 +123,11 @@ namespace Recorder
                 case 0x18:
                     if (q[4] >= channels) return Error(cmd, 3);
                     return Next(q, q[4], q[5] == 2);
-                case 0x1A:   // cumulations by month, day, hour, year: block q[5] of channel q[4]
+                case 0x1A:   // cumulations by month, day, hour, year: block q[5] of channel q[4], both echoed
                 case 0x1C:
                 case 0x1E:
                 case 0x1F:
-                    return Blocked(cmd, q[5], 4, 5, 8, 16, (b, k) =>
+                    return Blocked(cmd, q[5], 5, 6, 8, 16, (b, k) =>
                     {
                         DateTime hour = now.Date.AddHours(now.Hour);
                         DateTime t = cmd == 0x1E ? hour.AddHours(-k) : cmd == 0x1C ? hour.Date.AddDays(-k)
