@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Model.DB;
-using WeifenLuo.WinFormsUI.Docking;
 
 namespace ObdaVik.WinForm.SolutionForms
 {
@@ -10,32 +9,19 @@ namespace ObdaVik.WinForm.SolutionForms
     /// Events read from a meter (power downs, alarms, operation log), from the meter's
     /// information database: FrmEventInfo picks the kind and time range, the result is listed here.
     /// </summary>
-    public class FrmInfo : DockContent
+    public class FrmInfo : FrmInfoList
     {
-        private readonly string m_ShmPath;
-        private readonly string m_MeterName;
-        private readonly DataGridView dataGrid = new DataGridView();
-        /// <summary>The rows last read; the query form names their columns.</summary>
-        private DataTable m_List;
         /// <summary>Kind of the events listed.</summary>
         public EventInfo eve = EventInfo.掉电;
 
         public FrmInfo(MainForm main, string shmPath, string meterName)
+            : base(shmPath, meterName, "事件信息")
         {
-            m_ShmPath = shmPath;
-            m_MeterName = meterName;
-            Text = TabText = meterName + " 事件信息";
-            dataGrid.Dock = DockStyle.Fill;
-            dataGrid.ReadOnly = true;
-            dataGrid.AllowUserToAddRows = false;
-            dataGrid.RowHeadersVisible = false;
-            dataGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            ToolStrip tools = new ToolStrip();
-            tools.Items.Add("查询", null, (s, e) => { new FrmEventInfo(this, m_ShmPath, m_MeterName, false).ShowDialog(); dataGrid.DataSource = null; dataGrid.DataSource = m_List; });
-            tools.Items.Add("导出", null, (s, e) => new FrmEventInfo(this, m_ShmPath, m_MeterName, true).ShowDialog());
-            Controls.Add(dataGrid);
-            Controls.Add(tools);
-            DockAreas = DockAreas.Document;
+        }
+
+        protected override Form QueryForm(bool export)
+        {
+            return new FrmEventInfo(this, m_ShmPath, m_MeterName, export);
         }
 
         /// <summary>
@@ -45,7 +31,6 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         public DataTable GetList(EventInfo kind, string where)
         {
-            string conn = HIS_DB.ACCESS_DB_DEFCONN + m_ShmPath + "\\" + m_MeterName + HIS_DB.INFO_METER_DB_PATH;
             string table, columns;
             switch (kind)
             {
@@ -62,7 +47,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     columns = "Id,[Time],[UpTime]";
                     break;
             }
-            DataTable dt = Bll.MeterCfg.BllPubOperate.Instance().GetSelectList(conn, 0, columns, where, "CDate([Time])", table);
+            DataTable dt = Bll.MeterCfg.BllPubOperate.Instance().GetSelectList(InfoDBConn, 0, columns, where, "CDate([Time])", table);
             if (kind == EventInfo.报警)
             {
                 dt.Columns.Add("State", typeof(string));
