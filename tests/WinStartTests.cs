@@ -130,4 +130,31 @@ public class WinStartTests
             Assert.Equal("mR4000", Sqlite(hisConfig, "select OemName from RecInfo where Name='mR4000'"));
         });
     }
+    // The uninstall step as its host runs it: Mono's installutil on a copy of Unstall.dll.
+    [Fact]
+    public void Uninstall_RemovesTheOemLeftovers_AndTheUsersData_KeepsTheRest()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "unst_" + Guid.NewGuid().ToString("N"));
+        string data = Path.Combine(dir, "xdg", "历史数据管理软件", "Oem");
+        Directory.CreateDirectory(Path.Combine(dir, "Oem"));
+        Directory.CreateDirectory(data);
+        File.WriteAllText(Path.Combine(dir, "Oem", "oemConfig.xml"), "<Config/>");
+        File.WriteAllText(Path.Combine(data, "ini.first"), "");
+        File.WriteAllText(Path.Combine(dir, "Config.xml"), "<Config/>");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app", "Unstall.dll"), Path.Combine(dir, "Unstall.dll"));
+        ProcessStartInfo info = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/installutil.exe /u Unstall.dll") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+        info.EnvironmentVariables["MONO_IOMAP"] = "all";
+        info.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(dir, "xdg");
+        using (Process p = Process.Start(info))
+        {
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+        Assert.False(Directory.Exists(Path.Combine(dir, "Oem")));
+        Assert.False(Directory.Exists(Path.Combine(dir, "xdg", "历史数据管理软件")));
+        Assert.True(File.Exists(Path.Combine(dir, "Config.xml")));
+        Assert.True(File.Exists(Path.Combine(dir, "Unstall.dll")));
+        Directory.Delete(dir, true);
+    }
 }
