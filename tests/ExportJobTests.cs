@@ -46,7 +46,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
             File.WriteAllText(Path.Combine(dir, "cupsd.conf"), "Listen 127.0.0.1:" + port + "\nDefaultAuthType None\nBrowsing No\n<Location />\nOrder allow,deny\nAllow all\n</Location>\n");
             File.WriteAllText(Path.Combine(dir, "cups-files.conf"), string.Join("\n", new[] { "ServerRoot", "RequestRoot", "TempDir", "CacheDir", "StateDir" }.Select(k => k + " " + dir)) + "\nErrorLog " + dir + "/log\nAccessLog " + dir + "/log\nPageLog " + dir + "/log\n");
             File.WriteAllText(Path.Combine(dir, "printers.conf"), "<DefaultPrinter mHIS>\nDeviceURI file:///dev/null\nState Idle\nAccepting Yes\n</DefaultPrinter>\n");
-            File.WriteAllText(Path.Combine(dir, "ppd", "mHIS.ppd"), "*PPD-Adobe: \"4.3\"\n*FormatVersion: \"4.3\"\n*LanguageVersion: English\n*LanguageEncoding: ISOLatin1\n*ModelName: \"mHIS\"\n*NickName: \"mHIS\"\n"
+            File.WriteAllText(Path.Combine(dir, "ppd", "mHIS.ppd"), "*PPD-Adobe: \"4.3\"\n*FormatVersion: \"4.3\"\n*LanguageVersion: English\n*LanguageEncoding: ISOLatin1\n*ModelName: \"mHIS\"\n*NickName: \"mHIS\"\n*cupsFilter2: \"application/postscript application/postscript 0 -\"\n"
                 + "*OpenUI *PageSize: PickOne\n*DefaultPageSize: A4\n*PageSize A4: \"<</PageSize[595 842]>>setpagedevice\"\n*CloseUI: *PageSize\n*DefaultImageableArea: A4\n*ImageableArea A4: \"18 18 577 824\"\n*DefaultPaperDimension: A4\n*PaperDimension A4: \"595 842\"\n");
             cupsd = Process.Start(new ProcessStartInfo("/usr/sbin/cupsd", "-f -c " + dir + "/cupsd.conf -s " + dir + "/cups-files.conf") { UseShellExecute = false });
             for (Stopwatch watch = Stopwatch.StartNew(); watch.Elapsed < TimeSpan.FromSeconds(10); Thread.Sleep(200))
@@ -381,7 +381,8 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
     }
 
     // Print (打印) in the table view: the checked channels, previewed with the report's header on
-    // pages of rows; no channel checked is refused. The curve view's print previews its chart.
+    // pages of rows and printed from the preview; no channel checked is refused. The curve view's
+    // print previews its chart, and its right-click print prints it.
     [Fact]
     public void Print_PreviewsTheCheckedChannels_RefusesNone()
     {
@@ -412,18 +413,32 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
                     Assert.True(Ink(pages[0].Image, 100, 120));
                     Assert.True(Ink(pages[0].Image, 240, 300));
                     Assert.False(Ink(pages[0].Image, 400, 1000));
+                    ToolBar bar = f.Controls.OfType<ToolBar>().Single();
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
                     f.Close();
-                }))
+                },
+                f => f.AcceptButton.PerformClick()))
             {
                 Tool(main._Data, "打印");
             }
             Assert.Equal(new[] { "请选择要打印的通道！" }, robot.Said);
             Assert.Single(pages);
+            // The preview's Print button sent the print server a job of the checked channel's rows.
+            string table = Directory.GetFiles(Path.Combine(Temp, "cups"), "d*").Max();
+            Assert.All(Enumerable.Range(100, 5), v => Assert.Contains("(" + v + ".", File.ReadAllText(table)));
 
             Tool(main._Curve, "打印");
             PrintPreviewDialog chart = Application.OpenForms.OfType<PrintPreviewDialog>().Last();
             Assert.True(Ink(Pages(chart).Single().Image, 100, 600));
             chart.Close();
+            // The chart's right-click print after its preview sends a job too.
+            ContextMenuStrip menu = main._Curve.Controls.Cast<Control>().Single(c => c.ContextMenuStrip != null).ContextMenuStrip;
+            using (new Robot(f => f.AcceptButton.PerformClick()))
+            {
+                menu.Show(main._Curve, 10, 10);
+                menu.Items["print"].PerformClick();
+            }
+            Assert.NotEqual(table, Directory.GetFiles(Path.Combine(Temp, "cups"), "d*").Max());
         });
     }
 

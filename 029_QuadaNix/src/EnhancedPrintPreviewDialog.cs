@@ -21,6 +21,10 @@ namespace QuadaNix
             foreach (Control c in Controls)
             {
                 bar = bar ?? c as ToolStrip;
+                if (c is ToolBar)
+                {
+                    ((ToolBar)c).ButtonClick += Bar_ButtonClick;
+                }
             }
             if (bar != null && ShowPrinterSettingsButton)
             {
@@ -30,21 +34,16 @@ namespace QuadaNix
             {
                 bar.Items.Add("页面设置", null, (s, a) => { if (new PageSetupDialog { Document = Document }.ShowDialog(this) == DialogResult.OK) PrintPreviewControl.InvalidatePreview(); });
             }
-            Document.BeginPrint += Document_BeginPrint;
         }
 
-        protected override void OnClosed(EventArgs e)
+        /// <summary>The Print button (the tool bar's first; Mono's own prints nothing) prints the document, asking for the printer first when set to.</summary>
+        private void Bar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
         {
-            Document.BeginPrint -= Document_BeginPrint;
-            base.OnClosed(e);
-        }
-
-        /// <summary>A print to the printer (not the preview pages) first shows the printer dialog.</summary>
-        private void Document_BeginPrint(object sender, PrintEventArgs e)
-        {
-            if (ShowPrinterSettingsBeforePrint && e.PrintAction == PrintAction.PrintToPrinter)
+            if (e.Button == ((ToolBar)sender).Buttons[0] && (!ShowPrinterSettingsBeforePrint || new PrintDialog { Document = Document, UseEXDialog = true }.ShowDialog(this) == DialogResult.OK))
             {
-                e.Cancel = new PrintDialog { Document = Document, UseEXDialog = true }.ShowDialog(this) != DialogResult.OK;
+                // The preview left its own controller on the document.
+                Document.PrintController = new StandardPrintController();
+                Document.Print();
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Assistant;
 using Model.DB.MeterCfg;
@@ -77,7 +78,10 @@ namespace ObdaVik.WinForm.SolutionForms
             toolStrip.Items.Add("添加标签", null, (s, e) => new FrmAddLable(m_Main, Manage).ShowDialog());
             toolStrip.Items.Add("标签管理", null, (s, e) => new FrmLableManage(m_Main, Manage).ShowDialog());
             toolStrip.Items.Add("真空度", null, (s, e) => { if (new FrmZkSet(Manage).ShowDialog() == DialogResult.OK) frmChinfo.InitFlat(Manage); });
-            toolStrip.Items.Add("打印", null, (s, e) => zedGraph.DoPrintPreview());
+            // The preview (打印) and the right-click 打印… share ZedGraph's one PrintDocument, on which Mono's
+            // preview and print dialog leave their controller: each starts again from the standard one.
+            toolStrip.Items.Add("打印", null, (s, e) => { zedGraph.PrintDocument.PrintController = new StandardPrintController(); zedGraph.DoPrintPreview(); });
+            zedGraph.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new StandardPrintController();
             Controls.Add(zedGraph);
             Controls.Add(toolStrip);
             HideOnClose = true;
