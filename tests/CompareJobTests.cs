@@ -161,7 +161,6 @@ public class CompareJobTests
             Mhis.Call(f, "btnOpen_Click", null, EventArgs.Empty);
             Mhis.Call(f, "btnDel_Click", null, EventArgs.Empty);
             Assert.Empty(groups.Items);
-            f.Close();
         });
         Mhis.Call(main._FirstForm.m_instru, "ShowGroupClick");
         Assert.Equal(new[] { "GA", "1", "小时" }, listed);

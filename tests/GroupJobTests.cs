@@ -384,6 +384,25 @@ public class GroupJobTests
     }
 
     [Fact]
+    public void Instrument_AddedByWayOfBack_MainFormEnabledAfter()
+    {
+        Run(nameof(InstrumentBackJob));
+    }
+
+    // FrmRectInfo's back button brings FrmAddInstrument back; the meter then added, the main form
+    // is enabled again (under Mono the dialog hidden for FrmRectInfo kept it disabled).
+    static void InstrumentBackJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        Answer(Fill("txtDbName", "M1", "btnNewRec_Click"), f => { Call(f, "btnLast_Click", null, EventArgs.Empty); return true; },
+            Fill("txtDbName", "M1", "btnNewRec_Click"), f => { Call(f, "btnOK_Click", null, EventArgs.Empty); return true; });
+        Call(main._FirstForm.m_instru, "ToolStripMenuItemNewRec_Click", null, EventArgs.Empty);
+        Assert.Equal("G1:M1", Tree(main));
+        Assert.True(main.Enabled);
+    }
+
+    [Fact]
     public void SearchMeters_AddAFoundOneToTheGroup()
     {
         RunWithRecorder(nameof(SearchJob));

@@ -471,7 +471,9 @@ namespace ObdaVik.WinForm
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Dispose closes the window without raising the normal closing events.
+            // Closed before it is disposed: under Mono a modal form disposed while open keeps its
+            // owner disabled.
+            this.Close();
             base.Dispose();
         }
 

@@ -265,6 +265,9 @@ namespace ObdaVik.WinForm
                         // this dialog waits until it closes.
                         ff.TopMost = true;
                         ff.ShowDialog();
+                        // FrmCompareInfo hid this dialog; under Mono it gives its owner back only
+                        // when closed.
+                        Close();
                 }    
             }
             catch 

@@ -187,6 +187,12 @@ namespace ObdaVik.WinForm
             // Keeps the search window above others while this form is hidden.
             schMeter.TopMost = true;
             schMeter.ShowDialog();
+            // Closed unless SchMeterFrm showed it again (under Mono a hidden modal form keeps its
+            // owner disabled).
+            if (!this.Visible)
+            {
+                this.Close();
+            }
         }
 
         /// <summary>

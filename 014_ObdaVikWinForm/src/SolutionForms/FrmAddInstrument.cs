@@ -136,7 +136,12 @@ namespace ObdaVik.WinForm.SolutionForms
              _RectInfo.tbpath.Text = RectPath;
              _RectInfo.TopMost = true;
              _RectInfo.ShowDialog();
-            
+             // Closed unless FrmRectInfo's back or cancel button showed it again: under Mono a
+             // modal form left hidden keeps its owner disabled.
+             if (!this.Visible)
+             {
+                 this.Close();
+             }
          }
 
          /// <summary>

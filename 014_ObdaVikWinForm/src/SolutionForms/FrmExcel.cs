@@ -435,9 +435,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 btnExcel.Enabled = true;
                 MessageBox.Show(m_R.GetString("MsgComplet"), m_R.GetString("MsgTip"),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // The form disposes itself after both success and failure, so it cannot be reused
-                // for a second export.
-                Dispose();
+                // The form closes itself (its closing disposes it) after both success and failure,
+                // so it cannot be reused for a second export.
+                Close();
             }
             catch
             {
@@ -445,7 +445,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 sw.Close();
                 GC.Collect();
                 btnExcel.Enabled = true;
-                Dispose();
+                Close();
             }
         }
 
@@ -532,9 +532,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 else
                 {
                     // Setting IsBreak makes a running WriteExcel loop close and delete its file on
-                    // its next DoEvents pass.
+                    // its next DoEvents pass. The button enabled, the Close below (which under Mono
+                    // must come before Dispose) does not ask again.
                     IsBreak = true;
-                    Dispose();
+                    btnExcel.Enabled = true;
                 }
 
 

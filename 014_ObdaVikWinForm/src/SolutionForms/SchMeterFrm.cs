@@ -536,6 +536,12 @@ namespace ObdaVik.WinForm.SolutionForms
             this.Hide();
             frmList.TopMost = true;
             frmList.ShowDialog();     
+            // Closed unless FrmList showed it again (under Mono a hidden modal form keeps its
+            // owner disabled).
+            if (!this.Visible)
+            {
+                this.Close();
+            }
         }
 
         /// <summary>
