@@ -4,20 +4,24 @@ using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using Model.DB;
 using Model.DB.MeterCfg;
 using Model.DB.ProjectCfg;
+using ObdaVik.WinForm.SolutionForms;
 using Xunit;
 
 namespace mHIS.Tests
 {
     /// <summary>
     /// The two collector programs, run as mHIS starts them ("proPath,appDir,mode,culture"), each on
-    /// an X display of its own, against the recorder stand-in on 127.0.0.1. The application folder
-    /// is a copy of bin/app with mode files of the shipped kind (Access strategy, a short save
-    /// time); the group (ProjectConfig.mdb, Meter1\MeterConfig.mdb) is filled through the Bll.
+    /// an X display of its own, against the recorder stand-in on 127.0.0.1 (and a second one on
+    /// 127.0.0.2 where a test starts it). The application folder is a copy of bin/app with mode
+    /// files of the shipped kind (Access strategy, a short save time); the group (ProjectConfig.mdb,
+    /// Meter1\MeterConfig.mdb, ...) is filled through the Bll.
     /// </summary>
     public class CollectorTests : IDisposable
     {
@@ -45,6 +49,7 @@ namespace mHIS.Tests
             WriteMode("RTConfig.xml", 1, 0, 0);
             WriteMode("HisConfig.xml", 0, 1, 0);
             WriteMode("InfoConfig.xml", 0, 0, 1);
+            WriteMode("Config.xml", 0, 0, 0);
 
             Process xvfb = Start("Xvfb", "-displayfd 1 -screen 0 1024x768x24 -nolisten tcp", null);
             _display = ":" + xvfb.StandardOutput.ReadLine().Trim();
@@ -82,19 +87,7 @@ namespace mHIS.Tests
         // A group with one meter of the model at the recorder, added as mHIS's dialogs add it.
         string Group(string model, int realDataState, DateTime start, DateTime end, int readCycle)
         {
-            string pro = Path.Combine(_dir, "group" + _started.Count);
-            Directory.CreateDirectory(Path.Combine(pro, "Meter1"));
-            File.Copy(Path.Combine(_app, "AccessDB", "ProjectConfig.mdb"), Path.Combine(pro, "ProjectConfig.mdb"));
-            File.Copy(Path.Combine(_app, "AccessDB", "MeterConfig.mdb"), Path.Combine(pro, "Meter1", "MeterConfig.mdb"));
-
-            ModProjectDB db = new ModProjectDB();
-            db.ProjectMainId = 1;
-            db.DBName = "Meter1";
-            db.DBDiscPath = "\\Meter1";
-            db.DBAbsPath = pro + "\\Meter1";
-            db.DBState = 1;
-            Bll.ProjectCfg.BllProjectDB.Instance().AddNoReturn(HIS_DB.GetSqlConn(pro + HIS_DB.PROJECT_CONFIG_PATH), db);
-
+            string pro = Group(model, "127.0.0.1");
             ModReadHis read = new ModReadHis();
             read.RecID = 1;
             read.ChNumber = 4;
@@ -105,25 +98,49 @@ namespace mHIS.Tests
             read.FloatStyle = "0123";
             read.ReadAlarm = read.ReadLog = read.ReadPowerOff = read.ReadHour = read.ReadDay = read.ReadCul = true;
             Bll.ProjectCfg.BllReadHis.Instance().Add(HIS_DB.GetSqlConn(pro + HIS_DB.PROJECT_CONFIG_PATH), read);
+            return pro;
+        }
 
-            ModMeterInfo meter = new ModMeterInfo();
-            meter.MeterName = model;
-            meter.RecInfoId = Convert.ToInt32(Scalar(Path.Combine(_app, "AccessDB", "HisConfig.mdb"), "SELECT Id FROM RecInfo WHERE Name=?", model));
-            meter.RecAddress = 1;
-            meter.CommPortNoId = 1;
-            meter.BaudRateId = 4;
-            meter.DataBitsId = 5;
-            meter.StopBitId = 1;
-            meter.IPAddress = "127.0.0.1";
-            meter.FenreTroPort = _port.ToString();
-            meter.DelayTime = 3;
-            meter.DefSample = 1;
-            meter.ReSendTime = 1;
-            meter.MeterState = 1;
-            meter.CommTypeId = 1;
-            meter.ChNumber = 4;
-            meter.OnOffChNumber = 0;
-            Bll.MeterCfg.BllMeterInfo.Instance().AddNoReturn(HIS_DB.GetSqlConn(Path.Combine(pro, "Meter1", "MeterConfig.mdb")), meter);
+        // A group with a meter of the model (Meter1, Meter2, ...) at the recorder on each IP address,
+        // whose recorder address is the meter's number; no read is set up.
+        string Group(string model, params string[] ips)
+        {
+            string pro = Path.Combine(_dir, "group" + _started.Count);
+            Directory.CreateDirectory(pro);
+            File.Copy(Path.Combine(_app, "AccessDB", "ProjectConfig.mdb"), Path.Combine(pro, "ProjectConfig.mdb"));
+            for (int i = 1; i <= ips.Length; i++)
+            {
+                string name = "Meter" + i;
+                Directory.CreateDirectory(Path.Combine(pro, name));
+                File.Copy(Path.Combine(_app, "AccessDB", "MeterConfig.mdb"), Path.Combine(pro, name, "MeterConfig.mdb"));
+
+                ModProjectDB db = new ModProjectDB();
+                db.ProjectMainId = 1;
+                db.DBName = name;
+                db.DBDiscPath = "\\" + name;
+                db.DBAbsPath = pro + "\\" + name;
+                db.DBState = 1;
+                Bll.ProjectCfg.BllProjectDB.Instance().AddNoReturn(HIS_DB.GetSqlConn(pro + HIS_DB.PROJECT_CONFIG_PATH), db);
+
+                ModMeterInfo meter = new ModMeterInfo();
+                meter.MeterName = name;
+                meter.RecInfoId = Convert.ToInt32(Scalar(Path.Combine(_app, "AccessDB", "HisConfig.mdb"), "SELECT Id FROM RecInfo WHERE Name=?", model));
+                meter.RecAddress = (short)i;
+                meter.CommPortNoId = 1;
+                meter.BaudRateId = 4;
+                meter.DataBitsId = 5;
+                meter.StopBitId = 1;
+                meter.IPAddress = ips[i - 1];
+                meter.FenreTroPort = _port.ToString();
+                meter.DelayTime = 3;
+                meter.DefSample = 1;
+                meter.ReSendTime = 1;
+                meter.MeterState = 1;
+                meter.CommTypeId = 1;
+                meter.ChNumber = 4;
+                meter.OnOffChNumber = 0;
+                Bll.MeterCfg.BllMeterInfo.Instance().AddNoReturn(HIS_DB.GetSqlConn(Path.Combine(pro, name, "MeterConfig.mdb")), meter);
+            }
             return pro;
         }
 
@@ -177,10 +194,12 @@ namespace mHIS.Tests
             return 50 + 40 * Math.Sin(t.TimeOfDay.TotalSeconds * Math.PI / 1800 + ch);
         }
 
-        [Fact]
-        public void RealTime_ShowsTheMeter_AndSavesRealTimeRows()
+        [Theory]
+        [InlineData("C3000")]
+        [InlineData("R1000")]
+        public void RealTime_ShowsTheMeter_AndSavesRealTimeRows(string model)
         {
-            string pro = Group("C3000", 1, DateTime.Now, DateTime.Now, 1);
+            string pro = Group(model, 1, DateTime.Now, DateTime.Now, 1);
             Run("Velmeto RT.exe", pro, "RT");
             // The "starting" notice (MsgSleep) stands before the reading, then the curve window.
             Assert.True(Wait(() => X11.Windows(_display, "提示", true) > 0, 30));
@@ -200,36 +219,92 @@ namespace mHIS.Tests
             Assert.Equal("RTMeterDB0001", main.Rows[0]["RecordName"]);
         }
 
-        [Fact]
-        public void HistoryRead_SavesEveryMinuteOfTheSpan_AndTheFileRecord()
+        [Theory]
+        [InlineData("mL1500")]
+        [InlineData("R1000")]
+        public void HistoryRead_SavesEveryMinuteOfTheSpan_AndTheFileRecord(string model)
         {
             DateTime end = DateTime.Now.AddMinutes(-10);
             end = new DateTime(end.Year, end.Month, end.Day, end.Hour, end.Minute, 0);
             // Read in ReadCycle windows of 7 minutes (7, 7, 7, 7, 2): one row a sample time, no break rows.
-            string pro = Group("mL1500", 0, end.AddMinutes(-30), end, 7);
+            string pro = Group(model, 0, end.AddMinutes(-30), end, 7);
             Process collector = Run("Velmeto Info.exe", pro, "HIS");
 
             string config = Path.Combine(pro, "ProjectConfig.mdb");
             Assert.True(Wait(() => Convert.ToDouble(Scalar(config, "SELECT [Percent] FROM ReadHis WHERE RecID=?", 1)) == 100, 60));
-            DataTable rows = Rows(Path.Combine(pro, "Meter1", "HisMeterDB0001.mdb"), "SELECT * FROM HisMeterDB0001 ORDER BY [ID]");
-            // One sample a minute (the recorder's interval) over the 30 minutes, in order.
+            DateTime first = HistoryRows(pro, 1);
+            Assert.InRange(first, end.AddMinutes(-30), end.AddMinutes(-29));
+
+            // Closed after a complete read, it asks nothing and records the file in the meter's list.
+            Assert.Equal(1, X11.Windows(_display, "历史数据读取", true));
+            Assert.True(collector.WaitForExit(30000));
+            HistoryFileListed(pro, 1);
+        }
+
+        [Fact]
+        public void HistoryDialog_ReadsTwoMetersAtTwoAddresses_EachIntoItsOwnTable()
+        {
+            Start("mono", "\"" + Path.Combine(_app, "Recorder.exe") + "\" " + _port + " 2 4 27 127.0.0.2", null).StandardOutput.ReadLine();
+            string pro = Group("mL1500", "127.0.0.1", "127.0.0.2");
+            foreach (string file in new[] { "TestDriver.exe", "mHIS.Tests.dll", "xunit.assert.dll" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(_app, file));
+            }
+            File.Copy(Path.Combine(_app, "mHIS.exe.config"), Path.Combine(_app, "TestDriver.exe.config"));
+            Process driver = Start("mono", "\"" + Path.Combine(_app, "TestDriver.exe") + "\" " + typeof(CollectorTests).FullName + " " + nameof(HistoryDialogJob), _display);
+            Assert.True(driver.WaitForExit(60000) && driver.ExitCode == 0);
+
+            string config = Path.Combine(pro, "ProjectConfig.mdb");
+            Assert.True(Wait(() => Convert.ToInt32(Scalar(config, "SELECT COUNT(*) FROM ReadHis WHERE [Percent]=100")) == 2, 90));
+            Assert.Equal(1, X11.Windows(_display, "历史数据读取", true));
+            Assert.True(Wait(() => { HistoryFileListed(pro, 1); HistoryFileListed(pro, 2); return true; }, 30));
+            HistoryRows(pro, 1);
+            HistoryRows(pro, 2);
+        }
+
+        // In the driver's process, in the application folder: mHIS's 历史 dialog on the group beside
+        // the folder, every meter checked, the 30 minutes up to a whole minute 10 minutes ago, 启动.
+        static void HistoryDialogJob()
+        {
+            string pro = Directory.GetDirectories(Path.Combine(Application.StartupPath, ".."), "group*")[0];
+            FrmGetHisData dialog = new FrmGetHisData(null, new ModProjectMain { Id = 1, ShmPath = pro }, Rows(Path.Combine(pro, "ProjectConfig.mdb"), "SELECT * FROM ProjectDB"));
+            dialog.Show();
+            foreach (ListViewItem item in dialog.Controls.OfType<ListView>().Single().Items)
+            {
+                item.Checked = true;
+            }
+            DateTime end = DateTime.Now.AddMinutes(-10);
+            DateTimePicker[] range = dialog.Controls.OfType<DateTimePicker>().ToArray();
+            range[1].Value = new DateTime(end.Year, end.Month, end.Day, end.Hour, end.Minute, 0);
+            range[0].Value = range[1].Value.AddMinutes(-30);
+            dialog.Controls.OfType<Button>().Single(b => b.Text == "启动").PerformClick();
+        }
+
+        // The meter's history table: one sample a minute (the recorder's interval) over the 30
+        // minutes, in order, each of its own recorder (at the meter's number as address); returns the
+        // first time.
+        static DateTime HistoryRows(string pro, int meter)
+        {
+            DataTable rows = Rows(Path.Combine(pro, "Meter" + meter, "HisMeterDB0001.mdb"), "SELECT * FROM HisMeterDB0001 ORDER BY [ID]");
             Assert.Equal(30, rows.Rows.Count);
             DateTime first = Convert.ToDateTime(rows.Rows[0]["Time"]);
-            Assert.InRange(first, end.AddMinutes(-30), end.AddMinutes(-29));
             for (int i = 0; i < 30; i++)
             {
                 DateTime t = Convert.ToDateTime(rows.Rows[i]["Time"]);
                 Assert.Equal(first.AddMinutes(i), t);
                 for (int ch = 0; ch < 4; ch++)
                 {
-                    Assert.InRange(Convert.ToDouble(rows.Rows[i]["Data" + (ch + 1)]), Expected(ch, t) - 0.11, Expected(ch, t) + 0.11);
+                    double expected = Expected(ch + meter - 1, t);
+                    Assert.InRange(Convert.ToDouble(rows.Rows[i]["Data" + (ch + 1)]), expected - 0.11, expected + 0.11);
                 }
             }
+            return first;
+        }
 
-            // Closed after a complete read, it asks nothing and records the file in the meter's list.
-            Assert.Equal(1, X11.Windows(_display, "历史数据读取", true));
-            Assert.True(collector.WaitForExit(30000));
-            DataTable main = Rows(Path.Combine(pro, "Meter1", "MeterConfig.mdb"), "SELECT RecordName, AMState FROM MeDataMain");
+        // The history file is recorded, enabled, in the meter's list of the group.
+        static void HistoryFileListed(string pro, int meter)
+        {
+            DataTable main = Rows(Path.Combine(pro, "Meter" + meter, "MeterConfig.mdb"), "SELECT RecordName, AMState FROM MeDataMain");
             Assert.Equal("HisMeterDB0001", main.Rows[0]["RecordName"]);
             Assert.Equal(1, Convert.ToInt32(main.Rows[0]["AMState"]));
         }

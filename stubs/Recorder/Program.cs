@@ -5,11 +5,12 @@ using System.Text;
 using Assistant;
 
 // Stand-in for a paperless recorder on the network (a device, which has no host here). It listens
-// on UDP at 127.0.0.1:<port> and answers as the recorder at <address>: the FenreTro frames and the
-// Modbus reads that the drivers and the history/info reads send, with values computed from the
-// time. It writes the time that a 00 broadcast (clock) sets to its output ("Clock <time>") and
+// on UDP at <ip>:<port> (a loopback address, e.g. 127.0.0.2 for a second recorder; 127.0.0.1 if
+// not given) and answers as the recorder at <address>: the FenreTro frames and the Modbus reads
+// that the drivers and the history/info reads send, with values computed from the time and the
+// address. It writes the time that a 00 broadcast (clock) sets to its output ("Clock <time>") and
 // answers nothing to it or to another address.
-//   mono Recorder.exe <port> <address> [channels] [modbus model id] [badcrc]
+//   mono Recorder.exe <port> <address> [channels] [modbus model id] [ip] [badcrc]
 // badcrc spoils the CRC of every reply.
 namespace Recorder
 {
@@ -32,12 +33,13 @@ namespace Recorder
             address = byte.Parse(args[1]);
             if (args.Length > 2 && args[2] != "badcrc") channels = int.Parse(args[2]);
             if (args.Length > 3 && args[3] != "badcrc") modelId = byte.Parse(args[3]);
+            string ip = args.Length > 4 && args[4] != "badcrc" ? args[4] : "127.0.0.1";
             badCrc = Array.IndexOf(args, "badcrc") >= 0;
             cursor = new DateTime[channels];
             end = new DateTime[channels];
             last = new DateTime[channels];
-            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            Console.WriteLine("Recorder " + address + " listening on 127.0.0.1:" + port);
+            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Parse(ip), port));
+            Console.WriteLine("Recorder " + address + " listening on " + ip + ":" + port);
             while (true)
             {
                 IPEndPoint from = null;
@@ -64,10 +66,11 @@ namespace Recorder
             return CRC.CheckCRC(q, q.Length) ? Modbus(q) : null;
         }
 
-        // A channel's value, 0..100 %, from the time.
+        // A channel's value, 0..100 %, from the time; the recorder at address a gives channel ch the
+        // values that the one at address 1 gives channel ch + a - 1.
         static double Value(int ch, DateTime t)
         {
-            return 50 + 40 * Math.Sin(t.TimeOfDay.TotalSeconds * Math.PI / 1800 + ch);
+            return 50 + 40 * Math.Sin(t.TimeOfDay.TotalSeconds * Math.PI / 1800 + ch + address - 1);
         }
 
         // The value as a signed sample: -30000..30000 over the range.

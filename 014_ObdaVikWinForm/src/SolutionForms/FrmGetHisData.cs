@@ -109,10 +109,15 @@ namespace ObdaVik.WinForm.SolutionForms
                 readHis.RecID = (int)rec.Rows[(int)item.Tag]["Id"];
                 if (item.Checked)
                 {
-                    // Read again from the start: no progress, no channel done yet.
+                    // Read again from the start: no progress, no channel done yet; a history read
+                    // (not real time) of the meter's channels, in windows of the configuration's
+                    // ReadCycle minutes.
                     readHis.ReadState = 0;
                     readHis.Percent = 0;
                     readHis.CurrentChl = 0;
+                    readHis.ReadRealDataState = 0;
+                    readHis.ChNumber = BllMeterInfo.Instance().GetAINum(HIS_DB.ACCESS_DB_DEFCONN + m_Project.ShmPath + "\\" + item.Text + HIS_DB.METER_CONFIG_PATH, item.Text);
+                    readHis.ReadCycle = General.XMLConfig.Instance.commPara.readCycle;
                     readHis.StartTime = dtStart.Value.ToString("yyyy-MM-dd HH:mm:ss");
                     readHis.EndTime = dtEnd.Value.ToString("yyyy-MM-dd HH:mm:ss");
                 }

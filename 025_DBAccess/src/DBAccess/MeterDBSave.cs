@@ -16,6 +16,7 @@ using Device;
 using System.Threading;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Runtime.CompilerServices;
 namespace DBAccess
 {
     public class MeterDBSave
@@ -256,6 +257,7 @@ namespace DBAccess
         /// 批量添加数据，打开recordSet
         /// </summary>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool InsertDataADO(Recordset rs, OleDbCommand MyCom, Meter meter, string saveTblName)
         {
             // Items holds Time plus DB1..DB(LastChlNO+1). For example, LastChlNO = 3 gives
@@ -295,8 +297,9 @@ namespace DBAccess
                 }
             }
 
-            // Each call replaces m_Rs and m_Cn. These are instance fields of the singleton, so two
-            // meters saved at once share one recordset.
+            // Each call replaces m_Rs and m_Cn, instance fields of the singleton that the receive
+            // threads of several meters share; the saves are synchronized, so each finishes with its
+            // own recordset before the next opens one.
             if (!InitDbConnAndPara1(meter.controlerInfo.MeterDBPath, meter.controlerInfo.MeterDBName))
             {
                 return false;
@@ -375,6 +378,7 @@ namespace DBAccess
         /// 批量添加数据
         /// </summary>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool InsertData(OleDbCommand MyCom, Meter meter, string saveTblName)
         {
             try

@@ -21,11 +21,17 @@ namespace Device
 
         /// <summary>
         /// Called when communication starts. A driver builds its frame lists first; the real-time
-        /// frames are then read again even if an earlier run found none.
+        /// frames are then read again even if an earlier run found none. A real-time read gets the
+        /// channel ranges that the configuration frames write (the history monitor makes them for
+        /// a history read).
         /// </summary>
         public virtual void OnStartComm()
         {
             RtRead = false;
+            if (XMLConfig.Instance.controlerPara.RTCommEnable == 1)
+            {
+                controlerHISData = new HISData(viewModMeterInfo.ChNumber);
+            }
         }
 
         /// <summary>
