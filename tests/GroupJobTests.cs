@@ -277,6 +277,9 @@ public class GroupJobTests
         MainForm main = Start();
         MakeGroup(main, "G1");
         string shm = Path.Combine(Group("G1"), "G1.mshm");
+        Answer(Pick(shm), Reply(DialogResult.OK));
+        main.OpenPro();
+        Assert.Equal("该仪表组已经存在！", Shown.Last());
         Unlist(main);
         Answer(Pick(shm));
         main.OpenPro();
@@ -473,6 +476,25 @@ public class GroupJobTests
             System.Threading.Thread.Sleep(100);
         }
         Assert.Equal("对时完成！", Shown.Last());
+    }
+
+    [Fact]
+    public void SearchMeters_TheFoundOnesSettingsOpen()
+    {
+        RunWithRecorder(nameof(FoundMeterSettingsJob));
+    }
+
+    // The settings (组态信息) of a found C1000 open on its model and save a new address.
+    static void FoundMeterSettingsJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        AddFoundMeter(main, Environment.GetEnvironmentVariable("RECORDER_PORT"));
+        FrmInstrumentTreeView tree = main._FirstForm.m_instru;
+        tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
+        Answer(Fill("txtrectAddr", "6", "btnOK_Click"), Reply(DialogResult.OK));
+        Call(tree, "ToolStripMenuItemCFG_Click", null, EventArgs.Empty);
+        Assert.Equal("6|" + His("select Id from RecInfo where Name='C1000'"), Sql(Path.Combine(Group("G1"), "C1000_1", "MeterConfig.mdb"), "select RecAddress, RecInfoId from MeterInfo"));
     }
 
     [Fact]

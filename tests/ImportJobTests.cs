@@ -36,6 +36,45 @@ public class ImportJobTests
         InApp(typeof(ImportJobTests), nameof(RefusedJobs));
     }
 
+    [Fact]
+    public void Import_IntoTheTemporaryView_ItsDataSearched()
+    {
+        InApp(typeof(ImportJobTests), nameof(TemporarySearchJob));
+    }
+
+    // 搜索 in the data of a file imported into the temporary view lists its records.
+    static void TemporarySearchJob()
+    {
+        Directory.CreateDirectory(Path.Combine(Application.StartupPath, "ExcelTable"));   // as installed (the copy leaves empty folders out)
+        MainForm main = Start();
+        Import(main, Write("a.HIS", FileFormatTests.HisFile(HisValues, Hi, Lo, Tag, Unit)), null);
+        Answers.Enqueue(f => { Call(f, "btnOK_Click", null, EventArgs.Empty); f.Close(); });
+        Mhis.Click(main._Data, "toolStrip", "搜索");
+        Assert.Empty(Messages);
+        Assert.Equal(4, ((DataTable)Get<DataGridView>(main._Data, "dataGrid").DataSource).Rows.Count);
+    }
+
+    [Fact]
+    public void Import_OffersTheFilesItImports()
+    {
+        InApp(typeof(ImportJobTests), nameof(FilterJob));
+    }
+
+    // The import's file dialogs, the toolbar's and the import form's 浏览, offer HDA and HIS files.
+    static void FilterJob()
+    {
+        MainForm main = Start();
+        Answers.Enqueue(Choose(main, Write("a.HIS", new byte[0])));
+        Call(main, "toolComeback_Click", null, EventArgs.Empty);
+        FrmDropForm1 drop = main._FirstForm.m_form1;
+        Call(drop, "btnSelect_Click", null, EventArgs.Empty);
+        foreach (Form form in new Form[] { main, drop })
+        {
+            Assert.Equal("历史数据文件(*.HDA;*.HIS)|*.HDA;*.HIS|所有文件(*.*)|*.*", Get<OpenFileDialog>(form, "OFDlgInput").Filter);
+        }
+        drop.Close();
+    }
+
     static void ImportJobs()
     {
         MainForm main = Start();
@@ -52,7 +91,7 @@ public class ImportJobTests
         Import(main, hda, "M1");
         AssertImported(meter, "a.HIS", hisTimes, HisValues);
         AssertImported(meter, "b.HDA", hdaTimes, hdaValues);
-        Assert.Equal(new[] { "a.HIS", "b.HDA" }, FileList(main).Select(Path.GetFileName));
+        Assert.Equal(new[] { "a.HIS", "b.HDA" }, FileList(main));
 
         Import(main, his, null);
         string temp = Directory.GetDirectories(Application.StartupPath + HIS_DB.DEF_PROJECT_TEMP_PATH).Single();
@@ -80,7 +119,7 @@ public class ImportJobTests
     {
         string config = meter + HIS_DB.METER_CONFIG_PATH;
         DataRow record = Rows(config, "select b.TableName, b.HisChanNum, b.BeginTime, c.DBAbsPath, a.MeDataCfgMainId from MeDataMain a, MeDataDtl b, MeDBInfo c"
-            + " where b.MeDataMainId=a.Id and c.Id=b.SaveDBInfoId and a.AMState=1 and b.FileName like '%" + file + "'").Rows.Cast<DataRow>().Single();
+            + " where b.MeDataMainId=a.Id and c.Id=b.SaveDBInfoId and a.AMState=1 and b.FileName='" + file + "'").Rows.Cast<DataRow>().Single();
         Assert.Equal(3, Convert.ToInt32(record["HisChanNum"]));
         Assert.Equal(times[0], record["BeginTime"]);
         Assert.Equal(Tag, Rows(config, "select Tag from MeDataCfgDtl where MeDataCfgId=" + record["MeDataCfgMainId"] + " order by HisChlNum").Rows.Cast<DataRow>().Select(r => r[0]));
@@ -113,12 +152,7 @@ public class ImportJobTests
     // view; then Next, and the form closed once the rows are written.
     static void Import(MainForm main, string file, string meter)
     {
-        Answers.Enqueue(f =>
-        {
-            FileDialog dialog = Get<OpenFileDialog>(main, "OFDlgInput");
-            Get<Control>(dialog, "fileNameComboBox").Text = file;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-        });
+        Answers.Enqueue(Choose(main, file));
         if (meter != null)
         {
             Answers.Enqueue(f =>
@@ -138,6 +172,17 @@ public class ImportJobTests
         }
         Application.DoEvents();
         drop.Close();
+    }
+
+    // Answers the import's file dialog (the form's OFDlgInput) with the file, as typed and opened there.
+    static Action<Form> Choose(Form form, string file)
+    {
+        return f =>
+        {
+            FileDialog dialog = Get<OpenFileDialog>(form, "OFDlgInput");
+            Get<Control>(dialog, "fileNameComboBox").Text = file;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        };
     }
 
     // ---- mHIS in this process (started in the application folder) ----

@@ -367,6 +367,8 @@ public class ViewJobTests
         main._Curve.GoPage(0);
         Assert.Equal(new[] { "1.0E+003", "10.0", "20.0" }, main._Curve.frmChinfo.listView1.Items.Cast<ListViewItem>().Select(i => i.SubItems[5].Text));
 
+        Ui.Next(f => { Button ok = Mhis.Get<Button>(f, "btnOK"); ok.Focus(); ok.PerformClick(); });   // reopened, 确定 pressed unchanged
+        Mhis.Click(main._Curve, "toolStrip", "真空度");
         FrmSingleFileInfoMange files = main._FirstForm.m_instru._SingelFileInfo;
         Mhis.Call(files, "FileListView_Click", null, EventArgs.Empty);
         List<UIManage.RectInfo> loaded = Mhis.Get<List<UIManage.RectInfo>>(files, "mlist");

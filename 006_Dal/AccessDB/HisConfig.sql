@@ -68,8 +68,8 @@ INSERT INTO CoInfo ([LanguageId], [SoftName], [Copyright], [Version], [CoName], 
   (1, 'Velmeto mHIS 7.0', '(C) 2000 - 2014', '7.0', 'Example Technology Co.', 'History data manager for M series recorders');
 
 -- Recorder series (RecClass) and models (RecInfo): class 48 holds the models whose OEM names Program.UpdateOemInfo
--- sets and is listed by the standard build (State 1); class 43 holds the other models DBAccess.DeviceFactory knows.
-INSERT INTO RecClass ([Id], [LanguageId], [ClassName], [ClassCode], [State]) VALUES (43, 0, '其他系列', 'OTHER', 0), (48, 0, 'M系列', 'M', 1);
+-- sets; class 43 holds the other models DBAccess.DeviceFactory knows. Both are listed by the standard build (State 1).
+INSERT INTO RecClass ([Id], [LanguageId], [ClassName], [ClassCode], [State]) VALUES (43, 0, '其他系列', 'OTHER', 1), (48, 0, 'M系列', 'M', 1);
 INSERT INTO RecInfo ([ClassId], [LanguageId], [State], [Name], [Code], [Desc], [DevImage], [OemName])
   SELECT v.column1, 0, 1, v.column2, v.column2, '0', v.column2 || '.png', v.column2 FROM (VALUES
   (48, 'mR3000'), (48, 'mR4000'), (48, 'mR5000'), (48, 'mR3300'), (48, 'mR4300'), (48, 'mR3600'), (48, 'mR4600'),

@@ -578,8 +578,9 @@ namespace ObdaVik.WinForm
 
             _model.ShmPath = _shmPath;
 
+            // A listed group's path was built with '\', a dialog's may use '/': they are compared alike.
             //存在仪表组
-            if (Bll.ProjectCfg.BllProjectMain.Instance().getCountByShmKeyAndShmPath(m_AppPara.HisConfigSqlConn, _ShmKey, _shmPath) > 0)
+            if (Bll.ProjectCfg.BllProjectMain.Instance().getListByStateBigThanNotEnable(m_AppPara.HisConfigSqlConn).Exists(p => p.ShmKey == _ShmKey && p.ShmPath.Replace('\\', '/') == _shmPath.Replace('\\', '/')))
             {
                 if (!isFirstDef)
                 {

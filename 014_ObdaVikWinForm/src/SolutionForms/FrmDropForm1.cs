@@ -705,10 +705,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 ModMeDataMain meDataMain = new ModMeDataMain();
 
                 // A temporary view gets a fixed resource name. A join uses the file name after the
-                // last backslash, and a path with no backslash gives index -1 + 1 = 0, which keeps
-                // the whole string.
+                // last separator ('\' or '/', which a dialog under Mono gives), and a path with none
+                // gives index -1 + 1 = 0, which keeps the whole string.
                 if (rdbTemp.Checked) meDataMain.RecordName = m_Rm.GetString("RecordNameTempText");
-                else meDataMain.RecordName =m_FileLocation.Substring(m_FileLocation.LastIndexOf("\\") + 1) ;
+                else meDataMain.RecordName =m_FileLocation.Substring(m_FileLocation.LastIndexOfAny(new[] { '\\', '/' }) + 1) ;
                 meDataMain.MeDataCfgMainId = meDataCfgMain.Id;
                 // HIS start and end times come from the first block only.
                 meDataMain.AllBeginTime = theHIS.BlockData[0].StTime;
@@ -735,9 +735,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 //增加数据详细附加列
                 meDataDtl.MeDataMainId = meDataMain.Id;                                     // 挂接到主表 mod_MeDataMain.Id_
                 meDataDtl.FileGetTypeId = (short)FileGetTypeId.Download;
-                // Remove(0, index + 1) drops everything up to and including the last backslash,
+                // Remove(0, index + 1) drops everything up to and including the last separator,
                 // which leaves just the file name.
-                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);
+                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                 meDataDtl.HisChanNum = (short)theHIS.FileHeader.ChlNum;
                 meDataDtl.BeginTime = theHIS.BlockData[0].StTime;
                 meDataDtl.EndTime = theHIS.BlockData[0].EndTime;
@@ -777,7 +777,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 ModMeDataMain meDataMain = new ModMeDataMain();
 
                 if (rdbTemp.Checked) meDataMain.RecordName = m_Rm.GetString("RecordNameTempText");
-                else meDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOf("\\") + 1);
+                else meDataMain.RecordName = m_FileLocation.Substring(m_FileLocation.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                 
                 meDataMain.MeDataCfgMainId = meDataCfgMain.Id;
                 meDataMain.AllBeginTime = theHDA.FileHeader.StartTime;
@@ -804,7 +804,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 //增加数据详细附加列
                 meDataDtl.MeDataMainId = meDataMain.Id;                                     // 挂接到主表 mod_MeDataMain.Id_
                 meDataDtl.FileGetTypeId = (short)FileGetTypeId.Download;
-                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOf("\\") + 1);
+                meDataDtl.FileName = m_FileLocation.Remove(0, m_FileLocation.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                 meDataDtl.HisChanNum = (short)theHDA.FileHeader.ChNum;
                 meDataDtl.BeginTime = theHDA.FileHeader.StartTime;
                 meDataDtl.EndTime = theHDA.FileHeader.EndTime;

@@ -611,6 +611,8 @@ namespace ObdaVik.WinForm.SolutionForms
                     // mlist is kept index-aligned with ChCfgListView items. DefSelect8Chl,
                     // HaveSelectCHL and the check copies in GetListData and btnView_Click all
                     // index both lists with the same i.
+                    // The channel learns its position as rAddMangeInfo sets it: the viewed file may hold this list.
+                    mrect.Index = mlist.Count;
                     mlist.Add(mrect);
                     ListViewItem mrlv1 = new ListViewItem(mstr, 0);
 

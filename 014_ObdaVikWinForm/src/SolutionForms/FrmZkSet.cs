@@ -136,6 +136,8 @@ namespace ObdaVik.WinForm.SolutionForms
             // Any failure stops filling silently, leaving later rows at their bound defaults.
             try
             {
+                // The current cell is left first: in EditOnEnter its open edit would write the old value back.
+                dataGridView1.CurrentCell = null;
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
                     // Grid row i is assumed to be channel i of the first rect, because
