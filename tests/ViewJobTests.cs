@@ -14,6 +14,7 @@ using Model.DB.MeterCfg;
 using Model.DB.ProjectCfg;
 using ObdaVik.WinForm;
 using ObdaVik.WinForm.SolutionForms;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 using ZedGraph;
 
@@ -400,6 +401,23 @@ public class ViewJobTests
         Ui.Next(f => { about = f.Controls.OfType<System.Windows.Forms.Label>().Single().Text; f.Close(); });
         Mhis.Call(main, "toolAbout_Click", null, EventArgs.Empty);
         Assert.StartsWith("Velmeto mHIS 7.0\n", about);
+        Mhis.End(main);
+    }
+
+    // A document comes to front by a click on its tab (the pointer on the tab, the button down).
+    [Fact]
+    public void DocumentTab_BringsTheTableToFront()
+    {
+        MainForm main = Mhis.Viewing(20);
+        DockPane pane = main._Data.Pane;
+        Control strip = pane.TabStripControl;
+        object tab = ((System.Collections.IEnumerable)typeof(DockPaneStripBase).GetProperty("Tabs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip)).Cast<object>().ElementAt(pane.DisplayingContents.IndexOf(main._Data));
+        Rectangle r = (Rectangle)Mhis.Call(strip, "GetTabBounds", tab);
+        Point centre = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+        Cursor.Position = strip.PointToScreen(centre);
+        Mhis.Call(strip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, centre.X, centre.Y, 0));
+        Assert.Same(main._Data, main.DockPanelMain.ActiveDocument);
+        Assert.Equal(20, ((DataTable)Mhis.Get<DataGridView>(main._Data, "dataGrid").DataSource).Rows.Count);
         Mhis.End(main);
     }
 

@@ -179,6 +179,11 @@ namespace ObdaVik.WinForm
         {
             InitializeComponent();
             DockPanelMain.Theme = new DockTheme.MonoTheme();
+            // The start page opens the group's file page while it is itself being docked, before the
+            // panel has laid out its document area (still 200x100). The area starts at the panel's
+            // size, so the page is not first laid out in a tiny pane, where Mono's anchoring would
+            // shrink its lists for good.
+            DockPanelMain.DockWindows[WeifenLuo.WinFormsUI.Docking.DockState.Document].Size = DockPanelMain.Size;
             InitAppPara();
             // The UI culture must be set before the ResourceManager reads strings, so LoadResource
             // picks the configured language.

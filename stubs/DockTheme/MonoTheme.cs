@@ -1,8 +1,11 @@
 // Stand-in for a DockPanelSuite theme package (none is served): a theme made of the parts of the
-// library's internal default theme, taken by reflection. DockPanel shows no content until its
-// Theme is set; the main form sets this one.
+// library's internal default theme, taken by reflection, with a tab strip and a pane caption of its
+// own. DockPanel shows no content until its Theme is set; the main form sets this one.
 using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Reflection;
+using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace DockTheme
@@ -26,6 +29,97 @@ namespace DockTheme
             var m = typeof(ThemeBase).GetField("<Measures>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             m.SetValue(this, m.GetValue(d));
             Extender.AutoHideStripFactory = new BackStripFactory(d.Extender.AutoHideStripFactory);
+            Extender.DockPaneStripFactory = new PaneParts();
+            Extender.DockPaneCaptionFactory = new PaneParts();
+        }
+
+        /// <summary>
+        /// The default theme's tab strip and caption are empty placeholders (height 0, no tab
+        /// bounds, no hit), on any platform; these draw a tab per content, which a click brings
+        /// to front, and the caption with the active content's text.
+        /// </summary>
+        private class PaneParts : DockPanelExtender.IDockPaneStripFactory, DockPanelExtender.IDockPaneCaptionFactory
+        {
+            public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new Strip(pane); }
+
+            public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new Caption(pane); }
+        }
+
+        private class Strip : DockPaneStripBase
+        {
+            public Strip(DockPane pane) : base(pane) { }
+
+            protected override int MeasureHeight() { return Font.Height + 6; }
+
+            protected override void EnsureTabVisible(IDockContent content) { }
+
+            public override GraphicsPath GetOutline(int index) { return new GraphicsPath(); }
+
+            protected override void OnRefreshChanges() { Invalidate(); }
+
+            /// <summary>
+            /// The library follows focus with Windows hooks, which Mono lacks; its layout bracket
+            /// makes the panel take the clicked tab's content as its active document.
+            /// </summary>
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                DockPane.DockPanel.SuspendLayout(true);
+                base.OnMouseDown(e);
+                DockPane.DockPanel.ResumeLayout(true, true);
+            }
+
+            protected override int HitTest(Point point)
+            {
+                for (int i = 0; i < Tabs.Count; i++)
+                {
+                    if (GetTabBounds(Tabs[i]).Contains(point))
+                    {
+                        return i;
+                    }
+                }
+                return -1;
+            }
+
+            protected override Rectangle GetTabBounds(Tab tab)
+            {
+                int x = 0;
+                foreach (Tab t in Tabs)
+                {
+                    int width = TextRenderer.MeasureText(t.Content.DockHandler.TabText, Font).Width + 12;
+                    if (t == tab)
+                    {
+                        return new Rectangle(x, 0, width, Height);
+                    }
+                    x += width;
+                }
+                return Rectangle.Empty;
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                foreach (Tab t in Tabs)
+                {
+                    Rectangle r = GetTabBounds(t);
+                    e.Graphics.FillRectangle(t.Content == DockPane.ActiveContent ? SystemBrushes.Window : SystemBrushes.Control, r);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+                    TextRenderer.DrawText(e.Graphics, t.Content.DockHandler.TabText, Font, r, SystemColors.ControlText);
+                }
+            }
+        }
+
+        private class Caption : DockPaneCaptionBase
+        {
+            public Caption(DockPane pane) : base(pane) { }
+
+            protected override int MeasureHeight() { return Font.Height + 6; }
+
+            protected override void OnRefreshChanges() { Invalidate(); }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.FillRectangle(DockPane.IsActivated ? SystemBrushes.ActiveCaption : SystemBrushes.InactiveCaption, ClientRectangle);
+                TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Font, ClientRectangle, DockPane.IsActivated ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText, TextFormatFlags.VerticalCenter);
+            }
         }
 
         /// <summary>
