@@ -227,6 +227,7 @@ namespace ObdaVik.WinForm.SolutionForms
        public void InitChart()
        {
            zedGraphSingelY.IsShowContextMenu = true;
+           zedGraphSingelY.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new StandardPrintController();
            zedGraphSingelY.IsEnableVZoom = false;
            zedGraphSingelY.IsSynchronizeXAxes = true;
            zedGraphSingelY.IsEnableVPan = false;
@@ -514,6 +515,9 @@ namespace ObdaVik.WinForm.SolutionForms
             FrmSetCurveT ft = new FrmSetCurveT(this);
             if (ft.ShowDialog() == DialogResult.OK)
             {
+                // As in FrmCurve: the preview and the right-click 打印… share ZedGraph's one PrintDocument,
+                // on which Mono leaves the last controller, so each starts again from the standard one.
+                zedGraphSingelY.PrintDocument.PrintController = new StandardPrintController();
                 zedGraphSingelY.DoPrintPreview();
             }
             // The chart title is cleared after the dialog whatever the dialog result, so any print
