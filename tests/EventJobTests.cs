@@ -36,7 +36,7 @@ public class EventJobTests
         Assert.Equal(new[] { "2|" + T + "|" + T.AddMinutes(10), "1|" + T.AddHours(1) + "|" + T.AddHours(1).AddMinutes(5) },
             Query(events, "rdoDrop", f => { }).Select(r => r[0] + "|" + DateTime.Parse((string)r[1]) + "|" + DateTime.Parse((string)r[2])));
         Assert.Equal(new[] { "已消|LT-303|已消警" },
-            Query(events, "rdoAlarm", f => ImportJobTests.Get<TrackBar>(f, "trackBarStartTime").Value = 60).Select(r => r[2] + "|" + r[4] + "|" + r[5]));
+            Query(events, "rdoAlarm", f => Mhis.Get<TrackBar>(f, "trackBarStartTime").Value = 60).Select(r => r[2] + "|" + r[4] + "|" + r[5]));
         Assert.Equal(new[] { "开机", "组态修改" }, Query(events, "rdolog", f => { }).Select(r => r[2]));
 
         Form reports = Show(main, ImageIco.Report, "_Queryconditionulllock");
@@ -53,9 +53,9 @@ public class EventJobTests
         Form events = Show(main, ImageIco.EventInfo, "_frminfo");
         DataRow[] rows = Query(events, "rdoDrop", f =>
         {
-            ImportJobTests.Get<TrackBar>(f, "trackBarStartTime").Value = 3600;
-            ImportJobTests.Get<TrackBar>(f, "trackBarEndTime").Value = 0;
-            Assert.Equal(3600, ImportJobTests.Get<TrackBar>(f, "trackBarEndTime").Value);
+            Mhis.Get<TrackBar>(f, "trackBarStartTime").Value = 3600;
+            Mhis.Get<TrackBar>(f, "trackBarEndTime").Value = 0;
+            Assert.Equal(3600, Mhis.Get<TrackBar>(f, "trackBarEndTime").Value);
         });
         Assert.Equal(new[] { "结束时间不能小于起始时间！" }, ImportJobTests.Messages);
         Assert.Equal(new object[] { 1 }, rows.Select(r => r[0]));
@@ -89,7 +89,7 @@ public class EventJobTests
         save.SaveCumulateHourData(m1, HIS_DB.CUMULATION_METER_DB_CODE, new ModCumulateReport { chanNO = 1, reportTime = T.Date, reportValue = 240, reportKind = ModCumulateReport.Report_Kind.DAY });
         // Frame 14's reply: 2 totals, channel byte (its low bits the type) and 4-byte value each.
         byte[] reply = { 0x14, 0, 10, 0, 2, 0, 0x39, 0x30, 0, 0, 1, 0xA6, 0x02, 0, 0 };
-        ImportJobTests.Call(new Protocol.Fenretro.ReadCumulativeFrame14(m1), "ParsePrivateData", reply, (uint)reply.Length);
+        Mhis.Call(new Protocol.Fenretro.ReadCumulativeFrame14(m1), "ParsePrivateData", reply, (uint)reply.Length);
         main._FirstForm.OpenPro2();
         return main;
     }
@@ -98,10 +98,10 @@ public class EventJobTests
     static Form Show(MainForm main, ImageIco kind, string field)
     {
         FrmInstrumentTreeView tree = main._FirstForm.m_instru;
-        TreeView nodes = ImportJobTests.Get<TreeView>(tree, "treeViewGuid");
+        TreeView nodes = Mhis.Get<TreeView>(tree, "treeViewGuid");
         nodes.SelectedNode = nodes.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.ImageIndex == (int)kind);
-        ImportJobTests.Call(tree, "treeViewGuid_MouseClick", nodes, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        return ImportJobTests.Get<Form>(tree, field);
+        Mhis.Call(tree, "treeViewGuid_MouseClick", nodes, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        return Mhis.Get<Form>(tree, field);
     }
 
     // The list's query button: in its dialog the kind chosen, the range set, then Query; the rows
@@ -110,9 +110,9 @@ public class EventJobTests
     {
         ImportJobTests.Answers.Enqueue(f =>
         {
-            ImportJobTests.Get<RadioButton>(f, kind).Checked = true;
+            Mhis.Get<RadioButton>(f, kind).Checked = true;
             range(f);
-            ImportJobTests.Call(f, "btnQ_Click", null, EventArgs.Empty);
+            Mhis.Call(f, "btnQ_Click", null, EventArgs.Empty);
         });
         list.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick();
         return ((DataTable)list.Controls.OfType<DataGridView>().Single().DataSource).Rows.Cast<DataRow>().ToArray();

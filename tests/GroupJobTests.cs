@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ObdaVik.WinForm;
 using ObdaVik.WinForm.SolutionForms;
 using Xunit;
+using static Mhis;
 
 // The group jobs of mHIS done as a user does them. Each test body runs in a process of its own whose
 // program lies in a fresh copy of the application folder (tests/Driver), starts the main form as
@@ -143,33 +144,6 @@ public class GroupJobTests
     static Func<Form, bool> Reply(DialogResult result)
     {
         return f => { f.DialogResult = result; return true; };
-    }
-
-    static T Get<T>(object o, string field)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f != null)
-            {
-                return (T)f.GetValue(o);
-            }
-        }
-        throw new MissingFieldException(o.GetType().Name, field);
-    }
-
-    static object Call(object o, string method, params object[] args)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-            if (m != null)
-            {
-                return m.Invoke(o, args);
-            }
-        }
-        throw new MissingMethodException(o.GetType().Name, method);
     }
 
     // Types the text into the dialog's box and presses the button of the handler.

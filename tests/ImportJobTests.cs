@@ -12,6 +12,7 @@ using Model.DB.ProjectCfg;
 using ObdaVik.WinForm;
 using ObdaVik.WinForm.SolutionForms;
 using Xunit;
+using static Mhis;
 
 // The import of recorder files (toolbar "comeback" → FrmDropForm1) as mHIS runs it: the forms run
 // in a process started in a copy of the application folder (the import copies the template
@@ -251,23 +252,6 @@ public class ImportJobTests
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         File.WriteAllBytes(path, content);
         return path;
-    }
-
-    internal static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
-    }
-
-    internal static T Get<T>(object target, string field)
-    {
-        for (Type type = target.GetType(); ; type = type.BaseType)
-        {
-            FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            if (info != null)
-            {
-                return (T)info.GetValue(target);
-            }
-        }
     }
 
     // Runs the job (a static method of the test class) in a fresh application folder, in a process

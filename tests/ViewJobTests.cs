@@ -125,14 +125,31 @@ static class Mhis
         Get<ToolStrip>(owner, toolStrip).Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
     }
 
-    public static object Call(object target, string method, params object[] args)
+    public static T Get<T>(object o, string field)
     {
-        return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null)
+            {
+                return (T)f.GetValue(o);
+            }
+        }
+        throw new MissingFieldException(o.GetType().Name, field);
     }
 
-    public static T Get<T>(object target, string field)
+    public static object Call(object o, string method, params object[] args)
     {
-        return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m != null)
+            {
+                return m.Invoke(o, args);
+            }
+        }
+        throw new MissingMethodException(o.GetType().Name, method);
     }
 
     public static DataTable Rows(string conn, string table)
