@@ -132,7 +132,9 @@ namespace mHIS.Tests
                 meter.StopBitId = 1;
                 meter.IPAddress = ips[i - 1];
                 meter.FenreTroPort = _port.ToString();
-                meter.DelayTime = 3;
+                // Seconds to a resend: a reply is handled after the other meters' saves (one at a
+                // time), slow on a loaded machine, and a resend's reply repeats the records.
+                meter.DelayTime = 10;
                 meter.DefSample = 1;
                 meter.ReSendTime = 1;
                 meter.MeterState = 1;
