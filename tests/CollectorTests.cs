@@ -132,9 +132,7 @@ namespace mHIS.Tests
                 meter.StopBitId = 1;
                 meter.IPAddress = ips[i - 1];
                 meter.FenreTroPort = _port.ToString();
-                // Seconds to a resend: a reply is handled after the other meters' saves (one at a
-                // time), slow on a loaded machine, and a resend's reply repeats the records.
-                meter.DelayTime = 10;
+                meter.DelayTime = 3;
                 meter.DefSample = 1;
                 meter.ReSendTime = 1;
                 meter.MeterState = 1;
