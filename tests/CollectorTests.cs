@@ -16,13 +16,19 @@ using Xunit;
 
 namespace mHIS.Tests
 {
+    [CollectionDefinition("collectors", DisableParallelization = true)]
+    public class Collectors { }
+
     /// <summary>
     /// The two collector programs, run as mHIS starts them ("proPath,appDir,mode,culture"), each on
     /// an X display of its own, against the recorder stand-in on 127.0.0.1 (and a second one on
     /// 127.0.0.2 where a test starts it). The application folder is a copy of bin/app with mode
     /// files of the shipped kind (Access strategy, a short save time); the group (ProjectConfig.mdb,
-    /// Meter1\MeterConfig.mdb, ...) is filled through the Bll.
+    /// Meter1\MeterConfig.mdb, ...) is filled through the Bll. They run apart from the other
+    /// tests' programs: beside them, a loaded machine made the two-meter read resend frames, and a
+    /// resent 64/04 repeats the last reply's records.
     /// </summary>
+    [Collection("collectors")]
     public class CollectorTests : IDisposable
     {
         static readonly string Built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "app");
