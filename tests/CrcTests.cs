@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using Assistant;
 using Xunit;
 
@@ -29,6 +31,28 @@ namespace mHIS.Tests
             Assert.False(CRC.CheckCRCReverse(frame, frame.Length));
             frame[3] = 0x02;
             Assert.False(CRC.CheckCRC(frame, frame.Length));
+        }
+
+        [Fact]
+        public void Crcs_ComputedOnSeveralThreadsAtOnce_EqualTheOneThreadResults()
+        {
+            // Two meters' comm threads build and check frames at the same moment.
+            byte[][] frames = Enumerable.Range(0, 8).Select(n => new byte[] { (byte)n, 0x64, 0x03, 0x00, 0x04, (byte)(n * 7), 0x00 }).ToArray();
+            System.Func<byte[], string> crcs = f =>
+            {
+                FenreTroCRC.DoCRC(f, f.Length);
+                string fenreTro = System.BitConverter.ToString(FenreTroCRC.CRCResult);
+                CRC.DoCRC(f, f.Length);
+                return fenreTro + " " + System.BitConverter.ToString(CRC.CRCResult);
+            };
+            string[] one = frames.Select(crcs).ToArray();
+            Parallel.For(0, 8, t =>
+            {
+                for (int i = 0; i < 20000; i++)
+                {
+                    Assert.Equal(one[(t + i) % 8], crcs(frames[(t + i) % 8]));
+                }
+            });
         }
     }
 }

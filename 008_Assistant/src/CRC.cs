@@ -2,12 +2,13 @@ namespace Assistant
 {
     /// <summary>
     /// CRC-16/MODBUS (polynomial 0xA001 reflected, start 0xFFFF). Like FenreTroCRC it keeps the
-    /// result of the last DoCRC in a static register: CRCResult[0] is the high byte and
-    /// CRCResult[1] the low byte; a Modbus RTU frame carries the low byte first.
+    /// result of the thread's last DoCRC in the thread's own register: CRCResult[0] is the high
+    /// byte and CRCResult[1] the low byte; a Modbus RTU frame carries the low byte first.
     /// </summary>
     public class CRC
     {
-        private static byte[] crcResult = new byte[2];
+        [System.ThreadStatic]
+        private static byte[] crcResult;
 
         public static ushort DoCRC(byte[] data, int len)
         {
@@ -20,6 +21,7 @@ namespace Assistant
                     crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
                 }
             }
+            crcResult = new byte[2];
             crcResult[0] = (byte)(crc >> 8);
             crcResult[1] = (byte)(crc & 0xFF);
             return crc;

@@ -7,16 +7,17 @@ using System.Linq;
 namespace Assistant
 {
     /// <summary>
-    /// Table-driven CRC over a byte buffer. The running two-byte register lives in the static
-    /// byCheck. Each DoCRC call resets it, and CRCResult and CheckCRC read whatever the last call
-    /// left there.
+    /// Table-driven CRC over a byte buffer. The running two-byte register byCheck is the calling
+    /// thread's own. Each DoCRC call starts a new one, and CRCResult and CheckCRC read what the
+    /// thread's last call left there.
     /// </summary>
     public class FenreTroCRC
     {
         /// <summary>
         /// Register layout: [0] becomes the low byte of the result and [1] the high byte.
         /// </summary>
-        private static byte[] byCheck = new byte[2];
+        [ThreadStatic]
+        private static byte[] byCheck;
 
         // CRC16高字节值表
         private static byte[] chCRCCheck	={
@@ -128,8 +129,7 @@ namespace Assistant
             short CRC;
 
             CRC = 0x00;
-            byCheck[0] = 0x00;
-            byCheck[1] = 0x00;
+            byCheck = new byte[2];
 
             if (intLenth > 0)
             {
@@ -162,8 +162,7 @@ namespace Assistant
             return false;
         }
         /// <summary>
-        /// Returns the live register array, not a copy. Writing into it changes what the next
-        /// reader sees, and the next DoCRC overwrites it.
+        /// Returns the register array of this thread's last DoCRC, not a copy.
         /// </summary>
         public static byte[] CRCResult
         {
