@@ -278,6 +278,30 @@ public class GroupJobTests
     }
 
     [Fact]
+    public void OpenGroup_ByEnter_IsOpenedOnTheNextStart()
+    {
+        Run(nameof(OpenByEnterJob));
+    }
+
+    // G1 opened by a double click on the list, then G2 by Enter: the next start opens G2.
+    static void OpenByEnterJob()
+    {
+        MainForm main = Start();
+        MakeGroup(main, "G1");
+        MakeGroup(main, "G2");
+        Select(main, "G1");
+        Answer(Reply(DialogResult.Yes));
+        Call(main._FirstForm, "listViewMain_DoubleClick", null, EventArgs.Empty);
+        Select(main, "G2");
+        Answer(Reply(DialogResult.Yes));
+        Call(main._FirstForm, "listViewMain_KeyPress", null, new KeyPressEventArgs('\r'));
+        Assert.Equal("G2:", Tree(main));
+        main.Dispose();
+        main = Start();
+        Assert.Equal("G2:", Tree(main));
+    }
+
+    [Fact]
     public void Group_BackedUpDeletedAndRestored()
     {
         Run(nameof(BackUpDeleteRestoreJob));

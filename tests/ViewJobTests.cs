@@ -381,12 +381,14 @@ public class ViewJobTests
             Mhis.Call(f, "btnOK_Click", null, EventArgs.Empty);
         });
         Mhis.Click(main._Curve, "toolStrip", "真空度");
-        Assert.Empty(Ui.Messages);   // channel 2 checked without a table: no table read, no conversion
+        // channel 2 checked without a table is refused (no table read, no conversion); channel 3, not checked, is not
+        Assert.EndsWith("\\ExcelTable\\----请选择真空度文件----.xls不存在,请检查！", Assert.Single(Ui.Messages));
         main._Curve.GoPage(0);
         Assert.Equal(new[] { "1.0E+003", "10.0", "20.0" }, main._Curve.frmChinfo.listView1.Items.Cast<ListViewItem>().Select(i => i.SubItems[5].Text));
 
         Ui.Next(f => { Button ok = Mhis.Get<Button>(f, "btnOK"); ok.Focus(); ok.PerformClick(); });   // reopened, 确定 pressed unchanged
         Mhis.Click(main._Curve, "toolStrip", "真空度");
+        Assert.Single(Ui.Messages);
         FrmSingleFileInfoMange files = main._FirstForm.m_instru._SingelFileInfo;
         Mhis.Call(files, "FileListView_Click", null, EventArgs.Empty);
         List<UIManage.RectInfo> loaded = Mhis.Get<List<UIManage.RectInfo>>(files, "mlist");

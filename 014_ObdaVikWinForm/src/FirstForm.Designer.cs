@@ -366,6 +366,7 @@ namespace ObdaVik.WinForm
             {
                 //打开方案
                 OpenPro();
+                SelectPro();
 
             }
             else if (e.KeyChar == '.')

@@ -247,7 +247,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     // Rebuilds a full path as ExcelTable folder + displayed name + ".xls".
                     this.Mange.ListRect[0].mRectInfoList[i].ZkPath = VacPath + dataGridView1.Rows[i].Cells[1].FormattedValue.ToString() + ".xls";
                     this.Mange.ListRect[0].mRectInfoList[i].VACChecked = (bool)dataGridView1.Rows[i].Cells[0].Value;
-                    if (Mange.ListRect[0].mRectInfoList[i].ZkPath == this.VacPath  + DefaultVACpath)
+                    if (Mange.ListRect[0].mRectInfoList[i].VACChecked && Mange.ListRect[0].mRectInfoList[i].ZkPath == this.VacPath  + DefaultVACpath + ".xls")
                     {
                         MessageBox.Show(Mange.ListRect[0].mRectInfoList[i].ZkPath + "不存在,请检查！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
                         Mange.ListRect[0].mRectInfoList[i].VACChecked = false;
