@@ -388,7 +388,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
     {
         OnUi(() =>
         {
-            MainForm main = View(5);
+            MainForm main = View(150);
             Robot robot;
             System.Drawing.Printing.PreviewPageInfo[] pages = null;
             using (robot = new Robot(
@@ -400,6 +400,7 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
                         item.Checked = false;
                     }
                     Click(f, "btnNext_Click");
+                    channels.Items[0].Checked = true;
                     channels.Items[1].Checked = true;
                     Click(f, "btnNext_Click");
                     f.Close();
@@ -408,11 +409,11 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
                 f =>
                 {
                     pages = Pages((PrintPreviewDialog)f);
-                    // The title at the top margin (an inch down) and the table of the 5 rows
-                    // below it; the page is blank further down, to the footer rule.
+                    // The title at the top margin (an inch down) and the table below it; the last
+                    // page is blank below its rows, to the footer rule.
                     Assert.True(Ink(pages[0].Image, 100, 120));
                     Assert.True(Ink(pages[0].Image, 240, 300));
-                    Assert.False(Ink(pages[0].Image, 400, 1000));
+                    Assert.False(Ink(pages[2].Image, 950, 1050));
                     ToolBar bar = f.Controls.OfType<ToolBar>().Single();
                     typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
                     f.Close();
@@ -422,10 +423,12 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
                 Tool(main._Data, "打印");
             }
             Assert.Equal(new[] { "请选择要打印的通道！" }, robot.Said);
-            Assert.Single(pages);
-            // The preview's Print button sent the print server a job of the checked channel's rows.
+            Assert.Equal(3, pages.Length);
+            // The preview's Print button sent the print server a job of the checked channels' rows, drawn
+            // in the preview's size: the last column (channel 2, 100 + i) of every row, the last rows of
+            // each page among them, lies on its page (what falls off the page is left out of the job).
             string table = Directory.GetFiles(Path.Combine(Temp, "cups"), "d*").Max();
-            Assert.All(Enumerable.Range(100, 5), v => Assert.Contains("(" + v + ".", File.ReadAllText(table)));
+            Assert.All(Enumerable.Range(100, 150), v => Assert.Contains("(" + v + ".", File.ReadAllText(table)));
 
             Tool(main._Curve, "打印");
             PrintPreviewDialog chart = Application.OpenForms.OfType<PrintPreviewDialog>().Last();

@@ -42,9 +42,28 @@ namespace QuadaNix
             if (e.Button == ((ToolBar)sender).Buttons[0] && (!ShowPrinterSettingsBeforePrint || new PrintDialog { Document = Document, UseEXDialog = true }.ShowDialog(this) == DialogResult.OK))
             {
                 // The preview left its own controller on the document.
-                Document.PrintController = new StandardPrintController();
+                Document.PrintController = new PagePrintController();
                 Document.Print();
             }
+        }
+    }
+
+    /// <summary>
+    /// The standard controller whose pages are drawn in hundredths of an inch under Mono too: its print
+    /// graphics (a PostScript page in points) turn the lines' hundredths of an inch into points but
+    /// draw text at the same numbers taken as points; in points scaled by 72/100 both come out right.
+    /// </summary>
+    public class PagePrintController : StandardPrintController
+    {
+        public override System.Drawing.Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+        {
+            System.Drawing.Graphics g = base.OnStartPage(document, e);
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                g.PageUnit = System.Drawing.GraphicsUnit.Point;
+                g.Transform = new System.Drawing.Drawing2D.Matrix(.72f, 0, 0, .72f, 0, 0);
+            }
+            return g;
         }
     }
 }

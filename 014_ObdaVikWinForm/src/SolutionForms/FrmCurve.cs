@@ -79,9 +79,10 @@ namespace ObdaVik.WinForm.SolutionForms
             toolStrip.Items.Add("标签管理", null, (s, e) => new FrmLableManage(m_Main, Manage).ShowDialog());
             toolStrip.Items.Add("真空度", null, (s, e) => { if (new FrmZkSet(Manage).ShowDialog() == DialogResult.OK) frmChinfo.InitFlat(Manage); });
             // The preview (打印) and the right-click 打印… share ZedGraph's one PrintDocument, on which Mono's
-            // preview and print dialog leave their controller: each starts again from the standard one.
+            // preview and print dialog leave their controller: each starts again from the standard one (the
+            // print from the one that draws Mono's pages in the preview's size).
             toolStrip.Items.Add("打印", null, (s, e) => { zedGraph.PrintDocument.PrintController = new StandardPrintController(); zedGraph.DoPrintPreview(); });
-            zedGraph.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new StandardPrintController();
+            zedGraph.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new QuadaNix.PagePrintController();
             Controls.Add(zedGraph);
             Controls.Add(toolStrip);
             HideOnClose = true;

@@ -227,7 +227,7 @@ namespace ObdaVik.WinForm.SolutionForms
        public void InitChart()
        {
            zedGraphSingelY.IsShowContextMenu = true;
-           zedGraphSingelY.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new StandardPrintController();
+           zedGraphSingelY.ContextMenuBuilder += (g, menu, p, state) => g.PrintDocument.PrintController = new QuadaNix.PagePrintController();
            zedGraphSingelY.IsEnableVZoom = false;
            zedGraphSingelY.IsSynchronizeXAxes = true;
            zedGraphSingelY.IsEnableVPan = false;
