@@ -33,9 +33,10 @@ public class WinStartTests
         return app;
     }
 
+    // Waits up to 5 s while a running mHIS holds the database.
     internal static string Sqlite(string db, string command)
     {
-        ProcessStartInfo info = new ProcessStartInfo("sqlite3", "-bail \"" + db + "\" \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+        ProcessStartInfo info = new ProcessStartInfo("sqlite3", "-bail -cmd \".timeout 5000\" \"" + db + "\" \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
         using (Process p = Process.Start(info))
         {
             string output = p.StandardOutput.ReadToEnd();
