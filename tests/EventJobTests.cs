@@ -94,13 +94,14 @@ public class EventJobTests
         return main;
     }
 
-    // The list form that the tree's node of that kind opens (the form's field in the tree view).
+    // The list form that the tree's node of that kind opens, clicked where it is drawn (the form's
+    // field in the tree view).
     static Form Show(MainForm main, ImageIco kind, string field)
     {
         FrmInstrumentTreeView tree = main._FirstForm.m_instru;
         TreeView nodes = Mhis.Get<TreeView>(tree, "treeViewGuid");
         nodes.SelectedNode = nodes.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.ImageIndex == (int)kind);
-        Mhis.Call(tree, "treeViewGuid_MouseClick", nodes, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Mhis.Call(tree, "treeViewGuid_MouseClick", nodes, new MouseEventArgs(MouseButtons.Left, 1, nodes.SelectedNode.Bounds.X, nodes.SelectedNode.Bounds.Y, 0));
         return Mhis.Get<Form>(tree, field);
     }
 

@@ -440,6 +440,24 @@ public class ViewJobTests
         Mhis.End(main);
     }
 
+    // One click on a node (the button down and up, as Mono delivers them: MouseClick before
+    // NodeMouseClick) opens that node's view in front, whichever node was selected before.
+    [Fact]
+    public void TreeClick_OpensTheClickedNodesView_InFront()
+    {
+        Mhis.Create(20, "A", "B");
+        File.Copy(Mhis.App + "/AccessDB/MeterDB.mdb", Mhis.Group + "\\B" + HIS_DB.INFO_METER_DB_PATH);
+        MainForm main = Mhis.Start();
+        TreeView tree = main._FirstForm.m_instru.treeViewGuid;
+        Assert.Equal("A", tree.SelectedNode.Parent.Text);
+        Rectangle r = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)ImageIco.EventInfo).Bounds;
+        IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+        Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x201, (IntPtr)1, at));   // WM_LBUTTONDOWN
+        Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x202, IntPtr.Zero, at));   // WM_LBUTTONUP
+        Assert.Equal("B 事件信息", ((Form)main.DockPanelMain.ActiveDocument).Text);
+        Mhis.End(main);
+    }
+
     // A channel's value in percent of its range: a reversed range counts down, values up to
     // 4.6 % of the span past an end are still drawn, farther ones get the over-range marks.
     [Fact]

@@ -55,17 +55,19 @@ namespace DockTheme
 
             public override GraphicsPath GetOutline(int index) { return new GraphicsPath(); }
 
-            protected override void OnRefreshChanges() { Invalidate(); }
-
             /// <summary>
             /// The library follows focus with Windows hooks, which Mono lacks; its layout bracket
-            /// makes the panel take the clicked tab's content as its active document.
+            /// makes the panel take the document that a tab click, Show or Activate brought to
+            /// front in the pane as its active document.
             /// </summary>
-            protected override void OnMouseDown(MouseEventArgs e)
+            protected override void OnRefreshChanges()
             {
-                DockPane.DockPanel.SuspendLayout(true);
-                base.OnMouseDown(e);
-                DockPane.DockPanel.ResumeLayout(true, true);
+                if (DockPane.DockState == DockState.Document && DockPane.ActiveContent != DockPane.DockPanel.ActiveDocument)
+                {
+                    DockPane.DockPanel.SuspendLayout(true);
+                    DockPane.DockPanel.ResumeLayout(true, true);
+                }
+                Invalidate();
             }
 
             protected override int HitTest(Point point)

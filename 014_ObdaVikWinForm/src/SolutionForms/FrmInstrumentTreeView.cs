@@ -823,7 +823,9 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void treeViewGuid_MouseClick(object sender, MouseEventArgs e)
         {
-
+            // .NET raises NodeMouseClick, which selects the node, before MouseClick; Mono raises
+            // MouseClick first, so the node under the pointer is selected here.
+            treeViewGuid.SelectedNode = treeViewGuid.GetNodeAt(e.Location) ?? treeViewGuid.SelectedNode;
             try
             {
                 if (treeViewGuid.Parent == null && treeViewGuid.SelectedNode.Parent == null && treeViewGuid.SelectedNode.Parent.Parent == null)
