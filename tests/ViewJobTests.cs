@@ -452,11 +452,18 @@ public class ViewJobTests
         MainForm main = Mhis.Start();
         TreeView tree = main._FirstForm.m_instru.treeViewGuid;
         Assert.Equal("A", tree.SelectedNode.Parent.Text);
-        Rectangle r = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)ImageIco.EventInfo).Bounds;
-        IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-        Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x201, (IntPtr)1, at));   // WM_LBUTTONDOWN
-        Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x202, IntPtr.Zero, at));   // WM_LBUTTONUP
+        Action<TreeNode> click = node =>
+        {
+            Rectangle r = node.Bounds;
+            IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+            Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x201, (IntPtr)1, at));   // WM_LBUTTONDOWN
+            Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x202, IntPtr.Zero, at));   // WM_LBUTTONUP
+        };
+        click(tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)ImageIco.EventInfo));
         Assert.Equal("B 事件信息", ((Form)main.DockPanelMain.ActiveDocument).Text);
+        click(tree.Nodes[0].Nodes[0]);   // the meter node itself opens its file page
+        Assert.Same(main._FirstForm.m_instru._SingelFileInfo, main.DockPanelMain.ActiveDocument);
+        Assert.Equal("A", main._FirstForm.m_instru._SingelFileInfo.txtRectName.Text);
         Mhis.End(main);
     }
 

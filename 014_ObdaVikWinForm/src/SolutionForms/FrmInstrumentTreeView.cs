@@ -76,12 +76,15 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (Globle._ShowModel == 0)
                 {
                     // In mode 0 a File node's parent is an instrument node, so the parent's Tag is
-                    // the MeterList index. An Item node (image 2) carries its own index instead,
-                    // so it overrides the parent value.
-                    p_Manager.SelectIndex = int.Parse(treeViewGuid.SelectedNode.Parent.Tag.ToString());
+                    // the MeterList index. An Item node (image 2) carries its own index instead
+                    // (its parent, the group node, has none).
                     if (treeViewGuid.SelectedNode.ImageIndex == 2)
                     {
                         p_Manager.SelectIndex = int.Parse(treeViewGuid.SelectedNode.Tag.ToString());
+                    }
+                    else
+                    {
+                        p_Manager.SelectIndex = int.Parse(treeViewGuid.SelectedNode.Parent.Tag.ToString());
                     }
                     if (_SingelFileInfo != null && !_SingelFileInfo.IsDisposed)
                     {
