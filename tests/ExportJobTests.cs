@@ -344,6 +344,25 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
             Assert.Equal("序号\t时间\tT1(U1)通道1\tT2(U2)通道2\t", lines[0]);
             Assert.Equal(" 5\t 2024-03-05 10:00:04.000\t 4\t 104\t", lines[1]);
             Assert.Equal(6, lines.Length);
+
+            // An export stopped while it runs (关闭 pressed in its DoEvents, Yes) removes its file
+            // quietly, and its dialog ends: mHIS goes on.
+            string stopped = HIS_DB.HIS_CONFIG_STRATUP_PATH + "/R2.xls";
+            Form excel = null;
+            using (robot = new Robot(
+                f => Click(excel = f, "btnExcel_Click"),
+                f =>
+                {
+                    SaveAs(f, stopped);
+                    excel.BeginInvoke((Action)(() => Click(excel, "btnClose_Click")));
+                },
+                Box(DialogResult.Yes)))
+            {
+                Tool(main._Data, "导出");
+            }
+            Assert.Equal(new[] { "正在导出，确定要关闭吗？" }, robot.Said);
+            Assert.False(File.Exists(stopped));
+            Assert.True(main.Visible && main.Enabled && !main.IsDisposed);
         });
     }
 

@@ -367,7 +367,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     System.Windows.Forms.Application.DoEvents();
 
                     // When IsBreak is set, the writer is closed and the file removed before
-                    // anything is written to it.
+                    // anything is written to it. The form is closed here, outside the DoEvents:
+                    // disposed inside it, it lost there the quit message that ends its dialog,
+                    // and its ShowDialog ran on with a disposed form.
                     if (IsBreak)
                     {
                         sw.Flush();
@@ -376,7 +378,9 @@ namespace ObdaVik.WinForm.SolutionForms
                         {
                             System.IO.File.Delete(path);
                         }
-                        break;
+                        btnExcel.Enabled = true;
+                        Close();
+                        return;
                     }
 
                     for (int k = 0; k < ds.Columns.Count; k++)
@@ -532,10 +536,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 else
                 {
                     // Setting IsBreak makes a running WriteExcel loop close and delete its file on
-                    // its next DoEvents pass. The button enabled, the Close below (which under Mono
-                    // must come before Dispose) does not ask again.
+                    // its next DoEvents pass, and close the form.
                     IsBreak = true;
-                    btnExcel.Enabled = true;
+                    return;
                 }
 
 
@@ -714,7 +717,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 else
                 {
                     // Answering No returns without setting e.Cancel, so the form still closes.
+                    // On Yes the running WriteExcel closes it, as for btnClose_Click.
                     IsBreak = true;
+                    e.Cancel = true;
+                    return;
                 }
 
 
