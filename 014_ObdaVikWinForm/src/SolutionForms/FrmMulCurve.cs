@@ -516,7 +516,8 @@ namespace ObdaVik.WinForm.SolutionForms
             if (ft.ShowDialog() == DialogResult.OK)
             {
                 // As in FrmCurve: the preview and the right-click 打印… share ZedGraph's one PrintDocument,
-                // on which Mono leaves the last controller, so each starts again from the standard one.
+                // on which Mono leaves the last controller, so the preview starts again from the standard
+                // one (the print from the one that draws Mono's pages in the preview's size).
                 zedGraphSingelY.PrintDocument.PrintController = new StandardPrintController();
                 zedGraphSingelY.DoPrintPreview();
             }
