@@ -100,8 +100,7 @@ public class EventJobTests
     {
         FrmInstrumentTreeView tree = main._FirstForm.m_instru;
         TreeView nodes = Mhis.Get<TreeView>(tree, "treeViewGuid");
-        nodes.SelectedNode = nodes.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.ImageIndex == (int)kind);
-        Mhis.Call(tree, "treeViewGuid_MouseClick", nodes, new MouseEventArgs(MouseButtons.Left, 1, nodes.SelectedNode.Bounds.X, nodes.SelectedNode.Bounds.Y, 0));
+        Mhis.Click(nodes.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.ImageIndex == (int)kind));
         return Mhis.Get<Form>(tree, field);
     }
 

@@ -125,6 +125,20 @@ static class Mhis
         Get<ToolStrip>(owner, toolStrip).Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
     }
 
+    // A click as Mono delivers it: the button down and up messages at the point's position.
+    public static void Click(Control control, Point point)
+    {
+        IntPtr at = (IntPtr)(point.Y << 16 | point.X);
+        Call(control, "WndProc", Message.Create(control.Handle, 0x201, (IntPtr)1, at));   // WM_LBUTTONDOWN
+        Call(control, "WndProc", Message.Create(control.Handle, 0x202, IntPtr.Zero, at));   // WM_LBUTTONUP
+    }
+
+    public static void Click(TreeNode node)
+    {
+        Rectangle r = node.Bounds;
+        Click(node.TreeView, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+    }
+
     public static T Get<T>(object o, string field)
     {
         for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -426,19 +440,30 @@ public class ViewJobTests
     }
 
     // A document comes to front by a click on its tab (the pointer on the tab, the button down).
+    // The navigation tree, auto-hidden beside the curves, shows again and takes clicks.
     [Fact]
     public void DocumentTab_BringsTheTableToFront()
     {
         MainForm main = Mhis.Viewing(20);
+        for (int i = 0; i < 10; i++)
+        {
+            System.Threading.Thread.Sleep(20);
+            Application.DoEvents();
+        }
         DockPane pane = main._Data.Pane;
         Control strip = pane.TabStripControl;
         object tab = ((System.Collections.IEnumerable)typeof(DockPaneStripBase).GetProperty("Tabs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(strip)).Cast<object>().ElementAt(pane.DisplayingContents.IndexOf(main._Data));
         Rectangle r = (Rectangle)Mhis.Call(strip, "GetTabBounds", tab);
         Point centre = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
         Cursor.Position = strip.PointToScreen(centre);
-        Mhis.Call(strip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, centre.X, centre.Y, 0));
+        Mhis.Click(strip, centre);
         Assert.Same(main._Data, main.DockPanelMain.ActiveDocument);
         Assert.Equal(20, ((DataTable)Mhis.Get<DataGridView>(main._Data, "dataGrid").DataSource).Rows.Count);
+        TreeView tree = main._FirstForm.m_instru.treeViewGuid;
+        Type hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+        Assert.True((bool)hwnd.GetProperty("Mapped").GetValue(hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { tree.Handle })));   // on the X screen
+        Mhis.Click(tree.Nodes[0].Nodes[0].Nodes[0]);   // M1's 文件
+        Assert.Same(main._FirstForm.m_instru._SingelFileInfo, main.DockPanelMain.ActiveDocument);
         Mhis.End(main);
     }
 
@@ -452,16 +477,9 @@ public class ViewJobTests
         MainForm main = Mhis.Start();
         TreeView tree = main._FirstForm.m_instru.treeViewGuid;
         Assert.Equal("A", tree.SelectedNode.Parent.Text);
-        Action<TreeNode> click = node =>
-        {
-            Rectangle r = node.Bounds;
-            IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
-            Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x201, (IntPtr)1, at));   // WM_LBUTTONDOWN
-            Mhis.Call(tree, "WndProc", Message.Create(tree.Handle, 0x202, IntPtr.Zero, at));   // WM_LBUTTONUP
-        };
-        click(tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)ImageIco.EventInfo));
+        Mhis.Click(tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)ImageIco.EventInfo));
         Assert.Equal("B 事件信息", ((Form)main.DockPanelMain.ActiveDocument).Text);
-        click(tree.Nodes[0].Nodes[0]);   // the meter node itself opens its file page
+        Mhis.Click(tree.Nodes[0].Nodes[0]);   // the meter node itself opens its file page
         Assert.Same(main._FirstForm.m_instru._SingelFileInfo, main.DockPanelMain.ActiveDocument);
         Assert.Equal("A", main._FirstForm.m_instru._SingelFileInfo.txtRectName.Text);
         Mhis.End(main);

@@ -47,7 +47,25 @@ namespace DockTheme
 
         private class Strip : DockPaneStripBase
         {
-            public Strip(DockPane pane) : base(pane) { }
+            /// <summary>
+            /// Mono leaves a window that was sized 0 (a pane in the closed auto-hide window)
+            /// unmapped until its size changes, and a late size message can give the pane its
+            /// old size back first; so a pane that shows again is resized once, under Mono only.
+            /// </summary>
+            public Strip(DockPane pane) : base(pane)
+            {
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    pane.VisibleChanged += (s, e) =>
+                    {
+                        if (pane.Visible)
+                        {
+                            pane.Height++;
+                            pane.Height--;
+                        }
+                    };
+                }
+            }
 
             protected override int MeasureHeight() { return Font.Height + 6; }
 
