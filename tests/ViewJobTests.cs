@@ -439,7 +439,7 @@ public class ViewJobTests
         Mhis.End(main);
     }
 
-    // A document comes to front by a click on its tab (the pointer on the tab, the button down).
+    // A document comes to front by a click on its tab (the pointer on the tab, the button down and up).
     // The navigation tree, auto-hidden beside the curves, shows again and takes clicks.
     [Fact]
     public void DocumentTab_BringsTheTableToFront()
