@@ -57,7 +57,7 @@ namespace mHIS.Tests
             WriteMode("InfoConfig.xml", 0, 0, 1);
             WriteMode("Config.xml", 0, 0, 0);
 
-            Process xvfb = Start("Xvfb", "-displayfd 1 -screen 0 1024x768x24 -nolisten tcp", null);
+            Process xvfb = Start("Xvfb", "-displayfd 1 -screen 0 1024x768x24 -nolisten tcp -noreset", null);
             _display = ":" + xvfb.StandardOutput.ReadLine().Trim();
             Process recorder = Start("mono", "\"" + Path.Combine(_app, "Recorder.exe") + "\" " + _port + " 1 4 27", null);
             recorder.StandardOutput.ReadLine();
