@@ -491,21 +491,25 @@ namespace ObdaVik
         {
             WaitForm wForm = new WaitForm();//创建一个等待窗体
             wForm.Show("正在保存数据...");
-            // Stops at the first meter below 100%: only that meter is marked unfinished (ReadState
-            // = -1), the user is asked once, and the 5 second wait below is skipped.
+            // Every meter below 100% is marked unfinished (ReadState = -1), the user is asked
+            // once, and the 5 second wait below is skipped.
+            bool unfinished = false;
             for (int i = 0; i < this.routeList.Count; i++)
                 for (int j = 0; j < this.routeList[i].MeterList.Count; j++)
                     if (((CommDevice)routeList[i].MeterList[j]).commStatistic.ReceivePercent != 100)
                     {
 
                         routeList[i].MeterList[j].ModReadHis.ReadState = -1;//读取数据未完成
-                        if (MessageBox.Show(m_R.GetString("MsgInfo2"), m_R.GetString("MsgTip"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
-                            e.Cancel = true;
-
-                        wForm.Hide();
-                        return;
-
+                        unfinished = true;
                     }
+            if (unfinished)
+            {
+                if (MessageBox.Show(m_R.GetString("MsgInfo2"), m_R.GetString("MsgTip"), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                    e.Cancel = true;
+
+                wForm.Hide();
+                return;
+            }
 
             // This 5 second wait on the UI thread is reached only when every meter has reached
             // 100%.
