@@ -97,15 +97,15 @@ namespace Dal.Base.HisCfg
         {
             const string strSql = @"update BaudRateType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[BaudRateName] = @BaudRateName  where [Id]=@Id";
             OleDbParameter[] parameters = {
-				new OleDbParameter("@Id", OleDbType.Integer, 4),
 				new OleDbParameter("@LanguageId", OleDbType.Integer, 4),
 				new OleDbParameter("@TypeId", OleDbType.Integer, 4),
-				new OleDbParameter("@BaudRateName", OleDbType.VarChar, 100)};
+				new OleDbParameter("@BaudRateName", OleDbType.VarChar, 100),
+				new OleDbParameter("@Id", OleDbType.Integer, 4)};
 
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.LanguageId;
-            parameters[2].Value = model.TypeId;
-            parameters[3].Value = model.BaudRateName;
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.BaudRateName;
+            parameters[3].Value = model.Id;
 
             if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
             {
