@@ -84,19 +84,19 @@ namespace Dal.Base.HisCfg
         public virtual bool Update(string sqlConn, ModCommPortNoType model)
         {
             string sql = @"update CommPortNoType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[CommPortNoName] = @CommPortNoName  where [Id]=@Id";
-            // @Id is first in this array but last in the SQL text. Because OLE DB binds by
+            // @Id is last in this array, as in the SQL text. Because OLE DB binds by
             // position, Id and the other values are paired with the placeholders in array order,
             // not by their names.
             OleDbParameter[] cmdParms ={
-		new  OleDbParameter("@Id",OleDbType.Integer,4) ,
 			new OleDbParameter("@LanguageId",OleDbType.Integer,4),
 			new OleDbParameter("@TypeId",OleDbType.Integer,4),
-			new OleDbParameter("@CommPortNoName",OleDbType.VarChar,100)			};
+			new OleDbParameter("@CommPortNoName",OleDbType.VarChar,100),
+		new  OleDbParameter("@Id",OleDbType.Integer,4)			};
 
-            cmdParms[0].Value = model.Id;
-            cmdParms[1].Value = model.LanguageId;
-            cmdParms[2].Value = model.TypeId;
-            cmdParms[3].Value = model.CommPortNoName;
+            cmdParms[0].Value = model.LanguageId;
+            cmdParms[1].Value = model.TypeId;
+            cmdParms[2].Value = model.CommPortNoName;
+            cmdParms[3].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, cmdParms) > 0)
             {
