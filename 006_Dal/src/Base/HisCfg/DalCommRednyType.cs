@@ -88,15 +88,15 @@ namespace Dal.Base.HisCfg
             string sqlCode = "update CommRednyType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[CommRednyName] = @CommRednyName  where [Id]=@Id";
 
             OleDbParameter[] prams ={
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
-					new OleDbParameter("@CommRednyName", OleDbType.VarChar,100)};
+					new OleDbParameter("@CommRednyName", OleDbType.VarChar,100),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
 
-            prams[0].Value = model.Id;
-            prams[1].Value = model.LanguageId;
-            prams[2].Value = model.TypeId;
-            prams[3].Value = model.CommRednyName;
+            prams[0].Value = model.LanguageId;
+            prams[1].Value = model.TypeId;
+            prams[2].Value = model.CommRednyName;
+            prams[3].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, sqlCode, DB.ReadAndWrite, prams) > 0)
             {
