@@ -82,14 +82,14 @@ namespace Dal.Base.HisCfg
 		{
 			string strSql="update DataBitsType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[DataBitsName] = @DataBitsName  where [Id]=@Id";
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
-					new OleDbParameter("@DataBitsName", OleDbType.VarChar,100)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.DataBitsName;
+					new OleDbParameter("@DataBitsName", OleDbType.VarChar,100),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.DataBitsName;
+			parameters[3].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DBUtility.DB.ReadAndWrite, parameters) > 0)
 			{
