@@ -118,15 +118,15 @@ namespace Dal.Base.HisCfg
                 + "[TypeId] = @TypeId ,"
                 + "[HisDataLenName] = @HisDataLenName  where [Id]=@Id";
             OleDbParameter[] paras = { 
-                new OleDbParameter("@Id",OleDbType.Integer,4),
                 new OleDbParameter("@LanguageId",OleDbType.Integer,4),
                 new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-                new OleDbParameter("@HisDataLenName",OleDbType.VarChar,50)};
+                new OleDbParameter("@HisDataLenName",OleDbType.VarChar,50),
+                new OleDbParameter("@Id",OleDbType.Integer,4)};
 
-            paras[0].Value = model.Id;
-            paras[1].Value = model.LanguageId;
-            paras[2].Value = model.TypeId;
-            paras[3].Value = model.HisDataLenName;
+            paras[0].Value = model.LanguageId;
+            paras[1].Value = model.TypeId;
+            paras[2].Value = model.HisDataLenName;
+            paras[3].Value = model.Id;
 
             // Returns false when no row has model.Id, as well as on a zero row count.
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paras) > 0)
