@@ -93,13 +93,13 @@ namespace Dal.Base.HisCfg
         {
             const string strSql = @"update Language set [Language] = @Language ,[IsUsed] = @IsUsed  where [Id]=@Id";
             OleDbParameter[] parameters = {
-				new OleDbParameter("@Id", OleDbType.Integer, 4),
 				new OleDbParameter("@Language", OleDbType.VarChar, 50),
-				new OleDbParameter("@IsUsed", OleDbType.SmallInt, 2)};
+				new OleDbParameter("@IsUsed", OleDbType.SmallInt, 2),
+				new OleDbParameter("@Id", OleDbType.Integer, 4)};
 
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.Language;
-            parameters[2].Value = model.IsUsed;
+            parameters[0].Value = model.Language;
+            parameters[1].Value = model.IsUsed;
+            parameters[2].Value = model.Id;
 
             if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
             {
