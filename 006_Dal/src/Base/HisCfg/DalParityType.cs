@@ -97,15 +97,15 @@ namespace Dal.Base.HisCfg
         {
             const string strSql = @"update ParityType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[ParityName] = @ParityName  where [Id]=@Id";
             OleDbParameter[] parameters = {
-				new OleDbParameter("@Id", OleDbType.Integer, 4),
 				new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
 				new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
-				new OleDbParameter("@ParityName", OleDbType.VarChar, 100)};
+				new OleDbParameter("@ParityName", OleDbType.VarChar, 100),
+				new OleDbParameter("@Id", OleDbType.Integer, 4)};
 
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.LanguageId;
-            parameters[2].Value = model.TypeId;
-            parameters[3].Value = model.ParityName;
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.ParityName;
+            parameters[3].Value = model.Id;
 
             if (base.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
             {
