@@ -93,14 +93,14 @@ namespace Dal.Base.HisCfg
                             "[PrintComPortName] = @PrintComPortName " +
                             " where [Id]=@Id";
             OleDbParameter[] parameter ={
-                                        new OleDbParameter("@Id", OleDbType.Integer, 4),
                                         new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
                                         new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
-                                        new OleDbParameter("@PrintComPortName", OleDbType.VarChar, 100) };
-            parameter[0].Value = model.Id;
-            parameter[1].Value = model.LanguageId;
-            parameter[2].Value = model.TypeId;
-            parameter[3].Value = model.PrintComPortName;
+                                        new OleDbParameter("@PrintComPortName", OleDbType.VarChar, 100),
+                                        new OleDbParameter("@Id", OleDbType.Integer, 4) };
+            parameter[0].Value = model.LanguageId;
+            parameter[1].Value = model.TypeId;
+            parameter[2].Value = model.PrintComPortName;
+            parameter[3].Value = model.Id;
            
             if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
                 return true;
