@@ -97,23 +97,23 @@ namespace Dal.Base.HisCfg
                  + " where [Id]=@Id";
 
             OleDbParameter[] paras ={
-					new OleDbParameter("@Id",OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 					new OleDbParameter("@ClassName",OleDbType.VarChar,50),
 					new OleDbParameter("@ClassCode",OleDbType.VarChar,50),
 					new OleDbParameter("@ClassDesc",OleDbType.VarChar,200),
 					new OleDbParameter("@MeasureUpper",OleDbType.SmallInt,2),
 					new OleDbParameter("@MeasureLower",OleDbType.Integer,4),
-					new OleDbParameter("@State",OleDbType.SmallInt,2)
+					new OleDbParameter("@State",OleDbType.SmallInt,2),
+					new OleDbParameter("@Id",OleDbType.Integer,4)
 			};
-            paras[0].Value = model.Id;
-            paras[1].Value = model.LanguageId;
-            paras[2].Value = model.ClassName;
-            paras[3].Value = model.ClassCode;
-            paras[4].Value = model.ClassDesc;
-            paras[5].Value = model.MeasureUpper;
-            paras[6].Value = model.MeasureLower;
-            paras[7].Value = model.State;
+            paras[0].Value = model.LanguageId;
+            paras[1].Value = model.ClassName;
+            paras[2].Value = model.ClassCode;
+            paras[3].Value = model.ClassDesc;
+            paras[4].Value = model.MeasureUpper;
+            paras[5].Value = model.MeasureLower;
+            paras[6].Value = model.State;
+            paras[7].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, paras) > 0)
             {
