@@ -251,7 +251,6 @@ namespace Dal.Base.HisCfg
                 "[State] = @State " +
                 " where [Id]=@Id";
             OleDbParameter[] parameters = {
-					 new OleDbParameter("@Id", OleDbType.Integer,4),
 					   new OleDbParameter("@ClassId", OleDbType.Integer,2),
 					   new OleDbParameter("@LanguageId", OleDbType.Integer,2),
 					   new OleDbParameter("@TypeId", OleDbType.Integer,2),
@@ -270,27 +269,28 @@ namespace Dal.Base.HisCfg
 					   new OleDbParameter("@PWMMax", OleDbType.Integer,2),
 					   new OleDbParameter("@HISMax", OleDbType.Integer,2),
 					   new OleDbParameter("@DevImage", OleDbType.VarChar,100),
-					   new OleDbParameter("@State", OleDbType.Integer,2)};
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.ClassId;
-            parameters[2].Value = model.LanguageId;
-            parameters[3].Value = model.TypeId;
-            parameters[4].Value = model.VersionId;
-            parameters[5].Value = model.Name;
-            parameters[6].Value = model.Code;
-            parameters[7].Value = model.Desc;
-            parameters[8].Value = model.AIMax;
-            parameters[9].Value = model.AOMax;
-            parameters[10].Value = model.DIMax;
-            parameters[11].Value = model.DOMax;
-            parameters[12].Value = model.VAMax;
-            parameters[13].Value = model.VDMax;
-            parameters[14].Value = model.FIMax;
-            parameters[15].Value = model.FOMax;
-            parameters[16].Value = model.PWMMax;
-            parameters[17].Value = model.HISMax;
-            parameters[18].Value = model.DevImage;
-            parameters[19].Value = model.State;
+					   new OleDbParameter("@State", OleDbType.Integer,2),
+					 new OleDbParameter("@Id", OleDbType.Integer,4)};
+            parameters[0].Value = model.ClassId;
+            parameters[1].Value = model.LanguageId;
+            parameters[2].Value = model.TypeId;
+            parameters[3].Value = model.VersionId;
+            parameters[4].Value = model.Name;
+            parameters[5].Value = model.Code;
+            parameters[6].Value = model.Desc;
+            parameters[7].Value = model.AIMax;
+            parameters[8].Value = model.AOMax;
+            parameters[9].Value = model.DIMax;
+            parameters[10].Value = model.DOMax;
+            parameters[11].Value = model.VAMax;
+            parameters[12].Value = model.VDMax;
+            parameters[13].Value = model.FIMax;
+            parameters[14].Value = model.FOMax;
+            parameters[15].Value = model.PWMMax;
+            parameters[16].Value = model.HISMax;
+            parameters[17].Value = model.DevImage;
+            parameters[18].Value = model.State;
+            parameters[19].Value = model.Id;
             if (this.ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
                 return true;
             else
