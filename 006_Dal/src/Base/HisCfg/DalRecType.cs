@@ -106,16 +106,16 @@ namespace Dal.Base.HisCfg
 			strSql.Append("[TypeName] = @TypeName  ");
 			strSql.Append(" where [Id]=@Id ");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.Integer,2),
 					new OleDbParameter("@TypeId", OleDbType.Integer,4),
 					new OleDbParameter("@TypeCode", OleDbType.VarChar,50),
-					new OleDbParameter("@TypeName", OleDbType.VarChar,100)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.TypeCode;
-			parameters[4].Value = model.TypeName;
+					new OleDbParameter("@TypeName", OleDbType.VarChar,100),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.TypeCode;
+			parameters[3].Value = model.TypeName;
+			parameters[4].Value = model.Id;
 			if (ExecuteNonQuery(sqlConn, strSql.ToString(), Dal.Base.DB.ReadAndWrite, parameters) > 0)
 			{
 				return true;
@@ -182,7 +182,7 @@ namespace Dal.Base.HisCfg
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select * from RecType ");
-			strSql.Append(" where [TypeId]=@Id ");
+			strSql.Append(" where [Id]=@Id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@Id", OleDbType.Integer)};
 			parameters[0].Value = id;
