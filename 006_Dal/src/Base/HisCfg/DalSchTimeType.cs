@@ -112,15 +112,15 @@ namespace Dal.Base.HisCfg
                 + "[TypeId] = @TypeId ,"
                 + "[TimeTypeName] = @TimeTypeName  where [Id]=@Id";
             OleDbParameter[] paras = { 
-                new OleDbParameter("@Id",OleDbType.Integer,4),
                 new OleDbParameter("@LanguageId",OleDbType.Integer,4),
                 new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-                new OleDbParameter("@TimeTypeName",OleDbType.VarChar,50)};
+                new OleDbParameter("@TimeTypeName",OleDbType.VarChar,50),
+                new OleDbParameter("@Id",OleDbType.Integer,4)};
 
-            paras[0].Value = model.Id;
-            paras[1].Value = model.LanguageId;
-            paras[2].Value = model.TypeId;
-            paras[3].Value = model.TimeTypeName;
+            paras[0].Value = model.LanguageId;
+            paras[1].Value = model.TypeId;
+            paras[2].Value = model.TimeTypeName;
+            paras[3].Value = model.Id;
 
             // Returns false when no row has model.Id.
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paras) > 0)
