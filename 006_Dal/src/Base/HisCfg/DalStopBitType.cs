@@ -77,18 +77,18 @@ namespace Dal.Base.HisCfg
 	/// </summary>
 	public virtual bool Update(string sqlConn,ModStopBitType model)
 	{
-		// The Id parameter is declared first, so its position in oleParams must stay in step with
+		// The Id parameter is declared last, so its position in oleParams must stay in step with
 		// the index-based value assignments below.
 		string sql=@"update StopBitType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[StopBitName] = @StopBitName  where [Id]=@Id";
 		OleDbParameter[] oleParams= {
-			new OleDbParameter("@Id",OleDbType.Integer,4),
 			new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 			new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-			new OleDbParameter("@StopBitName",OleDbType.VarChar,100)};
-		oleParams[0].Value = model.Id;		
-		oleParams[1].Value = model.LanguageId;		
-		oleParams[2].Value = model.TypeId;		
-		oleParams[3].Value = model.StopBitName;			
+			new OleDbParameter("@StopBitName",OleDbType.VarChar,100),
+			new OleDbParameter("@Id",OleDbType.Integer,4)};
+		oleParams[3].Value = model.Id;		
+		oleParams[0].Value = model.LanguageId;		
+		oleParams[1].Value = model.TypeId;		
+		oleParams[2].Value = model.StopBitName;			
 		if(ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, oleParams)>0)
 			return true;
 		else
