@@ -92,17 +92,17 @@ namespace Dal.Base.HisCfg
             string sqlCode = "update TimeType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[TimeCode] = @TimeCode ,[TimeName] = @TimeName  where [Id]=@Id";
 
             OleDbParameter[] prams ={
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TimeCode", OleDbType.VarChar,50),
-					new OleDbParameter("@TimeName", OleDbType.VarChar,50)};
+					new OleDbParameter("@TimeName", OleDbType.VarChar,50),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
 
-            prams[0].Value = model.Id;
-            prams[1].Value = model.LanguageId;
-            prams[2].Value = model.TypeId;
-            prams[3].Value = model.TimeCode;
-            prams[4].Value = model.TimeName;
+            prams[0].Value = model.LanguageId;
+            prams[1].Value = model.TypeId;
+            prams[2].Value = model.TimeCode;
+            prams[3].Value = model.TimeName;
+            prams[4].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, sqlCode, DB.ReadAndWrite, prams) > 0)
             {
