@@ -90,19 +90,19 @@ namespace Dal.Base.MeterCfg
 				+" where [Id]=@Id";
 			
 			OleDbParameter[] paras ={
-					new OleDbParameter("@Id",OleDbType.Integer,4),
                     new OleDbParameter("@DBName",OleDbType.VarChar,100),
 					new OleDbParameter("@DBKey",OleDbType.VarChar,50),
 					new OleDbParameter("@DBDiscPath",OleDbType.VarChar,200),
 					new OleDbParameter("@DBAbsPath",OleDbType.VarChar,-1),
-					new OleDbParameter("@DBState",OleDbType.SmallInt,2)
+					new OleDbParameter("@DBState",OleDbType.SmallInt,2),
+					new OleDbParameter("@Id",OleDbType.Integer,4)
 			};
-			paras[0].Value = model.Id;
-            paras[1].Value = model.DBName;
-            paras[2].Value = model.DBKey;
-            paras[3].Value = model.DBDiscPath;
-            paras[4].Value = model.DBAbsPath;
-            paras[5].Value = model.DBState;
+            paras[0].Value = model.DBName;
+            paras[1].Value = model.DBKey;
+            paras[2].Value = model.DBDiscPath;
+            paras[3].Value = model.DBAbsPath;
+            paras[4].Value = model.DBState;
+			paras[5].Value = model.Id;
             
             if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, paras) > 0)
 			{
