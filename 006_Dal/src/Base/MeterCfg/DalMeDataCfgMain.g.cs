@@ -572,6 +572,10 @@ namespace Dal.Base.MeterCfg
             parameters[0].Value = model.Desc ?? string.Empty;
 
             var obj = ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, parameters);
+            if (obj == null || obj == DBNull.Value)
+            {
+                return 0;
+            }
 
             return int.Parse(obj.ToString());
         }
