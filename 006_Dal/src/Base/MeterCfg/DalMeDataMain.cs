@@ -114,7 +114,7 @@ namespace Dal.Base.MeterCfg
         /// </summary>
         public virtual bool Update(string sqlConn, Model.DB.MeterCfg.ModMeDataMain model)
         {
-            string strSql = string.Concat(@"update MeDataMain set [RecordName] = @RecordName ,[MeDataCfgMainId] = @MeDataCfgMainId ,[AllBeginTime] = @AllBeginTime ,[AllEndTime] = @AllEndTime ,[GridColor] = @GridColor ,[BackColor] = @BackColor ,[XGrid] = @XGrid ,[YGrid] = @YGrid ,[ShowGrid] = @ShowGrid ,[InterVal] = @InterVal ,[AMState] = @AMState ,[DelTime] = @DelTime  where [MeDataCfgMainId]=", model.MeDataCfgMainId);
+            string strSql = @"update MeDataMain set [RecordName] = @RecordName ,[MeDataCfgMainId] = @MeDataCfgMainId ,[AllBeginTime] = @AllBeginTime ,[AllEndTime] = @AllEndTime ,[GridColor] = @GridColor ,[BackColor] = @BackColor ,[XGrid] = @XGrid ,[YGrid] = @YGrid ,[ShowGrid] = @ShowGrid ,[InterVal] = @InterVal ,[AMState] = @AMState ,[DelTime] = @DelTime  where [Id]=@Id";
             System.Data.OleDb.OleDbParameter[] parameters = {
 					new System.Data.OleDb.OleDbParameter("@RecordName", System.Data.OleDb.OleDbType.VarChar,100),
 					new System.Data.OleDb.OleDbParameter("@MeDataCfgMainId", System.Data.OleDb.OleDbType.SmallInt,2),
