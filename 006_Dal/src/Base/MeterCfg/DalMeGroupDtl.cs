@@ -105,7 +105,7 @@ namespace Dal.Base.MeterCfg
                 + "[HisChlNum]=@HisChlNum,"
                 + "[RlyChlName]=@RlyChlName,"
                 + "[Tag]=@Tag,"
-                + "[Decimal]=@Decimal,"
+                + "[Decimals]=@Decimal,"
                 + "[AISample]=@AISample,"
                 + "[Unit]=@Unit,"
                 + "[ChlRangeL]=@ChlRangeL,"
@@ -123,8 +123,8 @@ namespace Dal.Base.MeterCfg
                 + "[MeDataCfgId]=@MeDataCfgId,"
                 + "[GroupMainId]=@GroupMainId where GroupMainId=@GroupMainId and  [FileId]=@FileId and [MeDataCfgId]=@MeDataCfgId";
 
-            // The parameter order follows the SET list, with GroupMainId, FileId and MeDataCfgId
-            // last to match the key columns.
+            // The parameter order follows the SET list, then GroupMainId, FileId and MeDataCfgId
+            // again for the WHERE placeholders, because OleDb binds by position.
             OleDbParameter[] paras = { 
                 new OleDbParameter("@HisChlNum",OleDbType.Integer),
                 new OleDbParameter("@RlyChlName",OleDbType.VarChar,200),
@@ -145,7 +145,10 @@ namespace Dal.Base.MeterCfg
                 new OleDbParameter("@RecName",OleDbType.VarChar),
                 new OleDbParameter("@FileId",OleDbType.Integer),
                 new OleDbParameter("@MeDataCfgId",OleDbType.Integer),
-                new OleDbParameter("@GroupMainId",OleDbType.Integer)
+                new OleDbParameter("@GroupMainId",OleDbType.Integer),
+                new OleDbParameter("@GroupMainId",OleDbType.Integer),
+                new OleDbParameter("@FileId",OleDbType.Integer),
+                new OleDbParameter("@MeDataCfgId",OleDbType.Integer)
             };
             paras[0].Value = model.HisChlNum;
             paras[1].Value = model.RlyChlName;
@@ -170,6 +173,9 @@ namespace Dal.Base.MeterCfg
             paras[17].Value = model.FileID;
             paras[18].Value = model.MeDataCfgId;
             paras[19].Value = model.GroupMainId;
+            paras[20].Value = model.GroupMainId;
+            paras[21].Value = model.FileID;
+            paras[22].Value = model.MeDataCfgId;
 
             // Returns false when no row matches the key combination.
             if (ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, paras) > 0)
