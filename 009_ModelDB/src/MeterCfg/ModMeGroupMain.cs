@@ -16,6 +16,10 @@ namespace Model.DB.MeterCfg
         private int _showYModel; 
         private int _intervalTime;
         private int _intervalTimeTypeId;
+        private int _meDataMainId;
+        private DateTime _showBeginTime;
+        private DateTime _showEndTime;
+        private int _spanTimeTypeId;
 
         public int IntervalTime 
         {
@@ -51,6 +55,27 @@ namespace Model.DB.MeterCfg
         {
             get { return _showYModel; }
             set { _showYModel = value; }
+        }
+
+        public int MeDataMainId
+        {
+            get { return _meDataMainId; }
+            set { _meDataMainId = value; }
+        }
+        public DateTime ShowBeginTime
+        {
+            get { return _showBeginTime; }
+            set { _showBeginTime = value; }
+        }
+        public DateTime ShowEndTime
+        {
+            get { return _showEndTime; }
+            set { _showEndTime = value; }
+        }
+        public int SpanTimeTypeId
+        {
+            get { return _spanTimeTypeId; }
+            set { _spanTimeTypeId = value; }
         }
 
         public ModMeGroupMain()

@@ -122,6 +122,14 @@ namespace Dal.Base.MeterCfg
 					new OleDbParameter("@SpanTimeTypeId", OleDbType.Integer,4),
 					new OleDbParameter("@IntervalMult", OleDbType.Integer,4),
 					new OleDbParameter("@ShowYModel", OleDbType.SmallInt,2)};
+			parameters[0].Value = model.GroupName;
+			parameters[1].Value = model.MeDataMainId;
+			parameters[2].Value = model.ShowBeginTime;
+			parameters[3].Value = model.ShowEndTime;
+			parameters[4].Value = model.SpanTime;
+			parameters[5].Value = model.SpanTimeTypeId;
+			parameters[6].Value = model.IntervalMult;
+			parameters[7].Value = model.ShowYModel;
 		    if (ExecuteNonQuery(sqlConn, strSql.ToString(), Dal.Base.DB.ReadAndWrite, parameters) > 0)
             {
                 return true;
@@ -149,7 +157,6 @@ namespace Dal.Base.MeterCfg
 			strSql.Append("[ShowYModel] = @ShowYModel  ");
 			strSql.Append(" where [Id]=@Id ");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@GroupName", OleDbType.VarChar,100),
 					new OleDbParameter("@MeDataMainId", OleDbType.Integer,4),
 					new OleDbParameter("@ShowBeginTime", OleDbType.Date),
@@ -157,7 +164,17 @@ namespace Dal.Base.MeterCfg
 					new OleDbParameter("@SpanTime", OleDbType.SmallInt,2),
 					new OleDbParameter("@SpanTimeTypeId", OleDbType.Integer,4),
 					new OleDbParameter("@IntervalMult", OleDbType.Integer,4),
-					new OleDbParameter("@ShowYModel", OleDbType.SmallInt,2)};
+					new OleDbParameter("@ShowYModel", OleDbType.SmallInt,2),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.GroupName;
+			parameters[1].Value = model.MeDataMainId;
+			parameters[2].Value = model.ShowBeginTime;
+			parameters[3].Value = model.ShowEndTime;
+			parameters[4].Value = model.SpanTime;
+			parameters[5].Value = model.SpanTimeTypeId;
+			parameters[6].Value = model.IntervalMult;
+			parameters[7].Value = model.ShowYModel;
+			parameters[8].Value = model.Id;
 			if (ExecuteNonQuery(sqlConn, strSql.ToString(), Dal.Base.DB.ReadAndWrite, parameters) > 0)
 			{
 				return true;
