@@ -41,7 +41,7 @@ namespace Dal.Base.MeterCfg
             prams[0].Value = model.powerDownTime;
             prams[1].Value = model.powerUpTime;
 
-            object res = ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, prams);
+            object res = ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, prams);
             if (res == null)
             {
                 return 0;
