@@ -91,8 +91,7 @@ namespace Dal.Base.MeterCfg
                 string oldMeterStr = HIS_DB.ACCESS_DB_DEFCONN + proPath + "\\" + dt.Rows[i]["DBName"] + "\\" + "MeterConfig.mdb";
 
                 // Meters in state 0 or 1 are read. Unlike GetSelectList, CommRednyId is not
-                // filtered and there is no skip on zero rows, so Rows[0] below throws when a
-                // device database holds no such meter.
+                // filtered. A device database that holds no such meter adds nothing to the list.
                 string sql1 = "SELECT * FROM " + strpro1 + ".MeterInfo where " + @"MeterInfo.MeterState=1 or MeterInfo.MeterState=0";
 
                 DataTable oldMeterTable = ExecuteDataset(oldMeterStr, sql1).Tables[0];
@@ -101,6 +100,10 @@ namespace Dal.Base.MeterCfg
                 if (oldMeterTable == null)
                 {
                     return null;
+                }
+                if (oldMeterTable.Rows.Count == 0)
+                {
+                    continue;
                 }
 
                 string sql2 =
@@ -113,10 +116,14 @@ namespace Dal.Base.MeterCfg
 
                 DataTable driverTable = ExecuteDataset(hisCfgConStr, sql2).Tables[0];
                 // Here too a null result returns null for the whole list. An empty lookup result
-                // is not caught and fails later, when FillContorlInfo reads Rows[0].
+                // skips the device.
                 if (driverTable == null)
                 {
                     return null;
+                }
+                if (driverTable.Rows.Count == 0)
+                {
+                    continue;
                 }
 
                 DeviceInfo vm = FillContorlInfo(oldMeterTable, driverTable);
