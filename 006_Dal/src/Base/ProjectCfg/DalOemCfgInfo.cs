@@ -102,7 +102,7 @@ namespace Dal.Base.ProjectCfg
             myparameter[6].Value = model.ChanelNumber;
             myparameter[7].Value = Type;
             myparameter[8].Value = model.Decimals;
-            object obj = ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, myparameter);
+            object obj = ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, myparameter);
             if (obj == null)
             {
                 return 0;
