@@ -108,21 +108,21 @@ namespace Dal.Base.ProjectCfg
             string sqlCode = "update ProCompDtl set [ProCompMainId] = @ProCompMainId ,[ProjectMainId] = @ProjectMainId ,[MeDataMainId] = @MeDataMainId ,[ChLNum] = @ChLNum ,[BeginTime] = @BeginTime ,[InfoState] = @InfoState  where [Id]=@Id";
 
             OleDbParameter[] prams ={
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@ProCompMainId", OleDbType.Integer,4),
 					new OleDbParameter("@ProjectMainId", OleDbType.Integer,4),
 					new OleDbParameter("@MeDataMainId", OleDbType.Integer,4),
 					new OleDbParameter("@ChLNum", OleDbType.SmallInt,2),
                     new OleDbParameter("@BeginTime", OleDbType.Date),
-					new OleDbParameter("@InfoState", OleDbType.SmallInt,2)};
+					new OleDbParameter("@InfoState", OleDbType.SmallInt,2),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
 
-            prams[0].Value = model.Id;
-            prams[1].Value = model.ProCompMainId;
-            prams[2].Value = model.ProjectMainId;
-            prams[3].Value = model.MeDataMainId;
-            prams[4].Value = model.ChLNum;
-            prams[5].Value = model.BeginTime;
-            prams[6].Value = model.InfoState;
+            prams[0].Value = model.ProCompMainId;
+            prams[1].Value = model.ProjectMainId;
+            prams[2].Value = model.MeDataMainId;
+            prams[3].Value = model.ChLNum;
+            prams[4].Value = model.BeginTime;
+            prams[5].Value = model.InfoState;
+            prams[6].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, sqlCode, DB.ReadAndWrite, prams) > 0)
             {
