@@ -133,7 +133,7 @@ namespace Dal.Base.ProjectCfg
             parms[6].Value = model.ModifyTime;
             parms[7].Value = model.CMState;
 
-            if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parms) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parms.Skip(1).Concat(parms.Take(1)).ToArray()) > 0)
             {
                 return true;
             }
