@@ -121,7 +121,6 @@ namespace Dal.Base.ProjectCfg
 		{
 			string sql = @"update ProSchInfo set [SchName] = @SchName ,[ProjectMainId] = @ProjectMainId ,[SchTimeTypeId] = @SchTimeTypeId ,[BeginTime] = @BeginTime ,[EndTime] = @EndTime ,[FaceTimeValue] = @FaceTimeValue ,[FaceTimeTypeId] = @FaceTimeTypeId ,[SchCodeTypeId] = @SchCodeTypeId ,[SchCode] = @SchCode ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[SchState] = @SchState  where [Id]=@Id";
 			OleDbParameter[] myparameter = {                                     
-                   new OleDbParameter("@Id",OleDbType.Integer,4),
                    new OleDbParameter("@SchName",OleDbType.VarChar,100),
                    new OleDbParameter("@ProjectMainId",OleDbType.Integer,4),
                    new OleDbParameter("@SchTimeTypeId",OleDbType.SmallInt,2),
@@ -133,20 +132,21 @@ namespace Dal.Base.ProjectCfg
                    new OleDbParameter("@SchCode",OleDbType.VarChar,50),
                    new OleDbParameter("@CreateTime",OleDbType.Date),
                    new OleDbParameter("@ModifyTime",OleDbType.Date),
-                   new OleDbParameter("@SchState",OleDbType.SmallInt,2)};
-			myparameter[0].Value = model.Id;
-			myparameter[1].Value = model.SchName;
-			myparameter[2].Value = model.ProjectMainId;
-			myparameter[3].Value = model.SchTimeTypeId;
-			myparameter[4].Value = model.BeginTime;
-			myparameter[5].Value = model.EndTime;
-			myparameter[6].Value = model.FaceTimeValue;
-			myparameter[7].Value = model.FaceTimeTypeId;
-			myparameter[8].Value = model.SchCodeTypeId;
-			myparameter[9].Value = model.SchCode;
-			myparameter[10].Value = model.CreateTime;
-			myparameter[11].Value = model.ModifyTime;
-			myparameter[12].Value = model.SchState;
+                   new OleDbParameter("@SchState",OleDbType.SmallInt,2),
+                   new OleDbParameter("@Id",OleDbType.Integer,4)};
+			myparameter[0].Value = model.SchName;
+			myparameter[1].Value = model.ProjectMainId;
+			myparameter[2].Value = model.SchTimeTypeId;
+			myparameter[3].Value = model.BeginTime;
+			myparameter[4].Value = model.EndTime;
+			myparameter[5].Value = model.FaceTimeValue;
+			myparameter[6].Value = model.FaceTimeTypeId;
+			myparameter[7].Value = model.SchCodeTypeId;
+			myparameter[8].Value = model.SchCode;
+			myparameter[9].Value = model.CreateTime;
+			myparameter[10].Value = model.ModifyTime;
+			myparameter[11].Value = model.SchState;
+			myparameter[12].Value = model.Id;
 			if(ExecuteNonQuery(sqlConn,sql, DB.ReadAndWrite, myparameter )>0)
 			    return true;
 			else 
