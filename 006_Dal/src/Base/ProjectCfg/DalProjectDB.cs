@@ -135,7 +135,6 @@ namespace Dal.Base.ProjectCfg
 		{
 			string strSql="update ProjectDB set [ProjectMainId] = @ProjectMainId ,[DBName] = @DBName ,[DBDiscPath] = @DBDiscPath,[DBAbsPath] = @DBAbsPath, [DBKey] = @DBKey ,[DBType] = @DBType ,[DBCreateTime] = @DBCreateTime ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[DBState] = @DBState  where [Id]=@Id";
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@ProjectMainId", OleDbType.Integer,4),
 					new OleDbParameter("@DBName", OleDbType.VarChar,100),
 					new OleDbParameter("@DBDiscPath", OleDbType.VarChar,200),
@@ -145,18 +144,19 @@ namespace Dal.Base.ProjectCfg
 					new OleDbParameter("@DBCreateTime", OleDbType.Date),
 					new OleDbParameter("@CreateTime", OleDbType.Date),
 					new OleDbParameter("@ModifyTime", OleDbType.Date),
-					new OleDbParameter("@DBState", OleDbType.SmallInt,2)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.ProjectMainId;
-			parameters[2].Value = model.DBName;
-			parameters[3].Value = model.DBDiscPath;
-			parameters[4].Value = model.DBAbsPath;
-			parameters[5].Value = model.DBKey;
-			parameters[6].Value = model.DBType;
-			parameters[7].Value = model.DBCreateTime;
-			parameters[8].Value = model.CreateTime;
-			parameters[9].Value = model.ModifyTime;
-			parameters[10].Value = model.DBState;
+					new OleDbParameter("@DBState", OleDbType.SmallInt,2),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.ProjectMainId;
+			parameters[1].Value = model.DBName;
+			parameters[2].Value = model.DBDiscPath;
+			parameters[3].Value = model.DBAbsPath;
+			parameters[4].Value = model.DBKey;
+			parameters[5].Value = model.DBType;
+			parameters[6].Value = model.DBCreateTime;
+			parameters[7].Value = model.CreateTime;
+			parameters[8].Value = model.ModifyTime;
+			parameters[9].Value = model.DBState;
+			parameters[10].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DBUtility.DB.ReadAndWrite, parameters) > 0)
 			{
