@@ -106,20 +106,20 @@ namespace Dal.Base.ProjectCfg
             string strSql = "update ProjectMain set [ProName] = @ProName , [ShmPath] = @ShmPath ,[ShmKey] = @ShmKey ,[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[State] = @State " +
                 " where [Id]=@Id";
             OleDbParameter[] parameters = {
-                    new OleDbParameter("@Id", OleDbType.Integer,4),
                      new OleDbParameter("@ProName", OleDbType.VarChar,      100),
                     new OleDbParameter("@ShmPath", OleDbType.VarChar,           -1),
                     new OleDbParameter("@ShmKey",   OleDbType.VarChar,     100)    ,  
                      new OleDbParameter("@CreateTime", OleDbType.Date),
                      new OleDbParameter("@ModifyTime", OleDbType.Date),
-                    new OleDbParameter("@State",  OleDbType.Integer,2) };
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.ProName;
-            parameters[2].Value = model.ShmPath;
-            parameters[3].Value = model.ShmKey;
-            parameters[4].Value = model.CreateTime;
-            parameters[5].Value = model.ModifyTime;
-            parameters[6].Value = model.State;
+                    new OleDbParameter("@State",  OleDbType.Integer,2),
+                    new OleDbParameter("@Id", OleDbType.Integer,4) };
+            parameters[0].Value = model.ProName;
+            parameters[1].Value = model.ShmPath;
+            parameters[2].Value = model.ShmKey;
+            parameters[3].Value = model.CreateTime;
+            parameters[4].Value = model.ModifyTime;
+            parameters[5].Value = model.State;
+            parameters[6].Value = model.Id;
             if (ExecuteNonQuery(sqlConn,strSql,DB.ReadAndWrite,parameters) > 0)
             {
                 return true;
