@@ -74,7 +74,7 @@ namespace Dal.HisCfg
             parms[0].Value = ClassId;
             parms[1].Value =OemName;
 
-            return ExecuteScalar(Constr,sql,DB.ReadAndWrite,parms).ToString();
+            return Convert.ToString(ExecuteScalar(Constr,sql,DB.ReadAndWrite,parms));
         }
 
         /// <summary>
