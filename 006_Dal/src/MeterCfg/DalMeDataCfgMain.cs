@@ -31,7 +31,7 @@ namespace Dal.MeterCfg
         {
             string strSql = "select Max(Id) from MeDataCfgMain";
             object obj = ExecuteScalar(sqlConn, strSql);
-            if (obj == null)
+            if (obj == null || obj == System.DBNull.Value)
             {
                 return 0;
             }
