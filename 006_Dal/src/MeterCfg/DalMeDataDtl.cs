@@ -26,7 +26,8 @@ namespace Dal.MeterCfg
                     new OleDbParameter("@mDataId", OleDbType.Integer)
               };
             parameters[0].Value = mDataId;
-           return (int)ExecuteScalar(sqlConn, sqlStr, DB.ReadAndWrite,parameters);
+           object obj = ExecuteScalar(sqlConn, sqlStr, DB.ReadAndWrite,parameters);
+           return (obj == null || obj == System.DBNull.Value) ? 0 : (int)obj;
         }
         /// <summary>
         /// 根据数据主id得到数据表名称用于判断是否需要建库
