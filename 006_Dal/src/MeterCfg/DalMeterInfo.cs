@@ -55,7 +55,7 @@ namespace Dal.MeterCfg
         {
             string selectString = "select Max(Id) from MeterInfo";
             object single = base.ExecuteScalar(sqlConn, selectString, DB.ReadAndWrite, (OleDbParameter[])null);
-            if (single == null)
+            if (single == null || single is System.DBNull)
             {
                 return 0;
             }
