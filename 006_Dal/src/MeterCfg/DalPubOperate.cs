@@ -160,7 +160,7 @@ namespace Dal.MeterCfg
             {
                 string strSql = string.Empty;
                 DateTime val = DateTime.MinValue;
-                strSql = "select Min(" + FIELD_CODE.TIME + ") from (select top " + CountRecord + " " + FIELD_CODE.TIME + " from " + vMeDataMain.TableName + "  where " + FIELD_CODE.TIME + " < '" + dstart.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss.fff") + "' and [" + FIELD_CODE.ID_TEMP + "] MOD " + vMeDataMain.IntervalTime + "=0 order by " + FIELD_CODE.TIME + " desc)";
+                strSql = "select Min(" + FIELD_CODE.TIME + ") from (select top " + CountRecord + " " + FIELD_CODE.TIME + " from " + vMeDataMain.TableName + "  where " + FIELD_CODE.TIME + " < '" + dstart.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss.fff") + "'" + (vMeDataMain.IntervalTime != 0 ? " and [" + FIELD_CODE.ID_TEMP + "] MOD " + vMeDataMain.IntervalTime + "=0" : "") + " order by " + FIELD_CODE.TIME + " desc)";
                 if (ExecuteScalar(HIS_DB.GetSqlConn(((ModMeDataMain)vMeDataMain).ProPath + vMeDataMain.DBDiscPath), strSql.ToString(), DB.ReadAndWrite, null).ToString() == "")
                 {
                     return val;
@@ -197,7 +197,7 @@ namespace Dal.MeterCfg
         {
             string strSql = string.Empty;
             strSql = "select Count(*) from (";
-            strSql = strSql + "select  Count(*) from " + vMeDataMain.TableName + "  where " + FIELD_CODE.TIME + ">='" + vMeDataMain.SchBeginTime.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' and " + FIELD_CODE.TIME + "<'" + vMeDataMain.SchEndTime.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss.fff") + "'  and [Data1] <> " + DEF_VALUE.BREAK_AREA + " and [" + FIELD_CODE.ID_TEMP + "] MOD " + vMeDataMain.IntervalTime + "=0";
+            strSql = strSql + "select  Count(*) from " + vMeDataMain.TableName + "  where " + FIELD_CODE.TIME + ">='" + vMeDataMain.SchBeginTime.ToString("yyyy-MM-dd HH:mm:ss.fff") + "' and " + FIELD_CODE.TIME + "<'" + vMeDataMain.SchEndTime.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss.fff") + "'  and [Data1] <> " + DEF_VALUE.BREAK_AREA + (vMeDataMain.IntervalTime != 0 ? " and [" + FIELD_CODE.ID_TEMP + "] MOD " + vMeDataMain.IntervalTime + "=0" : "");
             strSql = strSql + "  group by " + FIELD_CODE.TIME + ")";
             return Int64.Parse(ExecuteScalar(HIS_DB.GetSqlConn(((ModMeDataMain)vMeDataMain).ProPath + vMeDataMain.DBDiscPath), strSql.ToString(), DB.ReadAndWrite, null).ToString());
 
@@ -338,7 +338,7 @@ namespace Dal.MeterCfg
         {
             //获取最新保存数据时间
             string strSql = "select top 1 " + FIELD_CODE.TIME + " from " + DBsaveName + " order by " + FIELD_CODE.ID + " desc";
-            return Convert.ToDateTime(ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, null).ToString());
+            return Convert.ToDateTime(ExecuteScalar(sqlConn, strSql, DB.ReadAndWrite, null));
         }
 
         #endregion
