@@ -29,7 +29,7 @@ namespace Dal.MeterInfo
         /// <returns></returns>
         public Dictionary<int, int> getMpIdMeterIdDic(string sqlConn)
         {
-            string sql = "select meterId,Mp from Meter left join Port on Meter.PortId=Port.PId where :State<>-1 and Port.PortType in (0,1,3,6)";
+            string sql = "select meterId,Mp from Meter left join Port on Meter.PortId=Port.PId where Meter.State<>-1 and Port.PortType in (0,1,3,6)";
             DataTable dt = base.ExecuteDataset(sqlConn, sql).Tables[0];
             Dictionary<int, int> Mp_meterIdDic = new Dictionary<int, int>();
             foreach (DataRow item in dt.Rows)
@@ -58,7 +58,7 @@ namespace Dal.MeterInfo
         {
             string sqlstr = "select max(meterId) from Meter";
             var val = ExecuteScalar(sqlconn, sqlstr, Base.DB.ReadAndWrite, null);
-            if (val == null)
+            if (val == null || val == System.DBNull.Value)
                 return 0;
             else
                 return (int)val;
