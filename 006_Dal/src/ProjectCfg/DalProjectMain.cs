@@ -106,7 +106,7 @@ namespace Dal.ProjectCfg
             prams[5].Value = model.State;
             prams[6].Value = model.Id;
             
-            object res= ExecuteScalar(sqlConn, sql, Base.DB.ReadAndWrite, prams);
+            object res= ExecuteNonQuery(sqlConn, sql, Base.DB.ReadAndWrite, prams);
             if (res == null)
             {
                 return 0;
@@ -280,7 +280,7 @@ namespace Dal.ProjectCfg
         {
             string sql = "select max(id) from ProjectMain";
             object res= base.ExecuteScalar(sqlConn, sql, Base.DB.ReadAndWrite, null);
-            if (res == null)
+            if (res == null || res == DBNull.Value)
             {
                 return 0;
             }
@@ -300,11 +300,13 @@ namespace Dal.ProjectCfg
         /// <returns></returns>
         public virtual bool UpdateStateById(string sqlConn, int id, int state)
         {
-            string idstr = "update ProjectMain set [State] = @State";
+            string idstr = "update ProjectMain set [State] = @State where [Id]=@Id";
             OleDbParameter[] prams = {
-                    new OleDbParameter("@State",OleDbType.Integer,4)
+                    new OleDbParameter("@State",OleDbType.Integer,4),
+                    new OleDbParameter("@Id",OleDbType.Integer,4)
                      };
             prams[0].Value = state;
+            prams[1].Value = id;
 
             if (ExecuteNonQuery(sqlConn, idstr, Base.DB.ReadAndWrite, prams) > 0)
                 return true;
