@@ -87,6 +87,10 @@ namespace Comm.Media
         /// </summary>
         public override bool SendData(byte[] data)
         {
+            if(_udpClient == null)
+            {
+                return false;
+            }
             _udpClient.Send(data, data.Length);////发送数据并指定发送字节数               
             Assistant.Syslog.Instance.DriverLog(Assistant.Syslog.LOG_LEVEL.DEBUG, "以太网发送数据(UDP:" + _ip + ")：" + Assistant.Util.ByteArrayToHexString(data));
 
