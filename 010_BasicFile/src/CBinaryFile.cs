@@ -61,6 +61,13 @@ namespace BasicFile
                 this._ReadByte = buffer;
                 return false;
             }
+            finally
+            {
+                if (this._fs != null)
+                {
+                    this._fs.Close();
+                }
+            }
             return true;
         }
         #endregion
