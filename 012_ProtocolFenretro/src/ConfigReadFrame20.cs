@@ -36,7 +36,7 @@ namespace Protocol.Fenretro
             switch (_controler.generalInfo.codeFormDesc)
             {
                 case "GBK＋ASCII":
-                    _controler.generalConfig.meterDesc = System.Text.Encoding.UTF8.GetString(data, index, 10);
+                    _controler.generalConfig.meterDesc = System.Text.Encoding.GetEncoding("GBK").GetString(data, index, 10);
                     index += 10;
                     break;
                 case "ASCII":
@@ -161,7 +161,7 @@ namespace Protocol.Fenretro
                         type = "485 port1";
 						break;
 					case 3:
-                        type = "485 port1";
+                        type = "485 port2";
 						break;
 					case 4:
                         type = "Ethernet";
