@@ -98,8 +98,8 @@ namespace Protocol.Fenretro
                 #region 非6位小数强制位数 6位小数出会导致计算器整数显示不下出错
                 if (ptsPoint == 6)
                 {
-                    _controler.AIData[n].LowLimit = float.Parse((long.Parse(Convert.ToString(ptsLow))).ToString("E3")); //16进制转换成10进制 否则转换时出错 8.11856*10（7）转换成16进制不是原先数据了
-                    _controler.AIData[n].HighLimit = float.Parse((long.Parse(Convert.ToString(ptsHigh))).ToString("E3"));
+                    _controler.AIData[n].LowLimit = float.Parse(ptsLow.ToString("E3")); //16进制转换成10进制 否则转换时出错 8.11856*10（7）转换成16进制不是原先数据了
+                    _controler.AIData[n].HighLimit = float.Parse(ptsHigh.ToString("E3"));
                     _controler.AIData[n].DecimalPoint = 6;
                 }
                 else
