@@ -254,7 +254,7 @@ namespace Protocol.Fenretro
                 DateTime recsDateTime = StartTime;
                 string lastRecDateTime = string.Empty; //下个通道要读取的起始时间
                 #region 备份上个通道最后一个记录时间作为断点
-                if (recsDateTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(_controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff") || _controler.NewLastTime == null)
+                if (_controler.NewLastTime != null && recsDateTime.ToString("yyyy-MM-dd HH:mm:ss.fff") != Convert.ToDateTime(_controler.NewLastTime).ToString("yyyy-MM-dd HH:mm:ss.fff"))
                 {
                     //新添加的数据段备份到原有数据段的最后到 对应NewLasttime记录留给下个通道使用
                     controlerHISData.SaveHISData(chNO, _controler.NewLastTime, Model.DB.DEF_VALUE.BREAK_AREA);
