@@ -24,6 +24,8 @@ namespace Protocol.Fenretro
         protected override bool ParsePrivateData(byte[] data, uint len)
         {
             DateTime dt = _ReadTime;
+            if (data == null || len < 9 || data.Length < 9)
+                return false;
             int num = 0;
             int RecordID = data[num++];
             int tmp = data[num++];
@@ -37,6 +39,8 @@ namespace Protocol.Fenretro
 
             if (thisblock != 0xFF)
             {
+                if (num + 3 > len || num + 1 > data.Length)
+                    return false;
                 int RecsPerBlock = data[num++];
                 num += 2;
                 if (num + RecsPerBlock * 12 > len)
