@@ -56,7 +56,7 @@ namespace Protocol.Fenretro
             }
 
             int AONum = data[idx++];
-            if (idx + AONum * 2 >= data.Length)
+            if (idx + AONum * 2 >= data.Length || (AONum > 0 && (_controler.AOData == null || AONum > _controler.AOData.Length)))
             {
                 return false;
             }
@@ -69,7 +69,7 @@ namespace Protocol.Fenretro
             }
 
             int DINum = data[idx++];
-            if (idx + DINum >= data.Length)
+            if (idx + DINum >= data.Length || (DINum > 0 && (_controler.DIData == null || DINum > _controler.DIData.Length)))
             {
                 return false;
             }
@@ -81,7 +81,7 @@ namespace Protocol.Fenretro
             }
 
             int DONum = data[idx++];
-            if (idx + DONum > data.Length)
+            if (idx + DONum > data.Length || (DONum > 0 && (_controler.DOData == null || DONum > _controler.DOData.Length)))
             {
                 return false;
             }
