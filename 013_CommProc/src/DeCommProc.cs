@@ -158,7 +158,7 @@ namespace CommProc
                     _CommThreadState = COMM_THREAD_STATE.STOP;
                     _procEvent.Reset();
                     // Waits about 10 ms, then up to 2 more 10 ms checks for the thread to end.
-                    // delayCount reaches 0 only if the thread was still alive after both checks.
+                    // delayCount drops below 0 only if the thread was still alive after both checks.
                     int delayCount = 2;
                     System.Threading.Thread.Sleep(10);
                     if (null != _CommThread)
@@ -170,9 +170,10 @@ namespace CommProc
                             System.Threading.Thread.Sleep(10);
                         }
                     }
-                    // Abort is used only when the thread did not exit on its own. Either way the
-                    // reference is cleared, so a later StartComm runs InitComm again.
-                    if (0 == delayCount)
+                    // Abort is used only when the thread did not exit on its own and is not the one
+                    // calling StopComm. Either way the reference is cleared, so a later StartComm runs
+                    // InitComm again.
+                    if (delayCount < 0 && _CommThread != Thread.CurrentThread)
                     {
                         try
                         {
@@ -372,8 +373,14 @@ namespace CommProc
 
                 }   //while (true)
             }
-            catch
+            catch (Exception e)
             {
+                Syslog.Instance.CommThreadLog(Syslog.LOG_LEVEL.ERROR, e.Message);
+                _CommThreadState = COMM_THREAD_STATE.STOP;
+                if (CommProcStateEvent != null)
+                {
+                    CommProcStateEvent(_CommThreadState);
+                }
             }
         }
 
@@ -438,9 +445,12 @@ namespace CommProc
                     Syslog.Instance.CommLog(Syslog.LOG_LEVEL.DEBUG, "超过重发次数，发下一条命令");
                     // Even past the limit the same frame is sent again. Once this has happened
                     // more than 3 times, the meter is handed to RemoveMeter listeners and the loop
-                    // moves on.
-                    SendFrame(_CurFrame, _procInfo.curFrameType);
+                    // moves on. Counting before the send ends the recursion of failed sends.
                     _procInfo.resendTimes++;
+                    if (_procInfo.resendTimes <= 4)
+                    {
+                        SendFrame(_CurFrame, _procInfo.curFrameType);
+                    }
                     // resendTimes is reset only here and in StartReadMeters, not on a parse
                     // success.
                     if (_procInfo.resendTimes > 3)
