@@ -63,9 +63,15 @@ namespace CommProc
         /// <param name="media">通讯媒介。</param>
         public FrameListCommProc(ICommMedia media)
         {
-            // No frames are given and no ReceiveDataEvent is attached here. Frames added later
-            // need their own media via AddFrame(frame, media).
+            // No frames are given here. Frames added later may carry their own media via
+            // AddFrame(frame, media).
             _media = media;
+
+            //注册接收到数据事件
+            if (null != _media)
+            {
+                _media.ReceiveDataEvent += new ReceiveDataEventHandle(this.OnReceiveData);
+            }
         }
 
         /// <summary>
@@ -224,6 +230,11 @@ namespace CommProc
             // Sets the media of this frame, used by SendByCommDevice and released in Send when no
             // shared media exists.
             frame.media = media;
+            if (null != media)
+            {
+                media.ReceiveDataEvent -= new ReceiveDataEventHandle(this.OnReceiveData);
+                media.ReceiveDataEvent += new ReceiveDataEventHandle(this.OnReceiveData);
+            }
             AddFrame(frame);
         }
 
@@ -233,8 +244,9 @@ namespace CommProc
             {
                 _frameList = new List<Frame>();
             }
-            // Parse handlers are attached on each call, so they receive one callback per frame
-            // added. Send detaches one of each.
+            // Parse handlers are attached once, however many frames are added. Send detaches them.
+            ParseSucceedEvent -= new ParseResultHandler(this.OnParseSuccess);
+            ParseFailedEvent -= new ParseResultHandler(this.OnParseFail);
             ParseSucceedEvent += new ParseResultHandler(this.OnParseSuccess);
             ParseFailedEvent += new ParseResultHandler(this.OnParseFail);
 
@@ -252,8 +264,8 @@ namespace CommProc
         public void OnParseSuccess(object sender)
         {
             _frameSendedCount++;
-            // The event is set when the success count reaches one less than the number of frames.
-            if (_frameSendedCount == _frameList.Count-1)
+            // The event is set when the success count reaches the number of frames.
+            if (_frameSendedCount == _frameList.Count)
             {
                 Syslog.Instance.CommLog(Syslog.LOG_LEVEL.NORMAL, @"最后一帧解析成功，停止通讯");
                 _successEvent.Set();
@@ -262,6 +274,11 @@ namespace CommProc
 
         public bool Send()
         {
+            ParseSucceedEvent -= new ParseResultHandler(this.OnParseSuccess);
+            ParseFailedEvent -= new ParseResultHandler(this.OnParseFail);
+            ParseSucceedEvent += new ParseResultHandler(this.OnParseSuccess);
+            ParseFailedEvent += new ParseResultHandler(this.OnParseFail);
+
             // Zero send interval means frames go out with no delay between them.
             _procInfo.sendInterval = 0;
             StartComm();
