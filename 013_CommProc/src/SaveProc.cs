@@ -36,14 +36,16 @@ namespace CommProc
             {
                 // The project database path is the meter's project path plus the fixed config file
                 // name.
-                InitDbConnAndPara(meter.controlerInfo.ProPath + HIS_DB.PROJECT_CONFIG_PATH);
+                if (!InitDbConnAndPara(meter.controlerInfo.ProPath + HIS_DB.PROJECT_CONFIG_PATH))
+                    return false;
                 M_MyCom_ProjectConfig = m_MyCom;
             }
             if (meter.M_MyCom_MeterConfig == null)
             {
                 // Each meter keeps its own command, so its database is opened only on its first
                 // save.
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             // Stores the receive percentage in the history record before it is written to the
@@ -94,7 +96,8 @@ namespace CommProc
             }
             if (meter.M_MyCom_MeterConfig == null)
             {
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             MeterDBSave.Instance.SaveOpeInfoData(meter.M_MyCom_MeterConfig, meter, saveTblName, operationInfo);
@@ -113,7 +116,8 @@ namespace CommProc
             }
             if (meter.M_MyCom_MeterConfig == null)
             {
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             MeterDBSave.Instance.SaveAlarmInfoData(meter.M_MyCom_MeterConfig, meter, saveTblName, alarmInfo);
@@ -132,7 +136,8 @@ namespace CommProc
             }
             if (meter.M_MyCom_MeterConfig == null)
             {
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             MeterDBSave.Instance.SavePowerDownInfoData(meter.M_MyCom_MeterConfig, meter, saveTblName, powerDownInfo);
@@ -150,7 +155,8 @@ namespace CommProc
             }
             if (meter.M_MyCom_MeterConfig == null)
             {
-                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                    return false;
                 meter.M_MyCom_MeterConfig = m_MyCom;
             }
             MeterDBSave.Instance.SaveCumulateHourData(meter.M_MyCom_MeterConfig, meter, saveTblName, mdCumulateReport);
