@@ -159,11 +159,8 @@ namespace ObdaVik.WinForm.Class
                     }
                     else
                     {
-                        // A missing key sets every entry to NaN, not only entry i.
-                        for (int j = 0; j < returnData.Length; j++)
-                        {
-                            returnData[j] = double.NaN;
-                        }
+                        // A missing key sets only entry i to NaN.
+                        returnData[i] = double.NaN;
                     }
                 }
             }
