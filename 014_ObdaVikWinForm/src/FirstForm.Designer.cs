@@ -491,7 +491,7 @@ namespace ObdaVik.WinForm
                 {
                     if (System.IO.File.Exists(s[i]))
                     {
-                        str = s[i].Substring(s[i].LastIndexOf("."));
+                        str = System.IO.Path.GetExtension(s[i]);
                         if (str.ToLower().Equals(Model.DB.FILE_BACK.SHM))
                         {
                             e.Effect = DragDropEffects.None;
@@ -562,7 +562,7 @@ namespace ObdaVik.WinForm
                 return false;
             }
 
-            string _ShmKey = GetXmlNodeValue(strPath, Model.DB.SHM_XML_NODE.SHM_KEY).ToString();
+            string _ShmKey = Convert.ToString(GetXmlNodeValue(strPath, Model.DB.SHM_XML_NODE.SHM_KEY));
 
             Model.DB.ProjectCfg.ModProjectMain _model = new Model.DB.ProjectCfg.ModProjectMain();
             if (!Bll.ProjectCfg.BllProjectMain.Instance().GetTop1Model(Model.DB.HIS_DB.GetSqlConn(_shmPath + Model.DB.HIS_DB.PROJECT_CONFIG_PATH), ref _model))
