@@ -291,11 +291,17 @@ namespace ObdaVik.WinForm
                                 m_ModMeterInfo.CommTypeId = 1;
                             }
                             // These four types get a 5 delay for real data and polling; other
-                            // types keep whatever the shared m_ModMeterInfo last held.
+                            // types get the default delays of a new ModMeterInfo.
                             if (m_searchMeterList[i].MeterType == "R4000" || m_searchMeterList[i].MeterType == "C3000" || m_searchMeterList[i].MeterType == "R3000" || m_searchMeterList[i].MeterType == "R5000")
                             {
                                 m_ModMeterInfo.RealDataDelay = 5;
                                 m_ModMeterInfo.DelayTime = 5;
+                            }
+                            else
+                            {
+                                ModMeterInfo defInfo = new ModMeterInfo();
+                                m_ModMeterInfo.RealDataDelay = defInfo.RealDataDelay;
+                                m_ModMeterInfo.DelayTime = defInfo.DelayTime;
                             }
                             m_ModMeterInfo.CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             m_ModMeterInfo.ModifyTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
