@@ -62,7 +62,7 @@ namespace ObdaVik.WinForm
         {
             // Besides the CJK range, the class admits digits and ASCII letters. The percent and
             // quote checks below reject those two characters before the regex is applied.
-            string pattern = "^[\u4e00-\u9fa5\\0-9A-Za-z]+$";
+            string pattern = "^[\u4e00-\u9fa50-9A-Za-z]+$";
             if (input.Contains("%") || input.Contains("'"))
                 return false;
             // An empty string is accepted here, before the regex, which would otherwise reject it
