@@ -283,19 +283,19 @@ namespace ObdaVik.WinForm
         /// <returns></returns>
         protected void RandomAddPoint()
         {
-            // Picks are drawn with replacement. Whether a repeated ID grows Count depends on
-            // OnlyIdList.AddValue; if it does not, the loop runs until enough distinct IDs are
-            // found, and an empty ListNotConsumeId makes rd.Next(0, 0) return 0 and index past the
-            // end.
+            // Picks are drawn without replacement, so no ID is offered twice and the loop ends
+            // when the unused IDs run out.
             Random rd=new Random();
             int count=ListNotConsumeId.Count;
             //循环加入，直到点个数超过可显示的记录数
-            do
+            while (ListOnlyId.Count <= AllCount && ListNotConsumeId.Count > 0)
             {
                 // Each pass adds one candidate; the loop stops once Count is strictly greater than
-                // AllCount.
-                ListOnlyId.AddValue(ListNotConsumeId[rd.Next(0, count)]);
-            } while (ListOnlyId.Count <= AllCount);
+                // AllCount or no unused ID is left.
+                count = rd.Next(0, ListNotConsumeId.Count);
+                ListOnlyId.AddValue(ListNotConsumeId[count]);
+                ListNotConsumeId.RemoveAt(count);
+            }
             
         }
         /// <summary>
