@@ -994,6 +994,7 @@ namespace ObdaVik.WinForm
                         drop.TopMost = true;
                         IsDoubleClikFile = false;
                         drop.rdbJoin.Checked = true;//默认勾选对比曲线
+                        drop.Show();
                     }
                     else
                     {
@@ -1194,13 +1195,19 @@ namespace ObdaVik.WinForm
             frame.commDevice = new General.CommDevice(viewModMeterInfo);
             frame.commDevice.viewModMeterInfo = viewModMeterInfo;
             FrameCommProc cp = new FrameCommProc(frame, media);
-            cp.Send(9600);
-            // This closes the shared _media field rather than the media parameter. The loop
-            // assigns _media just before each call, so both refer to the same link.
-            if (_media != null)
+            try
             {
-                _media.Close();
-                _media = null;
+                cp.Send(9600);
+            }
+            finally
+            {
+                // This closes the shared _media field rather than the media parameter. The loop
+                // assigns _media just before each call, so both refer to the same link.
+                if (_media != null)
+                {
+                    _media.Close();
+                    _media = null;
+                }
             }
             return true;
         }
