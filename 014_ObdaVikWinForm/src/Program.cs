@@ -158,9 +158,6 @@ namespace ObdaVik.WinForm
                     Directory.Delete(apppara.DirectoryPath + HIS_DB.DEF_PROJECT_TEMP_PATH, true);
                 }
 
-                // Application.Run blocks until the main form closes.
-                Application.Run(new MainForm());
-
                 if (args != null && args.Length > 0)
                 {
                     string param = "";
@@ -174,6 +171,10 @@ namespace ObdaVik.WinForm
 
                     MainForm.XcfFilePath = param.Trim();
                 }
+
+                // Application.Run blocks until the main form closes.
+                Application.Run(new MainForm());
+                GC.KeepAlive(mtx);
             }
         }
         #endregion
