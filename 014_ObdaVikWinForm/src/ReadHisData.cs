@@ -47,6 +47,17 @@ namespace ObdaVik.WinForm
                 // thread.
                 route.ProgressEvent += OnParseSucceed;   //传递线程传过来的值
             }
+            this.FormClosed += (s, ev) =>
+            {
+                foreach (RouteCommProc d in CommProcManager.Instance.routeCommProcList)
+                {
+                    d.RemoveMeter -= RouteManager.Instance.RemoveMeter;
+                }
+                foreach (Route route in RouteManager.Instance.RouteList)
+                {
+                    route.ProgressEvent -= OnParseSucceed;
+                }
+            };
 
         }
 
@@ -192,6 +203,7 @@ namespace ObdaVik.WinForm
         /// </summary>
         private void AddCtrl(List<Route> routeList)
         {
+            int row = 0;
             for (int i = 0; i < routeList.Count; i++)
             {
                 for (int j = 0; j < routeList[i].MeterList.Count; j++)
@@ -200,21 +212,20 @@ namespace ObdaVik.WinForm
                     Button button = new Button();
                     ProgressBar Progress = new ProgressBar();
 
-                    // Rows are 30 pixels apart and the offset adds i * 30 per route, so route i's
-                    // first meter sits at the same height as route i-1's second meter. Example: i
-                    // = 1, j = 0 and i = 0, j = 1 both give Top 30.
-                    label.Top = 5 + j * 30 + i * 30;
+                    // Rows are 30 pixels apart and counted across all routes, so each meter of
+                    // every route gets its own row.
+                    label.Top = 5 + row * 30;
                     label.AutoSize = true;
                     label.Text = ((General.CommDevice)routeList[i].MeterList[j]).viewModMeterInfo.MeterName;
 
-                    Progress.Top = j * 30 + i * 30;
+                    Progress.Top = row * 30;
                     Progress.Left = 56;
                     Progress.Width = 210;
                     Progress.Height = 25;
                     Progress.Value = 0;
                     Progress.Name = routeList[i].RouteName + "prog" + j;
 
-                    button.Top = j * 30 + i * 30;
+                    button.Top = row * 30;
                     button.Left = 275;
                     button.AutoSize = true;
                     button.Name = routeList[i].RouteName + "bt" + j;
@@ -225,6 +236,7 @@ namespace ObdaVik.WinForm
                     this.panel1.Controls.Add(label);
                     this.panel1.Controls.Add(Progress);
                     this.panel1.Controls.Add(button);
+                    row++;
                 }
             }
         }
