@@ -85,12 +85,12 @@ namespace ObdaVik.WinForm.SolutionForms
                  MessageBox.Show(this, m_R.GetString("MsgInfo1"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                  return;
              }
-             // A missing project configuration file sets IsOverLapName. Cancel then deletes the
-             // folder named by the path and name boxes, with everything in it.
+             // A missing project configuration file clears IsOverLapName, so Cancel leaves the
+             // folder named by the path and name boxes in place.
              if(!File.Exists(txtshmPath.Text +  Model.DB.HIS_DB.PROJECT_CONFIG_PATH ))
              {
                  MessageBox.Show(txtshmPath.Text + Model.DB.HIS_DB.PROJECT_CONFIG_PATH  + m_R.GetString("MsgNoExist"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                 IsOverLapName = true;
+                 IsOverLapName = false;
                  return;
              }
              // Rejects a name already recorded in the project configuration database.
