@@ -61,7 +61,7 @@ namespace ObdaVik.WinForm.SolutionForms
             AddMeDataMainViewList();
 
             cmbTimeSpan.Text = manage.MulInfo.TimeSpan.ToString();
-            cmbSpanUnit.SelectedIndex = manage.MulInfo.IntervalTimeTypeId;
+            cmbSpanUnit.SelectedIndex = manage.MulInfo.IntervalTimeTypeId - FrmCompareInfo.DEF_TIME_UNIT;
             txtSpaceValue.Text = manage.MulInfo.IntervalTime.ToString();
 
             btnView.Focus();
@@ -182,7 +182,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 }
 
                 m_RManger.MulInfo.IntervalTime = int.Parse( txtSpaceValue.Text );
-                m_RManger.MulInfo.IntervalTimeTypeId = int.Parse(cmbSpanUnit.SelectedIndex.ToString());
+                m_RManger.MulInfo.IntervalTimeTypeId = cmbSpanUnit.SelectedIndex + FrmCompareInfo.DEF_TIME_UNIT;
                 m_RManger.MulInfo.TimeSpan = int.Parse(cmbTimeSpan.Text);
 
                 SaveGroup saf = new SaveGroup(m_RManger.ListMulRect, m_RManger.MulInfo);
