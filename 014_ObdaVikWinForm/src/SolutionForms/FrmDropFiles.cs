@@ -169,6 +169,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         MessageBox.Show(m_Rm.GetString("MsgSaveTblCreateErrorHDA"), m_Rm.GetString("MsgAbout"),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        b_Running = false;
                         return;
                     }
                     // A file with the HDA extension is routed by its first four bytes, not by its
@@ -318,6 +319,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 {
                     if (theHIS != null)
                         theHIS.Dispose();
+                    if (!backgroundWorker1.IsBusy)
+                        b_Running = false;
                 }
             }
             catch
@@ -403,6 +406,8 @@ namespace ObdaVik.WinForm.SolutionForms
                 {
                     if (theHDA != null)
                         theHDA.Dispose();
+                    if (!backgroundWorker1.IsBusy)
+                        b_Running = false;
                 }
             }
             catch
@@ -1533,7 +1538,7 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 MessageBox.Show(e.Error.Message, m_Rm.GetString("MsgTip"), 
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                this.Dispose();
+                CloseWindow();
             }
             else if (e.Cancelled)
             {
