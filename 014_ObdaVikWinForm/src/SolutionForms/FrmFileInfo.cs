@@ -131,7 +131,12 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         public void SetCfg(int index)
         {
-            listCfg[index].HisChlNum = (int)Int16.Parse(txtChNo.Text);
+            int chNo = (int)Int16.Parse(txtChNo.Text);
+            int aiSample = int.Parse(txtAISample.Text);
+            int decimals = (int)Int16.Parse(txtDecimal.Text);
+            double rangeL = Convert.ToDouble(txtLrange.Text.Trim());
+            double rangeH = Convert.ToDouble(txtHrange.Text.Trim());
+            listCfg[index].HisChlNum = chNo;
             listCfg[index].RlyChlName = txtChName.Text;
             listCfg[index].Tag = txtTag.Text;
             listCfg[index].ChlDesc = txtDesc.Text;
@@ -139,11 +144,11 @@ namespace ObdaVik.WinForm.SolutionForms
             // The channel colour is stored as the decimal text of its ARGB integer, and InitCfg
             // parses it back with int.Parse.
             listCfg[index].ChlColor = picColorChanel.BackColor.ToArgb().ToString();
-            listCfg[index].AISample = int.Parse(txtAISample.Text);
-            listCfg[index].Decimals = (int)Int16.Parse(txtDecimal.Text);
+            listCfg[index].AISample = aiSample;
+            listCfg[index].Decimals = decimals;
             listCfg[index].ChlUserInfo = txtUserDef.Text;
-            listCfg[index].ChlRangeL = Convert.ToDouble(txtLrange.Text.Trim());
-            listCfg[index].ChlRangeH = Convert.ToDouble(txtHrange.Text.Trim()); 
+            listCfg[index].ChlRangeL = rangeL;
+            listCfg[index].ChlRangeH = rangeH; 
         }
 
         /// <summary>
@@ -229,7 +234,15 @@ namespace ObdaVik.WinForm.SolutionForms
         private void btnLast_Click(object sender, EventArgs e)
         {
             // The current channel's edits are saved before the index moves, or they would be lost.
-            SetCfg(CurrrentCfgIndex);
+            try
+            {
+                SetCfg(CurrrentCfgIndex);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return;
+            }
             CurrrentCfgIndex--;
             // Stepping back from the first channel wraps to the last. For example, with 8
             // channels, index 0 goes to 7.
@@ -254,7 +267,15 @@ namespace ObdaVik.WinForm.SolutionForms
         private void btnNext_Click(object sender, EventArgs e)
         {
             // The current channel's edits are saved before the index moves.
-            SetCfg(CurrrentCfgIndex);
+            try
+            {
+                SetCfg(CurrrentCfgIndex);
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return;
+            }
             CurrrentCfgIndex++;
             // Stepping past the last channel wraps to index 0.
             if (CurrrentCfgIndex < listCfg.Count)
@@ -279,10 +300,19 @@ namespace ObdaVik.WinForm.SolutionForms
 
             // The channel on screen has not been saved by navigation yet, so it is saved here
             // first.
-            SetCfg(CurrrentCfgIndex); //保存最后通道信息修改
+            try
+            {
+                SetCfg(CurrrentCfgIndex); //保存最后通道信息修改
+            }
+            catch (FormatException)
+            {
+                _wait.Hide();
+                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return;
+            }
             // The channel configuration is written first. The chart settings are only written if
             // that succeeds.
-            if (m_rManage.UpdateCfg(listCfg, txtRectPath.Text+ HIS_DB.METER_CONFIG_PATH))
+            if (m_rManage.UpdateCfg(listCfg, txtRectPath.Text+ HIS_DB.METER_CONFIG_PATH) && mod != null)
             {
                 //更新基本参数 
                 mod.GridColor = GridYsingleColor.BackColor.ToArgb();
