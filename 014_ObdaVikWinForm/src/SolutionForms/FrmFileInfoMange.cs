@@ -155,14 +155,18 @@ namespace ObdaVik.WinForm.SolutionForms
 
         #region 条件查询修改
         /// <summary>
-        /// This applies a saved query to an open form. The instrument list is rebuilt only for
-        /// multi-instrument text, and the search runs only for a non-empty instrument name.
+        /// This applies a saved query to an open form. The instrument list is rebuilt for
+        /// multi-instrument text and cleared otherwise, and the search runs only for a non-empty instrument name.
         /// </summary>
         public void WriteQuery(ModQueryCondition m_Tep)
         {
             if (m_Tep.CurrentRect.Contains(" "))
             {
                 m_TblMeterInfo = GetDataTable(m_Tep.CurrentRect);
+            }
+            else
+            {
+                m_TblMeterInfo = null;
             }
             txtFile.Text = m_Tep.CurrentText;
             if (m_Tep.CurrentRect != "")
@@ -723,7 +727,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 // updated.
                 int MainId = int.Parse(FileListView.SelectedItems[0].ImageKey.ToString());
                 if (BllMeDataMain.Instance().UpdateState(Model.DB.HIS_DB.ACCESS_DB_DEFCONN+
-                    txtProLocation.Text+"\\"+ FileListView.SelectedItems[0].SubItems[3].Text+ Model.DB.HIS_DB.METER_CONFIG_PATH, MainId, STATE.DELETE))//更改为状态为删除
+                    m_ProPath+"\\"+ FileListView.SelectedItems[0].SubItems[3].Text+ Model.DB.HIS_DB.METER_CONFIG_PATH, MainId, STATE.DELETE))//更改为状态为删除
                 {
                     FileListView.SelectedItems[0].Remove();
                     ChCfgListView.Items.Clear();
