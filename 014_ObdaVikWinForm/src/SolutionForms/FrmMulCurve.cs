@@ -341,6 +341,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     }
                     else
                     {
+                        Yseg1[k] = Double.NaN;
                         d = Double.Parse(m_MyData.Rows[k][i].ToString());
                         DH = ((ModMeDataCfgDtl)mList[i - 1]).ChlRangeH;
                         DL = ((ModMeDataCfgDtl)mList[i - 1]).ChlRangeL;
@@ -370,7 +371,7 @@ namespace ObdaVik.WinForm.SolutionForms
                             {
                                 // Percentage of range, e.g. DL = 0, DH = 200, d = 50 gives 25.
                                 // Yseg1 holds the value converted back to engineering units and is
-                                // written only in this in-range branch.
+                                // NaN unless this in-range branch sets it.
                                 Y[k] = 100 * (d - DL) / (DH - DL);
                                 Yseg1[k] = Y[k] * (DH - DL) / 100 + DL;
                             }
@@ -687,6 +688,10 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         private void CursorRight()
         {
+            if (Xtemp == null)
+            {
+                return;
+            }
             Index++;
             if (Index > Xtemp.Length - 1)
             {
