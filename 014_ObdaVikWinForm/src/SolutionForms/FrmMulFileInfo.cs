@@ -112,6 +112,10 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (mod == null)
+            {
+                return;
+            }
             mod.GridColor = (GridYsingleColor.BackColor.ToArgb());
             mod.YGrid = int.Parse(tbYSingleRecord.Text);
             // This keeps the inverted encoding used in InitForm: ticked is written as 0, unticked
