@@ -305,7 +305,14 @@ namespace ObdaVik.WinForm.SolutionForms
             DataTable dt= ds;
             // The file is written in GB2312 even when an .xls name is chosen; the content is plain
             // tab-separated text.
-            sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
+            try
+            {
+                sw = new StreamWriter(path, false, Encoding.GetEncoding("gb2312"));
+            }
+            catch
+            {
+                return;
+            }
             StringBuilder sbb = new StringBuilder();
             int row = 0;
 
