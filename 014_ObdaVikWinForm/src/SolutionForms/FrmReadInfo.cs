@@ -84,6 +84,7 @@ namespace ObdaVik.WinForm.SolutionForms
             string[] s = new string[2];
             if (dt.Rows.Count != 0)
             {
+                List<ModReadHis> shown = new List<ModReadHis>();
                 foreach (DataRow dr in dt.Rows)
                 {
                     // A meter is listed only when its own configuration database exists under the
@@ -111,9 +112,10 @@ namespace ObdaVik.WinForm.SolutionForms
                         //仪表类型ID与图片连动
                         item.ImageIndex = nRecTypeId;
                         this.RecList.Items.Add(item);
+                        shown.Add(list[dt.Rows.IndexOf(dr)]);
                     }
                 }
-
+                list = shown;
             }
         }
         private void RecList_ItemChecked(object sender, ItemCheckedEventArgs e)
@@ -132,7 +134,8 @@ namespace ObdaVik.WinForm.SolutionForms
             // The checked row is also selected so that SelectedItems[0] below and btnSelALL_Click
             // refer to the same row.
             e.Item.Selected = e.Item.Checked;
-            this.RecList.Items[e.Item.Index].Selected = true;
+            if (this.RecList.CheckedItems.Count > 0)
+                this.RecList.CheckedItems[0].Selected = true;
             if (this.RecList.CheckedItems.Count > 0)
             {
                 // Only meters whose ImageIndex, which InitList sets from the record type id, is 80
@@ -144,10 +147,9 @@ namespace ObdaVik.WinForm.SolutionForms
                     return;
                 }
                 nRow = this.RecList.CheckedItems[0].Index;
-                // list is indexed by the ListView row, so this assumes ListReadInfo returned one
-                // entry per row in the same order; InitList skips rows whose config file is
-                // missing, and then rows and list entries no longer line up.
-                this.list[nRow].RecID = (int)this.RecList.SelectedItems[0].Tag;
+                // list is indexed by the ListView row; InitList keeps only the entries of the
+                // rows it lists, in the same order.
+                this.list[nRow].RecID = (int)this.RecList.CheckedItems[0].Tag;
                 this.chbYear.Checked = list[nRow].ReadYear;
                 this.chbMon.Checked = list[nRow].ReadMonth;
                 this.chbDay.Checked = list[nRow].ReadDay;
