@@ -252,6 +252,7 @@ namespace ObdaVik.WinForm.SolutionForms
                         //删除主表数据
                         if (BllMeDataMain.Instance().Delete(MainDB, DataMainId))
                         {
+                            int DataDtlId = BllMeDataDtl.Instance().GetDataDtlId(MainDB, DataMainId);
                             //删除详细表数据
                             if (BllMeDataDtl.Instance().Delete(MainDB, DataMainId))
                             {
@@ -261,7 +262,7 @@ namespace ObdaVik.WinForm.SolutionForms
                                     //删除codfDtlId表中相应的数据
                                     BllMeDataCfgDtl.Instance().Delete(MainDB, MeDataCfgId);
                                     //获得需要删除的数据文件名称
-                                    string Num_1 = BllMeDBInfo.Instance().GetDbNameByID(MainDB, MeDataCfgId);
+                                    string Num_1 = BllMeDBInfo.Instance().GetDbNameByID(MainDB, DataDtlId);
                                     //删除操作
                                     File.Delete(MeterGroupPath + "\\" + l.SubItems[2].Text + Num_1);
                                     // An item leaves the list only after its data file is deleted.
