@@ -679,8 +679,11 @@ namespace ObdaVik.WinForm.SolutionForms
             catch
             {
                 // Any failure, such as no selection, a null value or a bad name, clears the model
-                // list and shows the placeholder picture.
-                cmbRecVertion.Items.Clear();
+                // list when it is not data-bound and shows the placeholder picture.
+                if (cmbRecVertion.DataSource == null)
+                {
+                    cmbRecVertion.Items.Clear();
+                }
                 Bitmap toBitmap = new Bitmap(Image.FromFile(HIS_DB.GetDevImgPath("NULL.png")), picDevImg.Width, picDevImg.Height);
                 picDevImg.Image = toBitmap; 
             }
