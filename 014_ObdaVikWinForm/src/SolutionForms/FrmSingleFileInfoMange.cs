@@ -257,7 +257,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             #region 装载记录查询结果
 
-            string[] rle = RectStr.Split(',');
+            string[] rle = RectStr.Split(' ', ',');
 
             DataTable mdt = new DataTable();
             mdt.Columns.Add("DBName", typeof(string));
@@ -345,7 +345,6 @@ namespace ObdaVik.WinForm.SolutionForms
             {
                 return;
             }
-            _ListViewMeDataMain.Clear();
             string[] mstr = new string[6];
 
             foreach (System.Data.DataRow dr in dt.Rows)
@@ -421,6 +420,7 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             FileListView.Items.Clear();
             ChCfgListView.Items.Clear();
+            _ListViewMeDataMain.Clear();
             DataTable mdt = null;
             //循环添加列
             if (rList != null)
@@ -1092,6 +1092,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 #endregion
                 ChCfgListView.Items.Clear();
                 FileListView.Items.Clear();
+                _ListViewMeDataMain.Clear();
                 #endregion
                 DateTime mdate = DateTime.Parse(dtStartDate.Value.ToString("yyyy-MM-dd") + " " + dtStartTime.Value.ToString("HH:mm:ss"));
                 DateTime mdate1 = DateTime.Parse(dtEndDate.Value.ToString("yyyy-MM-dd") + " " + dtEndTime.Value.ToString("HH:mm:ss"));
