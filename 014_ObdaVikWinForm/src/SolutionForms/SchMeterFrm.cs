@@ -207,6 +207,7 @@ namespace ObdaVik.WinForm.SolutionForms
                     {
                         ReadCfg(meter, _media);
                         startAddr = i;
+                        RecAddr = i;
                     }
                     else
                     { return; }
