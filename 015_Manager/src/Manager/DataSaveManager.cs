@@ -120,11 +120,16 @@ namespace Manager
 
         /// <summary>
         /// Real-time meters with data update their existing rows; historical meters get new rows.
-        /// _exit is set only after all meters, so SaveThread can still be running meanwhile. A
-        /// failed Update returns at once; later meters are not processed and _exit stays false.
+        /// _exit is set first and SaveThread is waited for before any meter is processed. A
+        /// failed Update returns at once; later meters are not processed.
         /// </summary>
         public void Exit()
         {
+            this._exit = true;
+            if (this._DataSaveThread != null && this._DataSaveThread.IsAlive)
+            {
+                this._DataSaveThread.Join();
+            }
             for (int i = 0; i < this._meterList.Count; i++)
             {
                 if (_meterList[i].ModReadHis.ReadRealDataState == 1 && _meterList[i].AIData != null)
@@ -177,6 +182,7 @@ namespace Manager
                     meDataDtl.EndTime = modMeDataMain.AllEndTime;
                     meDataDtl.SaveDBInfoId = _meterList[i].MeDBInfoId;
                     meDataDtl.TableName = _meterList[i].controlerInfo.MeterDBName;
+                    meDataDtl.FileGetTypeId = (short)GETFILE_TYPE.READMETER;
                     meDataDtl.ADState = (short)STATE.ENABLE;
                     if (!((Bll.Base.MeterCfg.BllMeDataDtl)BllMeDataDtl.Instance()).Update(HIS_DB.GetSqlConn(myConnPath1), meDataDtl))
                     {
@@ -296,7 +302,10 @@ namespace Manager
                             // meter keeps that command afterwards.
                             if (meter.M_MyCom_MeterConfig == null)
                             {
-                                InitDbConnAndPara(meter.controlerInfo.MeterDBPath);
+                                if (!InitDbConnAndPara(meter.controlerInfo.MeterDBPath))
+                                {
+                                    continue;
+                                }
                                 meter.M_MyCom_MeterConfig = m_MyCom;
                             }
                             //存储记录的时间标识符
