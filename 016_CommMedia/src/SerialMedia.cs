@@ -127,6 +127,7 @@ namespace Comm.Media
             try
             {
                 _port.ReadTimeout = 3000;
+                UnRegisterEvent();
                 RegisterEvent();
                 if (!_port.IsOpen)
                 {
