@@ -57,6 +57,7 @@ namespace Model.Meter
         public void InitDataTable()
         {
             _HISDataTable = null;
+            dtLastTime = DateTime.MinValue;
             _HISDataTable = new DataTable();
             _HISDataTable.Columns.Add("id");
             _HISDataTable.Columns.Add("RecTime");
@@ -125,13 +126,14 @@ namespace Model.Meter
 
             // Reached when the forward scan found no match; the whole table is then searched by
             // exact text, and the id (1-based) is turned back into a 0-based row index. If no row
-            // matches, dataRows[0] throws.
+            // matches, i stays at the row count.
             if (i == _HISDataTable.Rows.Count)
             {
                 // Doubling single quotes keeps a quote in dtTime from ending the filter's string
                 // literal.
                 DataRow[] dataRows = _HISDataTable.Select("RecTime='" + dtTime.Replace("'", "''") + "'");       //查找RecTime相同的行
-                i = Convert.ToInt32(dataRows[0].ItemArray[0]) - 1;                           // 带入保存点
+                if (dataRows.Length > 0)
+                    i = Convert.ToInt32(dataRows[0].ItemArray[0]) - 1;                           // 带入保存点
             }
             return i;
         }
