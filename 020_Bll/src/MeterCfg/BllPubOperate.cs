@@ -94,7 +94,7 @@ namespace Bll.MeterCfg
         /// <returns></returns>
         public bool InsertHISDataADO(ADODB.Recordset rs,Object[] objField, BasicFile.HISFile.BlockData data, UInt32 iHISNum, DataSave dataSave)
         {
-            // Any exception in this block is discarded and the result is always true.
+            // Any exception in this block makes the result false.
             try
             {
                 dataSave.Id = dataSave.Id + 1;
@@ -120,6 +120,7 @@ namespace Bll.MeterCfg
             }
             catch
             {
+                return false;
             }
             return true;
         }
