@@ -392,6 +392,11 @@ namespace AlroRex
                                     zedGraphControl1.AxisChange();
                                 }
                             }
+                            else if (meterList[j].AIData[i].ChlState == true)
+                            {
+                                // An active channel without data still owns a point list.
+                                index++;
+                            }
                         }
                     }
                 }
@@ -424,7 +429,7 @@ namespace AlroRex
                                     // The range is inverted here, so the percentage is the
                                     // distance from LowLimit over the span. With LowLimit 20 and
                                     // HighLimit 4, a reading of 12 gives 100*8/16 = 50.
-                                    dValue = ((100 * Math.Abs(sourceValue - LowLimit)) / Math.Abs(HighLimit - LowLimit));
+                                    dValue = ((100 * (LowLimit - sourceValue)) / Math.Abs(HighLimit - LowLimit));
                                     // In the inverted range, a reading more than 4.6% of the span
                                     // past LowLimit plots at -4.6, and one past HighLimit plots at
                                     // 104.6. With the 20..4 range the margin is 0.736, so 21 plots
@@ -451,7 +456,7 @@ namespace AlroRex
                                     // reading of 12 gives 100*8/16 = 50. A reading beyond either
                                     // limit by more than 4.6% of the span (0.736 here) is pinned
                                     // to -4.6 or 104.6.
-                                    dValue = ((100 * Math.Abs(sourceValue - LowLimit)) / Math.Abs(HighLimit - LowLimit));
+                                    dValue = ((100 * (sourceValue - LowLimit)) / Math.Abs(HighLimit - LowLimit));
                                     if ((sourceValue < LowLimit - AboutFloat * Math.Abs(HighLimit - LowLimit)) && sourceValue != StaticMember.BREAK)
                                     {
                                         dValue = -4.6;
