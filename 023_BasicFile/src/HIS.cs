@@ -391,19 +391,22 @@ namespace BasicFile
                         {
                             if (ExportStDataTime != DateTime.MinValue)
                             {
-                                // Only an exact time match moves the index. If a limit falls
-                                // between sample times, StartNum stays 0 or EndNum stays at the
-                                // last sample.
-                                if (DateTime.Compare(HisData_All[j].Time, ExportStDataTime) == 0)
+                                // StartNum becomes the first sample at or after the start limit,
+                                // and EndNum the last sample at or before the end limit.
+                                if (DateTime.Compare(HisData_All[j].Time, ExportStDataTime) < 0)
                                 {
-                                    StartNum = j;
+                                    StartNum = j + 1;
                                 }
                             }
                             if (ExportEndDataTime != DateTime.MinValue)
                             {
-                                if (DateTime.Compare(HisData_All[j].Time, ExportEndDataTime) == 0)
+                                if (DateTime.Compare(HisData_All[j].Time, ExportEndDataTime) <= 0)
                                 {
                                     EndNum = j;
+                                }
+                                else if (j == 0)
+                                {
+                                    return false;
                                 }
                             }
                         }
