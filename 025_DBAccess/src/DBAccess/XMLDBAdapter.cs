@@ -21,8 +21,8 @@ namespace DBAccess
     public class XMLDBAdapter : IDBAdapter
     {
         /// <summary>
-        /// Set on the first GetAllMeters call and closed at the end of it; the field is not reset
-        /// to null afterwards.
+        /// Set on each GetAllMeters call and closed at the end of it; the field is then reset
+        /// to null.
         /// </summary>
         [NonSerialized]
         private XmlReader _reader = null;
@@ -100,9 +100,9 @@ namespace DBAccess
                 }
             }
 
-            // Because _reader stays non-null after Close, any later call skips creation and reads
-            // from a closed reader.
+            // The reader is cleared after Close, so a later call opens the file again.
             _reader.Close();
+            _reader = null;
             
             return true;
         }
