@@ -99,8 +99,11 @@ namespace DeviceService
                 }
 
                 // Only the first meter's media is subscribed, so every reply on the route arrives
-                // through it. A route with no meters throws here.
-                routeCommProc.route.MeterList[0].media.ReceiveDataEvent += routeCommProc.OnReceiveData;
+                // through it. A route with no meters has no media to subscribe.
+                if (routeCommProc.route.MeterList.Count > 0)
+                {
+                    routeCommProc.route.MeterList[0].media.ReceiveDataEvent += routeCommProc.OnReceiveData;
+                }
                 routeCommProc.ParseSucceedEvent += OnParseSucceed;
                 _routeCommProcList.Add(routeCommProc);
                 
