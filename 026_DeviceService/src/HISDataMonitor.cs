@@ -204,8 +204,8 @@ namespace DeviceService
                              CommProcManager.Instance.AddReadHISDataFrame(readHISFrame16);
                             break;
                         default:
-                            // An unlisted model aborts this call and, since MonitorThread does not
-                            // catch it, ends the worker thread.
+                            // An unlisted model aborts this call; MonitorThread logs it and moves
+                            // on to the next meter.
                             throw new Exception("无法识别的仪表型号代码：" + meter.viewModMeterInfo.MeterName);//异常终止
                     }
                 }
@@ -292,7 +292,14 @@ namespace DeviceService
                                     continue;//没有保存完数据的跳过本次循环，继续下一个循环
                                 }
                             }
-                            DetectHISData(meter);
+                            try
+                            {
+                                DetectHISData(meter);
+                            }
+                            catch (Exception err)
+                            {
+                                Syslog.Instance.CommThreadLog(Syslog.LOG_LEVEL.IMPORTANT, err.Message);
+                            }
                         }
                     }
                 }
