@@ -126,7 +126,7 @@ namespace DeviceService
 						// to 0. The checks below therefore use the advanced cursor.
 						if (HIS_DB.RTFrameState)
 						{
-							if (DateTime.Now >= frame.ReadTime)
+							if (frame != null && DateTime.Now >= frame.ReadTime)
 							{
 								this.SendFrame(frame, DeCommProc.FRAME_TYPE.FRAME_REAL_CMD);
 							}
@@ -148,12 +148,12 @@ namespace DeviceService
 								{
 									base.StopComm();
 								}
-								else
+								else if (this._readHISDataFrameManager.HaveCommFrame())
 								{
 									this.SendNextFrame();
 								}
 							}
-							else
+							else if (this._readHISDataFrameManager.HaveCommFrame())
 							{
 								this.SendNextFrame();
 							}
@@ -202,12 +202,12 @@ namespace DeviceService
 							Thread.Sleep(100);
 							this._procInfo.curFrameType = DeCommProc.FRAME_TYPE.FRAME_HIS_DATA;
 							// With one meter, the read state of meter 0 decides between stopping
-							// and retrying in history mode.
+							// and retrying in history mode when history frames are queued.
 							if (this._route.MeterList[0].ModReadHis.ReadState == 1)
 							{
 								base.StopComm();
 							}
-							else
+							else if (this._readHISDataFrameManager.HaveCommFrame())
 							{
 								this.SendNextFrame();
 								return;
@@ -326,7 +326,7 @@ namespace DeviceService
 						}
 						if (nextFrame != null)
 						{
-							this.SendFrame(nextFrame, DeCommProc.FRAME_TYPE.FRAME_REAL_CMD);
+							this.SendFrame(nextFrame, DeCommProc.FRAME_TYPE.FRAME_HIS_DATA);
 						}
 					}
 					else
