@@ -267,7 +267,10 @@ namespace BasicFile.HDGFFile
                 _fHeader.Size = HeadSize;
                 byte[] data = new byte[HeadSize];
                 fs.Read(data, 0, data.Length);
-                ParseFileHeader(data);
+                if (!ParseFileHeader(data))
+                {
+                    return false;
+                }
               
                 UInt32 IndexAddr = _fHeader.IndexTableAddr;
                 UInt32 DataHeadAddr = 0;
