@@ -149,8 +149,8 @@ namespace QuadaNix
             {
                 // The title is drawn at the top margin. The device label and date are drawn 100
                 // units lower. Two text lines of spacing then separate the header from the grid.
-                _printY = OnPrintHeader(e);
-                printer_OnPrintHeader(e);
+                OnPrintHeader(e);
+                _printY = printer_OnPrintHeader(e);
                 //add spacing below headertext and its prev element's(default 6)
                 _printY += e.Graphics.MeasureString("aa", _printFont).Height * 2;
             }
@@ -242,9 +242,10 @@ namespace QuadaNix
                             _colCountPrint++;
                         if (gvc is DataGridViewImageColumn)
                         {
-                            Image img = (Image)gvr.Cells[gvc.Index].Value;
-                            colLen.Add(gvc.Index, img.Width);
-                            width += img.Width;
+                            Image img = gvr.Cells[gvc.Index].Value as Image;
+                            int imgWidth = img != null ? img.Width : 0;
+                            colLen.Add(gvc.Index, imgWidth);
+                            width += imgWidth;
                         }
                         else
                         {
@@ -395,10 +396,13 @@ namespace QuadaNix
                             continue;
                         if (gvc is DataGridViewImageColumn)
                         {
-                            Image img = (Image)_curRow.Cells[gvc.Index].Value;
-                            e.Graphics.DrawImage(img, left, _top);
-                            //when there's no more height for a image,it should be drawn next page
-                            imageHeight = img.Height > imageHeight ? img.Height : imageHeight;
+                            Image img = _curRow.Cells[gvc.Index].Value as Image;
+                            if (img != null)
+                            {
+                                e.Graphics.DrawImage(img, left, _top);
+                                //when there's no more height for a image,it should be drawn next page
+                                imageHeight = img.Height > imageHeight ? img.Height : imageHeight;
+                            }
                             left += _colWidthList[gvc.Index];
                         }
                         else
@@ -412,6 +416,7 @@ namespace QuadaNix
                                 _printString = _curRow.Cells[gvc.Index].Value.ToString();
                             else
                             {
+                                _printString = Convert.ToString(_curRow.Cells[gvc.Index].Value);
                                 if (_printString == Model.DB.DEF_VALUE.BREAK_AREA.ToString() || _printString == "")
                                 {
                                     _printString = "--";
