@@ -93,14 +93,14 @@ namespace Dal.Base.HisCfg
                             "[VersionName] = @VersionName " +
                             " where [Id]=@Id";
             OleDbParameter[] parameter ={
-                                        new OleDbParameter("@Id", OleDbType.SmallInt, 2),
                                         new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
                                         new OleDbParameter("@VersionCode", OleDbType.VarChar, 50),
-                                        new OleDbParameter("@VersionName", OleDbType.VarChar, 100) };
-            parameter[0].Value = model.Id;
-            parameter[1].Value = model.LanguageId;
-            parameter[2].Value = model.VersionCode;
-            parameter[3].Value = model.VersionName;
+                                        new OleDbParameter("@VersionName", OleDbType.VarChar, 100),
+                                        new OleDbParameter("@Id", OleDbType.SmallInt, 2) };
+            parameter[0].Value = model.LanguageId;
+            parameter[1].Value = model.VersionCode;
+            parameter[2].Value = model.VersionName;
+            parameter[3].Value = model.Id;
            
             if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
                 return true;
