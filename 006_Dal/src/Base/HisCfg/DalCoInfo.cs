@@ -108,10 +108,9 @@ namespace Dal.Base.HisCfg
 		// All ten columns are overwritten. Any model field left null is written as the parameter's
 		// null value and does not keep the old column value.
 		string sql=@"update CoInfo set [LanguageId] = @LanguageId ,[SoftName] = @SoftName ,[Copyright] = @Copyright ,[Version] = @Version ,[Notice] = @Notice ,[AlarmInfo] = @AlarmInfo ,[CoName] = @CoName ,[AboutName] = @AboutName ,[CoNet] = @CoNet ,[LoadImage] = @LoadImage  where [Id]=@Id";
-		// The Id parameter is at index 0, which moves every other field one index later than in
+		// The Id parameter is last, as in the SQL text; the other fields keep their indices from
 		// Add.
 		OleDbParameter[] oleParams= {
-			new OleDbParameter("@Id",OleDbType.Integer,4),
 			new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 			new OleDbParameter("@SoftName",OleDbType.VarChar,100),
 			new OleDbParameter("@Copyright",OleDbType.VarChar,100),
@@ -121,18 +120,19 @@ namespace Dal.Base.HisCfg
 			new OleDbParameter("@CoName",OleDbType.VarChar,100),
 			new OleDbParameter("@AboutName",OleDbType.VarChar,100),
 			new OleDbParameter("@CoNet",OleDbType.VarChar,100),
-			new OleDbParameter("@LoadImage",OleDbType.VarChar,100)};
-		oleParams[0].Value = model.Id;		
-		oleParams[1].Value = model.LanguageId;		
-		oleParams[2].Value = model.SoftName;		
-		oleParams[3].Value = model.Copyright;		
-		oleParams[4].Value = model.Version;		
-		oleParams[5].Value = model.Notice;		
-		oleParams[6].Value = model.AlarmInfo;		
-		oleParams[7].Value = model.CoName;		
-		oleParams[8].Value = model.AboutName;		
-		oleParams[9].Value = model.CoNet;		
-		oleParams[10].Value = model.LoadImage;			
+			new OleDbParameter("@LoadImage",OleDbType.VarChar,100),
+			new OleDbParameter("@Id",OleDbType.Integer,4)};
+		oleParams[0].Value = model.LanguageId;		
+		oleParams[1].Value = model.SoftName;		
+		oleParams[2].Value = model.Copyright;		
+		oleParams[3].Value = model.Version;		
+		oleParams[4].Value = model.Notice;		
+		oleParams[5].Value = model.AlarmInfo;		
+		oleParams[6].Value = model.CoName;		
+		oleParams[7].Value = model.AboutName;		
+		oleParams[8].Value = model.CoNet;		
+		oleParams[9].Value = model.LoadImage;			
+		oleParams[10].Value = model.Id;		
 		if(ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, oleParams)>0)
 			return true;
 		else
