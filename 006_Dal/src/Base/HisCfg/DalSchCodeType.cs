@@ -74,18 +74,18 @@ namespace Dal.Base.HisCfg
 	/// </summary>
 	public virtual bool Update(string sqlConn,ModSchCodeType model)
 	{
-		// Id is parameter 0 here, while in the insert statements LanguageId comes first; the index
+		// Id is the last parameter here, as in the SQL text, and LanguageId comes first; the index
 		// assignments below rely on this order.
 		string sql=@"update SchCodeType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[SchCode] = @SchCode  where [Id]=@Id";
 		OleDbParameter[] oleParams= {
-			new OleDbParameter("@Id",OleDbType.Integer,4),
 			new OleDbParameter("@LanguageId",OleDbType.SmallInt,2),
 			new OleDbParameter("@TypeId",OleDbType.SmallInt,2),
-			new OleDbParameter("@SchCode",OleDbType.VarChar,50)};
-		oleParams[0].Value = model.Id;		
-		oleParams[1].Value = model.LanguageId;		
-		oleParams[2].Value = model.TypeId;		
-		oleParams[3].Value = model.SchCode;			
+			new OleDbParameter("@SchCode",OleDbType.VarChar,50),
+			new OleDbParameter("@Id",OleDbType.Integer,4)};
+		oleParams[0].Value = model.LanguageId;		
+		oleParams[1].Value = model.TypeId;		
+		oleParams[2].Value = model.SchCode;			
+		oleParams[3].Value = model.Id;		
 		if(ExecuteNonQuery(sqlConn, sql, DB.ReadAndWrite, oleParams)>0)
 			return true;
 		else
