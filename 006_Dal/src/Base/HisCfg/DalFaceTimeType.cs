@@ -82,14 +82,14 @@ namespace Dal.Base.HisCfg
 		{
 			string strSql="update FaceTimeType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[FaceTime] = @FaceTime  where [Id]=@Id";
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.SmallInt,2),
-					new OleDbParameter("@FaceTime", OleDbType.VarChar,50)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.FaceTime;
+					new OleDbParameter("@FaceTime", OleDbType.VarChar,50),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.FaceTime;
+			parameters[3].Value = model.Id;
 
             if (ExecuteNonQuery(sqlConn, strSql, DBUtility.DB.ReadAndWrite, parameters) > 0)
 			{
