@@ -77,15 +77,15 @@ namespace Dal.Base.HisCfg
 		{
 			string strSql=@"update CommParaType set [LanguageId] = @LanguageId ,[TypeId] = @TypeId ,[CommParaName] = @CommParaName  where [Id]=@Id";
             System.Data.OleDb.OleDbParameter[] parameters = {
-					new System.Data.OleDb.OleDbParameter("@Id", System.Data.OleDb.OleDbType.Integer,4),
 					new System.Data.OleDb.OleDbParameter("@LanguageId", System.Data.OleDb.OleDbType.Integer,2),
 					new System.Data.OleDb.OleDbParameter("@TypeId", System.Data.OleDb.OleDbType.Integer,2),
-					new System.Data.OleDb.OleDbParameter("@CommParaName", System.Data.OleDb.OleDbType.VarChar,100)
+					new System.Data.OleDb.OleDbParameter("@CommParaName", System.Data.OleDb.OleDbType.VarChar,100),
+					new System.Data.OleDb.OleDbParameter("@Id", System.Data.OleDb.OleDbType.Integer,4)
                                           };
-            parameters[0].Value = model.Id;
-            parameters[1].Value = model.LanguageId;
-            parameters[2].Value = model.TypeId;
-            parameters[3].Value = model.CommParaName;
+            parameters[0].Value = model.LanguageId;
+            parameters[1].Value = model.TypeId;
+            parameters[2].Value = model.CommParaName;
+            parameters[3].Value = model.Id;
             if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parameters) > 0)
             {
 				return true;
