@@ -93,14 +93,14 @@ namespace Dal.Base.HisCfg
                             "[CodeFormName] = @CodeFormName " +
                             " where [Id]=@Id";
             OleDbParameter[] parameter ={
-                                        new OleDbParameter("@Id", OleDbType.Integer, 4),
                                         new OleDbParameter("@LanguageId", OleDbType.SmallInt, 2),
                                         new OleDbParameter("@TypeId", OleDbType.SmallInt, 2),
-                                        new OleDbParameter("@CodeFormName", OleDbType.VarChar, 100) };
-            parameter[0].Value = model.Id;
-            parameter[1].Value = model.LanguageId;
-            parameter[2].Value = model.TypeId;
-            parameter[3].Value = model.CodeFormName;
+                                        new OleDbParameter("@CodeFormName", OleDbType.VarChar, 100),
+                                        new OleDbParameter("@Id", OleDbType.Integer, 4) };
+            parameter[0].Value = model.LanguageId;
+            parameter[1].Value = model.TypeId;
+            parameter[2].Value = model.CodeFormName;
+            parameter[3].Value = model.Id;
            
             if (ExecuteNonQuery(sqlConn, sqlStr, DB.ReadAndWrite, parameter) > 0)
                 return true;
