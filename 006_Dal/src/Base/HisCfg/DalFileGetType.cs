@@ -101,14 +101,14 @@ namespace Dal.Base.HisCfg
 			strSql.Append("[FileGet] = @FileGet  ");
 			strSql.Append(" where [Id]=@Id ");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@LanguageId", OleDbType.SmallInt,2),
 					new OleDbParameter("@TypeId", OleDbType.Integer,4),
-					new OleDbParameter("@FileGet", OleDbType.VarChar,50)};
-			parameters[0].Value = model.Id;
-			parameters[1].Value = model.LanguageId;
-			parameters[2].Value = model.TypeId;
-			parameters[3].Value = model.FileGet;
+					new OleDbParameter("@FileGet", OleDbType.VarChar,50),
+					new OleDbParameter("@Id", OleDbType.Integer,4)};
+			parameters[0].Value = model.LanguageId;
+			parameters[1].Value = model.TypeId;
+			parameters[2].Value = model.FileGet;
+			parameters[3].Value = model.Id;
 			if (ExecuteNonQuery(sqlConn, strSql.ToString(), Dal.Base.DB.ReadAndWrite, parameters) > 0)
 			{
 				return true;
