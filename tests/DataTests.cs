@@ -58,6 +58,23 @@ public class DataTests
         Assert.Equal(0, BllProjectMain.Instance().getCountByShmKeyAndShmPath(conn, "K1", @"C:\Groups\G1"));
     }
 
+    // Each new history database is recorded as not enabled and then enabled through Update, as MeterDBSave does.
+    [Fact]
+    public void HistoryDatabaseRecord_EnabledByUpdate()
+    {
+        string conn = Db("MeterConfig");
+        for (int i = 1; i <= 2; i++)
+        {
+            ModMeDBInfo info = new ModMeDBInfo { DBName = "Data" + i, DBKey = "K" + i, DBDiscPath = @"\Data" + i + ".mdb", DBAbsPath = @"C:\P\Data" + i + ".mdb", DBState = (short)Assistant.STATE.NOT_ENABLE };
+            Assert.True(BllMeDBInfo.Instance().AddNoReturn(conn, info));
+            info.Id = BllMeDBInfo.Instance().GetMaxID(conn);
+            info.DBState = (short)Assistant.STATE.ENABLE;
+            Assert.True(BllMeDBInfo.Instance().Update(conn, info));
+        }
+        Assert.Equal(@"\Data1.mdb", BllMeDBInfo.Instance().GetDbNameByID(conn, 1));
+        Assert.Equal(@"\Data2.mdb", BllMeDBInfo.Instance().GetDbNameByID(conn, 2));
+    }
+
     // A history table as the import makes it, 10 samples 1 s apart, read back 4 rows a page.
     [Fact]
     public void MeterDataTable_WrittenAndPaged()
