@@ -75,6 +75,11 @@ namespace ObdaVik.WinForm.SolutionForms
                 b_Running = false;
                 lbFailedFiles.Items.Add(m_FileLocation);
             }
+            finally
+            {
+                if (!backgroundWorker1.IsBusy)
+                    b_Running = false;
+            }
         }
     }
 }
