@@ -1122,12 +1122,12 @@ namespace ObdaVik.WinForm.SolutionForms
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Both error and cancellation dispose the form. A normal finish leaves it open so the
-            // success text stays visible.
+            // An error closes the window through CloseWindow and cancellation disposes the form. A
+            // normal finish leaves it open so the success text stays visible.
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message, m_Rm.GetString("MsgTip"),MessageBoxButtons.OK,MessageBoxIcon.Error);
-                Dispose();
+                CloseWindow();
                 return;
             }
             else if (e.Cancelled == true)
