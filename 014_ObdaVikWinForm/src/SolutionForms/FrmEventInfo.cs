@@ -497,7 +497,15 @@ namespace ObdaVik.WinForm.SolutionForms
         public void WriteExcel(DataTable ds,string path)
         {
             // gb2312 encoding lets the Chinese column headers open correctly in spreadsheet tools.
-            StreamWriter sr = new StreamWriter(path, false, System.Text.Encoding.GetEncoding("gb2312"));
+            StreamWriter sr;
+            try
+            {
+                sr = new StreamWriter(path, false, System.Text.Encoding.GetEncoding("gb2312"));
+            }
+            catch
+            {
+                return;
+            }
             StringBuilder str=new StringBuilder();
             try
             {
