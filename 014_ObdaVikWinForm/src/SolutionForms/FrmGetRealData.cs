@@ -86,6 +86,7 @@ namespace ObdaVik.WinForm.SolutionForms
             string[] sItem = new string[2];
             if (dt.Rows.Count > 0)
             {
+                List<ModReadHis> shown = new List<ModReadHis>();
                 foreach (DataRow drRec in dt.Rows)
                 {
                     #region Judge whether the configuration file exists
@@ -123,10 +124,12 @@ namespace ObdaVik.WinForm.SolutionForms
                         // picture choice. The 80–83 tests elsewhere read it back from here.
                         li.ImageIndex = iGetResend;
                         RecList.Items.Add(li);
+                        shown.Add(list[dt.Rows.IndexOf(drRec)]);
                         #endregion
                     }
                   
                 }           
+                list = shown;
             }
         }
         #endregion Init
