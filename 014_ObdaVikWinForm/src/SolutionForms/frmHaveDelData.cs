@@ -187,14 +187,15 @@ namespace ObdaVik.WinForm.SolutionForms
                         // the data file. A false result stops the chain silently, with no message.
                         if (BllMeDataMain.Instance().Delete(strCon, MeDataCfgMainId))
                         {
+                            int DataDtlId = BllMeDataDtl.Instance().GetDataDtlId(strCon, MeDataCfgMainId);
                             if (BllMeDataDtl.Instance().Delete(strCon, MeDataCfgMainId))
                             {
                                 if (BllMeDataCfgMain.Instance ().Delete  (strCon,NoId)) 
                                 {
                                     BllMeDataCfgDtl.Instance().Delete(strCon,NoId);
-                                    // The data file name comes from the same connection and NoId,
+                                    // The data file name comes from the detail's database id,
                                     // and is joined to the group path and DBName folder.
-                                    string FileName= BllMeDBInfo.Instance().GetDbNameByID(strCon,NoId);
+                                    string FileName= BllMeDBInfo.Instance().GetDbNameByID(strCon,DataDtlId);
                                     File.Delete(tbProLocation.Text +"\\"+DelListView. SelectedItems[0].SubItems[2].Text +FileName);
                                     // Only the removed row is taken out of the list; the list is
                                     // not reloaded.
