@@ -146,6 +146,7 @@ public class CompareJobTests
         Assert.Equal(3, Ui.Messages.Count);   // the empty group name
         string conn = HIS_DB.GetSqlConn(Mhis.Group + HIS_DB.PROJECT_CONFIG_PATH);
         Assert.Equal(new[] { 1, 2, 3 }, new[] { "MeGroupMain", "MeGroupDataMain", "MeGroupDtl" }.Select(t => Mhis.Rows(conn, t).Rows.Count));
+        Assert.Equal("1", Mhis.Rows(conn, "MeGroupDataMain").Rows[0]["IntervalTimeTypeId"].ToString());   // the step unit shown, seconds
 
         string[] listed = null;
         Ui.Next(f =>
