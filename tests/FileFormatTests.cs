@@ -91,6 +91,15 @@ public class FileFormatTests
 
         Cut(path, "cut.HIS", b.Length - 2);
         Assert.False(Parse(new HIS(), Path.Combine(Path.GetDirectoryName(path), "cut.HIS")));
+
+        // Export limits that fall between sample times (T0+1 s .. T0+5 s) keep samples 1 and 2.
+        Put(b, 20, new byte[] { 24, 3, 5, 10, 20, 31 }); Put(b, 26, new byte[] { 24, 3, 5, 10, 20, 35 });
+        File.WriteAllBytes(path, b);
+        HIS lim = new HIS();
+        Assert.True(Parse(lim, path));
+        var limited = lim.BlockData[0].ChlData[0].HisData;
+        Assert.Equal(2, limited.Length);
+        Assert.Equal(T0.AddSeconds(2), limited[0].Time); Assert.Equal(T0.AddSeconds(4), limited[1].Time);
     }
 
     static byte[] HdaDate(DateTime t)
