@@ -13,7 +13,7 @@ using Model.DB.ProjectCfg;
 using Xunit;
 
 // The data layer as the program calls it, on databases built from the shipped template SQL
-// (006_Dal/AccessDB) in a temporary folder, through the Jet stand-in.
+// (Dal/AccessDB) in a temporary folder, through the Jet stand-in.
 public class DataTests
 {
     // Builds <name>.mdb from AccessDB/<name>.sql with the sqlite3 CLI, as the build does, and returns its Jet connection string.
