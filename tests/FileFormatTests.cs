@@ -7,8 +7,8 @@ using BasicFile.HDGFFile;
 using BasicFile.HISFile;
 using Xunit;
 
-// Each test writes a small recorder file in the layout of gaps/core.md §6, reads it back the
-// way 014 FrmDropFiles does, and checks that a copy cut short is refused.
+// Each test writes a small recorder file in the layout that BasicFile reads, reads it back the
+// way FrmDropFiles does, and checks that a copy cut short is refused.
 public class FileFormatTests
 {
     internal static readonly DateTime T0 = new DateTime(2024, 3, 5, 10, 20, 30);
@@ -22,7 +22,7 @@ public class FileFormatTests
 
     static void Put(byte[] b, int at, byte[] v) { Array.Copy(v, 0, b, at, v.Length); }
     static void Str(byte[] b, int at, string s) { Put(b, at, Encoding.ASCII.GetBytes(s)); }
-    static string Clean(string s) { return s.Trim().Replace("\0", ""); } // as 014 does
+    static string Clean(string s) { return s.Trim().Replace("\0", ""); } // as FrmDropFiles does
 
     static byte[] Cut(string path, string name, int len)
     {
