@@ -111,7 +111,7 @@ namespace AlroRex
                     // When HIS communication is enabled, each meter overwrites sendInterval, so
                     // the last meter's DefSample wins. This also replaces the value read at line
                     // 75.
-                    for (int i = 0; i < (int)MeterManager.Instance.MeterList.Count; i++)
+                    for (int i = 0; i < MeterManager.Instance.MeterList.Count; i++)
                     {
                         if (XMLConfig.Instance.controlerPara.HISCommEnable != 0)
                         {
