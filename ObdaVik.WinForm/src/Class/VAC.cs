@@ -128,8 +128,7 @@ namespace ObdaVik.WinForm.Class
                 int intvaIndex = (int)sngPercentValue + 1;
                 double f_upper = VACArray[intvalIndex];
                 double f_lower = VACArray[intvaIndex];
-                double sngpercent = sngPercentValue;
-                return ((((f_lower - f_upper)) / (intvaIndex - intvalIndex) * (sngpercent - intvalIndex) + f_upper).ToString("E1"));
+                return ((((f_lower - f_upper)) / (intvaIndex - intvalIndex) * (sngPercentValue - intvalIndex) + f_upper).ToString("E1"));
             }
             else
             {

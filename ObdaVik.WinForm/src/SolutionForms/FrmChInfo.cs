@@ -271,8 +271,7 @@ namespace ObdaVik.WinForm.SolutionForms
         /// <returns></returns>
         protected int GetKeyValue(int key)
         {
-            Dictionary<int, int> meDic = this.frmCurve.V_CurveIndexMap;
-            return int.Parse(meDic[key].ToString());
+            return int.Parse(this.frmCurve.V_CurveIndexMap[key].ToString());
         }
         /// <summary>
         /// 刷新通道

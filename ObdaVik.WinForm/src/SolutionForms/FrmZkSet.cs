@@ -114,8 +114,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // the history database.
             if (XMLConfig.newInstance.OEM.OEM == 0)
             {
-                DataTable vacFiles = GetVACFile.GetVacFiles(VacPath);
-                return vacFiles;
+                return GetVACFile.GetVacFiles(VacPath);
             }
             else
             {
