@@ -208,7 +208,7 @@ namespace ObdaVik.WinForm.Class
 
             // ShowGrid 0 shows the grid. Any other value hides it, overriding the earlier
             // IsVisible = true.
-            y2.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            y2.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
             y2.MajorGrid.Color = Color.FromArgb(ModMeDataMain.GridColor);
             y2.Scale.FontSpec.Size =7;
         }
@@ -246,7 +246,7 @@ namespace ObdaVik.WinForm.Class
             yt.MinorTic.IsOpposite = false;
             yt.Scale.Align = AlignP.Inside;
             yt.MajorGrid.IsZeroLine = false;
-            yt.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            yt.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
             yt.MajorGrid.Color = Color.FromArgb(ModMeDataMain.GridColor);
             yt.Scale.FontSpec.Size = 7;
         }
@@ -261,7 +261,7 @@ namespace ObdaVik.WinForm.Class
             mypaneY.XAxis.Type = AxisType.Date;
             mypaneY.XAxis.Title.Text = "时间";
             mypaneY.XAxis.Scale.Format = "yyyy-MM-dd HH:mm:ss";
-            mypaneY.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            mypaneY.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
             mypaneY.XAxis.MinorGrid.IsVisible = false;
             mypaneY.XAxis.Scale.MajorStepAuto = true;
             mypaneY.XAxis.Scale.MinorStepAuto = true;
@@ -310,8 +310,8 @@ namespace ObdaVik.WinForm.Class
             myPane.YAxis.Scale.Min = ModMeDataMain.YMin - 5;
             myPane.YAxis.Scale.Max = ModMeDataMain.YMax + 5;
 
-            myPane.YAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
-            myPane.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            myPane.YAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
+            myPane.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
 
             myPane.YAxis.Scale.MajorStep = ModMeDataMain.YGrid;
             //设置X坐标轴主刻度为自动      
@@ -413,10 +413,10 @@ namespace ObdaVik.WinForm.Class
             myPaneT.Legend.IsVisible = false;
             myPaneT.Border.IsVisible = false;
             myPaneT.Title.IsVisible = false;
-            myPaneT.YAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            myPaneT.YAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
             myPaneT.XAxis.Scale.MajorStepAuto = true;
             myPaneT.XAxis.Scale.MinorStepAuto = true;
-            myPaneT.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == 0 ? true : false;
+            myPaneT.XAxis.MajorGrid.IsVisible = ModMeDataMain.ShowGrid == (int)ShowGrid.YesGrid ? true : false;
             myPaneT.Chart.Fill = new Fill(Color.FromArgb(ModMeDataMain.BackColor), Color.FromArgb(ModMeDataMain.BackColor), 45f);
 
             myPaneT.XAxis.Scale.Format = "yyyy-MM-dd HH:mm:ss";

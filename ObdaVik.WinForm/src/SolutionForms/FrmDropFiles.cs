@@ -627,7 +627,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 meDataMain.BackColor = DEF_MULCURVE_PARA_SETTING.BACK_COLOR;
                 meDataMain.XGrid = DEF_MULCURVE_PARA_SETTING.XGRID;
                 meDataMain.YGrid = DEF_MULCURVE_PARA_SETTING.YGRID;
-                meDataMain.ShowGrid = (short)1;
+                meDataMain.ShowGrid = (int)ShowGrid.NoGrid;
                 // The record is added as NOT_ENABLE and set to ENABLE only after its detail row
                 // has been stored.
                 meDataMain.AMState = (short)STATE.NOT_ENABLE;
@@ -1095,7 +1095,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 meDataMain.BackColor = DEF_MULCURVE_PARA_SETTING.BACK_COLOR;
                 meDataMain.XGrid = DEF_MULCURVE_PARA_SETTING.XGRID;
                 meDataMain.YGrid = DEF_MULCURVE_PARA_SETTING.YGRID;
-                meDataMain.ShowGrid = (short)1;
+                meDataMain.ShowGrid = (int)ShowGrid.NoGrid;
                 meDataMain.AMState = (short)STATE.NOT_ENABLE;
                 meDataMain.DelTime = string.Empty;
                 meDataMain.ReadChlNum = (int)meDataCfgMain.NumAI;//允许选择数据源的个数
@@ -1167,7 +1167,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 meDataMain.BackColor = DEF_MULCURVE_PARA_SETTING.BACK_COLOR;
                 meDataMain.XGrid = DEF_MULCURVE_PARA_SETTING.XGRID;
                 meDataMain.YGrid = DEF_MULCURVE_PARA_SETTING.YGRID;
-                meDataMain.ShowGrid = (short)1;
+                meDataMain.ShowGrid = (int)ShowGrid.NoGrid;
                 meDataMain.AMState = (short)STATE.NOT_ENABLE;
                 meDataMain.DelTime = string.Empty;
                 meDataMain.ReadChlNum = (int)meDataCfgMain.NumAI;//允许选择数据源的个数

@@ -114,7 +114,7 @@ namespace ObdaVik.WinForm.SolutionForms
                 txtYMax.Text = m_rManage.ListRect[0].meDataMain.YMax.ToString();//获取基准坐标
                 lbRecordTime.Text = mod.AllBeginTime + "-->" + mod.AllEndTime;
                 // In the stored flag, 0 means the grid is shown and 1 means it is hidden.
-                if (mod.ShowGrid == 0)
+                if (mod.ShowGrid == (int)ShowGrid.YesGrid)
                 {
                     chbYsingleShowGrid.Checked = true;
                 }
@@ -321,10 +321,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (chbYsingleShowGrid.Checked == true)
                 {
                     // Checked is stored as 0, the value InitForm reads as "grid shown".
-                    mod.ShowGrid = 0;
+                    mod.ShowGrid = (int)ShowGrid.YesGrid;
                 }
                 else
-                    mod.ShowGrid = 1;
+                    mod.ShowGrid = (int)ShowGrid.NoGrid;
 
                 mod.BackColor = GraphYsingleBackColor.BackColor.ToArgb();
                 m_rManage.ListRect[0].meDataMain.YMin = double.Parse(txtYMin.Text.Trim());//坐标起始设置
