@@ -76,8 +76,8 @@ namespace ObdaVik.WinForm
             #region 修改配置文件参数信息
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(xmlPath);
-            System.Xml.XmlNode unam = doc.SelectSingleNode("Config/AppConfig/isFirstRun");
-            unam.InnerText = "false";
+            System.Xml.XmlNode firstRunNode = doc.SelectSingleNode("Config/AppConfig/isFirstRun");
+            firstRunNode.InnerText = "false";
             doc.Save(xmlPath);
             #endregion
         }

@@ -403,16 +403,16 @@ namespace ObdaVik.WinForm.SolutionForms
         /// </summary>
         public List<RectInfo> reSetList()
         {
-            List<RectInfo> modc = new List<RectInfo>();
+            List<RectInfo> rects = new List<RectInfo>();
             for (int i = 0; i < rectList.Count; i++)
             {
                 for (int j = 0; j < rectList[i].Rect.Count; j++)
                 {
                    
-                    modc.Add(rectList[i].Rect[j]);
+                    rects.Add(rectList[i].Rect[j]);
                 }
             }
-            return modc;
+            return rects;
         }
     }
 

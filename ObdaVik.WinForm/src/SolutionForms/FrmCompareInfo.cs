@@ -185,9 +185,9 @@ namespace ObdaVik.WinForm.SolutionForms
                 m_RManger.MulInfo.IntervalTimeTypeId = cmbSpanUnit.SelectedIndex + FrmCompareInfo.DEF_TIME_UNIT;
                 m_RManger.MulInfo.TimeSpan = int.Parse(cmbTimeSpan.Text);
 
-                SaveGroup saf = new SaveGroup(m_RManger.ListMulRect, m_RManger.MulInfo);
-                saf.TopMost = true;
-                saf.ShowDialog();
+                SaveGroup saveGroup = new SaveGroup(m_RManger.ListMulRect, m_RManger.MulInfo);
+                saveGroup.TopMost = true;
+                saveGroup.ShowDialog();
             }
             catch
             {

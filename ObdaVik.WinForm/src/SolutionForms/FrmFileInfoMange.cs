@@ -37,7 +37,7 @@ namespace ObdaVik.WinForm.SolutionForms
         public ModQueryCondition ModQueryCondition = new ModQueryCondition();
         public List<ModMeGroupDtl> m_GroupDtlListTemp = new List<ModMeGroupDtl>();
 
-        private FrmCompareInfo mcp = null;
+        private FrmCompareInfo compareInfo = null;
         /// <summary>
         /// Opens the form for one instrument (RectName). The Constr argument is accepted but not
         /// used by Init2.
@@ -795,10 +795,10 @@ namespace ObdaVik.WinForm.SolutionForms
                 {
                     m_MulRectList.Clear();
                 }                              
-                mcp = new FrmCompareInfo(this, m_RectManger, m_Main);//显示界面并实例化
-                mcp.TopMost = true;
-                mcp.ShowDialog();
-                mcp.Focus();
+                compareInfo = new FrmCompareInfo(this, m_RectManger, m_Main);//显示界面并实例化
+                compareInfo.TopMost = true;
+                compareInfo.ShowDialog();
+                compareInfo.Focus();
             }
             catch
             {

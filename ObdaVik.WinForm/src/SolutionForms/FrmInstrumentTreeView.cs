@@ -169,10 +169,10 @@ namespace ObdaVik.WinForm.SolutionForms
 
             // Recovery is refused while the real-time program (StartExe.RTexe) runs. The check
             // matches the process name exactly.
-            Process[] ss = Process.GetProcesses();
-            foreach (Process xx in ss)
+            Process[] processes = Process.GetProcesses();
+            foreach (Process process in processes)
             {
-                if (xx.ProcessName == StartExe.RTexe)
+                if (process.ProcessName == StartExe.RTexe)
                 {
                     MessageBox.Show(m_R.GetString("MsgExist"), m_R.GetString("MsgTip"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;

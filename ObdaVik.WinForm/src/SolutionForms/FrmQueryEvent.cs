@@ -278,17 +278,17 @@ namespace ObdaVik.WinForm.SolutionForms
 
             if (IsExcel == true)
             {
-                SaveFileDialog dig = new SaveFileDialog();
+                SaveFileDialog saveDialog = new SaveFileDialog();
 
-                dig.DefaultExt = "xls";
-                dig.Filter = m_Rm.GetString("Excels") + "(*.xls)|*.xls|文本文件(*.txt)|*.txt";
-                dig.FileName = fileName;
+                saveDialog.DefaultExt = "xls";
+                saveDialog.Filter = m_Rm.GetString("Excels") + "(*.xls)|*.xls|文本文件(*.txt)|*.txt";
+                saveDialog.FileName = fileName;
                 // The wait form is hidden before the save dialog so it does not cover it.
                 _wait.Hide();
 
-                if (dig.ShowDialog() == DialogResult.OK)
+                if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
-                    WriteExcel(dt, dig.FileName);
+                    WriteExcel(dt, saveDialog.FileName);
                 }
             }
             else

@@ -262,9 +262,9 @@ namespace ObdaVik.WinForm.SolutionForms
                                     //删除codfDtlId表中相应的数据
                                     BllMeDataCfgDtl.Instance().Delete(MainDB, MeDataCfgId);
                                     //获得需要删除的数据文件名称
-                                    string Num_1 = BllMeDBInfo.Instance().GetDbNameByID(MainDB, DataDtlId);
+                                    string dbFileName = BllMeDBInfo.Instance().GetDbNameByID(MainDB, DataDtlId);
                                     //删除操作
-                                    File.Delete(MeterGroupPath + "\\" + l.SubItems[2].Text + Num_1);
+                                    File.Delete(MeterGroupPath + "\\" + l.SubItems[2].Text + dbFileName);
                                     // An item leaves the list only after its data file is deleted.
                                     l.Remove();
 

@@ -257,16 +257,16 @@ namespace ObdaVik.WinForm.SolutionForms
         {
             #region 装载记录查询结果
 
-            string[] rle = RectStr.Split(' ', ',');
+            string[] dbNames = RectStr.Split(' ', ',');
 
             DataTable mdt = new DataTable();
             mdt.Columns.Add("DBName", typeof(string));
             // The loop stops one short of the split length, so the last piece is dropped. For
             // example, "A,B," gives rows A and B and no empty row.
-            for (int i = 0; i < rle.Length - 1; i++)
+            for (int i = 0; i < dbNames.Length - 1; i++)
             {
                 DataRow rd = mdt.NewRow();
-                rd["DBName"] = rle[i];
+                rd["DBName"] = dbNames[i];
                 mdt.Rows.Add(rd);
 
             }
@@ -858,9 +858,9 @@ namespace ObdaVik.WinForm.SolutionForms
 
                     // The default search window is derived from the record using the value 3600,
                     // and it ends at the record's end time.
-                    DateTime ttp = Bll.MeterCfg.BllPubOperate.Instance()
+                    DateTime beginTime = Bll.MeterCfg.BllPubOperate.Instance()
                         .getTopDateTime(mDataMain, 3600);
-                    mDataMain.SchBeginTime = ttp;
+                    mDataMain.SchBeginTime = beginTime;
                     mDataMain.SchEndTime = mDataMain.AllEndTime;
 
                     // A MinValue on either bound is treated as a read failure, and nothing is
