@@ -546,8 +546,8 @@ namespace AlroRex
         }
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            ParaSet psf = new ParaSet(Program.ProPath, meterList, this);
-            psf.ShowDialog();
+            ParaSet paraSet = new ParaSet(Program.ProPath, meterList, this);
+            paraSet.ShowDialog();
         }
         #endregion
         #region 最小化托盘事件函数
