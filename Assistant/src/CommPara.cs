@@ -106,8 +106,8 @@ namespace Assistant
 
             _index = (byte)(inbyte^byCheck[1]);
             chTemp = 0x00;
-            chCRCHi = (byte)chCRCCheck[_index];
-            chCRCLo = (byte)chCRCCheck[(int)_index + 0x100];
+            chCRCHi = chCRCCheck[_index];
+            chCRCLo = chCRCCheck[(int)_index + 0x100];
             // The old byCheck[0] has to be read here, before the next line overwrites it.
             chTemp = (byte)(chCRCLo ^ byCheck[0]);
             byCheck[0] = chCRCHi;

@@ -25,7 +25,7 @@ namespace Protocol.Fenretro
             _dataSend[c++] = 0;
             _dataSend[c++] = 0x24; //数据内容的长度
             _dataSend[c++] = 0x00;
-            PacketLength(_dataSend, (int)(c + 2));
+            PacketLength(_dataSend, c + 2);
             AppendCRC(_dataSend, c);
 
         }

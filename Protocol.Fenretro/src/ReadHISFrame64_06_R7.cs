@@ -50,7 +50,7 @@ namespace Protocol.Fenretro
             //设置发送下一个通道的截止通道号.返回时解包器判断往哪个通道存数据
             meter.ChlOut = chanNO;
 
-            PacketLength(_dataSend, (int)(c + 2));
+            PacketLength(_dataSend, c + 2);
             AppendCRC(_dataSend, c);
 
             #region   打印发送的数据包中

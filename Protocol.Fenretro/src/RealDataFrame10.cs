@@ -44,12 +44,12 @@ namespace Protocol.Fenretro
                 _controler.AIData[i].Chl = i + 1;
                 if (_controler.generalInfo.analogForm == 0)
                 {
-                    _controler.AIData[i].value = (float)Math.Round(CalcRealValue(data, idx, _controler.AIData[i].HighLimit, _controler.AIData[i].LowLimit), (int)_controler.AIData[i].DecimalPoint);
+                    _controler.AIData[i].value = (float)Math.Round(CalcRealValue(data, idx, _controler.AIData[i].HighLimit, _controler.AIData[i].LowLimit), _controler.AIData[i].DecimalPoint);
                     idx = idx + 3;
                 }
                 else
                 {
-                    _controler.AIData[i].value = (float)Math.Round(CalcRealValueNew(data, idx, _controler.AIData[i].HighLimit, _controler.AIData[i].LowLimit), (int)_controler.AIData[i].DecimalPoint);
+                    _controler.AIData[i].value = (float)Math.Round(CalcRealValueNew(data, idx, _controler.AIData[i].HighLimit, _controler.AIData[i].LowLimit), _controler.AIData[i].DecimalPoint);
                     idx = idx + 3;
                 }
                 _controler.AIData[i].valuePercent = Math.Abs(_controler.AIData[i].value) * 100 / Math.Abs(_controler.AIData[i].HighLimit - _controler.AIData[i].LowLimit);
