@@ -66,7 +66,7 @@ namespace Protocol.Fenretro
                     model.reportTime = hourTime;
                     model.reportValue = value + data1 * 0.00001;
                     model.reportType = type;
-                    model.reportKind = (ModCumulateReport.Report_Kind)0;
+                    model.reportKind = ModCumulateReport.Report_Kind.HOUR;
                     // 存储
                     saveProc.SaveCumulateHourData(this._controler, this._controler.controlerInfo.CumulationMeterDBName, model);
                 }
