@@ -95,8 +95,8 @@ namespace CSeries1000
                         HIS_DB.RTFrameState = true;
                         // When the last frame has been handed out, the enumerator wraps to the
                         // first one, so real-time requests cycle without end.
-                        bool isEnd = _frameRTListEnumerator.MoveNext();
-                        if (isEnd == false)
+                        bool hasNext = _frameRTListEnumerator.MoveNext();
+                        if (hasNext == false)
                         {
                             _frameRTListEnumerator.Reset();
                             _frameRTListEnumerator.MoveNext();

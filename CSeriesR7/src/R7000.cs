@@ -92,8 +92,8 @@ namespace CSeriesR7
                         HIS_DB.RTFrameState = true;
                         // Advance now so the next call sends the following frame; at the end,
                         // Reset and MoveNext wrap back to the first, cycling forever.
-                        bool tffe = this._frameRTListEnumerator.MoveNext();
-                        if (!tffe)
+                        bool hasNext = this._frameRTListEnumerator.MoveNext();
+                        if (!hasNext)
                         {
                             this._frameRTListEnumerator.Reset();
                             this._frameRTListEnumerator.MoveNext();

@@ -245,13 +245,13 @@ namespace Protocol.Fenretro
         {
             // Decodes the whole buffer with the system code page and takes 3 characters, so each
             // result byte is only right when that code page maps those bytes one to one.
-            string bauto = System.Text.Encoding.Default.GetString(data);
-            bauto = bauto.Substring(index, 3);
-            byte[] byteAOTT = new byte[3];
-            byteAOTT[0] = Convert.ToByte(bauto[0]);
-            byteAOTT[1] = Convert.ToByte(bauto[1]);
-            byteAOTT[2] = Convert.ToByte(bauto[2]);
-            return byteAOTT;
+            string text = System.Text.Encoding.Default.GetString(data);
+            text = text.Substring(index, 3);
+            byte[] bytes = new byte[3];
+            bytes[0] = Convert.ToByte(text[0]);
+            bytes[1] = Convert.ToByte(text[1]);
+            bytes[2] = Convert.ToByte(text[2]);
+            return bytes;
         }
 
         #region byte数据类型锻炼为字符串

@@ -153,8 +153,8 @@ namespace Protocol.Fenretro
                 dataStr = DBTime.ToString("yyyy-MM-dd HH:mm:ss.fff");
 
                 HisData.SaveHISData(Chl, dataStr, data_f);
-                string chili = General.XMLConfig.Instance.dtTimeInfo.Select("TimeCode=" + TimeInterval)[0].ItemArray[3].ToString();
-                int everyTimeCode = System.Convert.ToInt32(chili);
+                string secondsText = General.XMLConfig.Instance.dtTimeInfo.Select("TimeCode=" + TimeInterval)[0].ItemArray[3].ToString();
+                int everyTimeCode = System.Convert.ToInt32(secondsText);
                 DBTime = DBTime.AddSeconds(everyTimeCode);
             }
             _controler.LastTime = DBTime.ToString();

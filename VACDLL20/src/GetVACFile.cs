@@ -17,16 +17,16 @@ namespace VACDLL2._0
             dt.Columns.Add("Id", typeof(int));
             dt.Columns.Add("ZKFilePath", typeof(string));
 
-            DirectoryInfo dift = new DirectoryInfo(vacPath);
+            DirectoryInfo dir = new DirectoryInfo(vacPath);
             int xuhao = 0;
-            foreach (FileInfo fit in dift.GetFiles())
+            foreach (FileInfo file in dir.GetFiles())
             {
 
                 DataRow dr=dt.NewRow();
                 dr["Id"]=xuhao;
                 // A file name without a dot makes LastIndexOf return -1 and Substring throw. The
                 // name is taken as .NET's ToString gives it (Mono's gives the full path).
-                dr["ZKFilePath"]= fit.Name.Substring(0,fit.Name.LastIndexOf(".")); ;
+                dr["ZKFilePath"]= file.Name.Substring(0,file.Name.LastIndexOf(".")); ;
 
                 xuhao++;
                 dt.Rows.Add(dr);
