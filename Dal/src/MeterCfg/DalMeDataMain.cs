@@ -39,8 +39,7 @@ namespace Dal.MeterCfg
                 strSql = strSql + " " + where;
             }
             // Only the first table of the returned DataSet is used.
-            DataTable dtTemp = ExecuteDataset(sqlConn, strSql).Tables[0];
-            return dtTemp;
+            return ExecuteDataset(sqlConn, strSql).Tables[0];
         }
         public DataTable GetHaveDelTable(string sqlConn, string where)
         {
@@ -51,8 +50,7 @@ namespace Dal.MeterCfg
             {
                 strSql = strSql + " " + where;
             }
-            DataTable dtTemp = ExecuteDataset(sqlConn, strSql).Tables[0];
-            return dtTemp;
+            return ExecuteDataset(sqlConn, strSql).Tables[0];
         }
 
         protected string GetStandardSql()
@@ -99,8 +97,7 @@ namespace Dal.MeterCfg
                         "  b.Id,b.HisChlNum,b.RlyChlName,b.Tag,b.Decimals,b.AISample,b.Unit,b.ChlRangeL,b.ChlRangeH,b.ChlDesc,b.ChlUserInfo,b.ChlColor,b.Check,b.isShowVAC,b.VacID,b.VacPath from MeDataMain a left join MeDataCfgDtl b on a.MeDataCfgMainId=b.MeDataCfgId where b.MeDataCfgId=" +
                         MeDataCfgId +
                         " order by b.HisChlNum asc");
-            DataTable dtb = ExecuteDataset(sqlConn, strSql).Tables[0];
-            return dtb;
+            return ExecuteDataset(sqlConn, strSql).Tables[0];
         }
         public DataTable GetReCoveryData(string sqlConn, int state, int FileType)
         {
@@ -329,8 +326,7 @@ namespace Dal.MeterCfg
             // exists.
             string strSql =
                 string.Format("select top 1 [RecordName] from [MeDataMain] where [RecordName] like 'Meter%' order by [ID] desc");
-            DataTable dt = ExecuteDataset(sqlConn, strSql).Tables[0];
-            return dt;
+            return ExecuteDataset(sqlConn, strSql).Tables[0];
         }
         #endregion
     }

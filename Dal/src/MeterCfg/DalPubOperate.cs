@@ -118,8 +118,7 @@ namespace Dal.MeterCfg
         public DataTable GetAllTbl(String sqlConn, String tblName)
         {
             String sqlStr = "select * from " + tblName;
-            DataTable value = ExecuteDataset(sqlConn, sqlStr).Tables[0];
-            return value;
+            return ExecuteDataset(sqlConn, sqlStr).Tables[0];
 
         }
 
@@ -135,8 +134,7 @@ namespace Dal.MeterCfg
         public DataTable GetAllMeterDBName(String sqlConn)
         {
             String sqlStr = "SELECT ProjectDB.Id,ProjectDB.DBName FROM ProjectDB";
-            DataTable value = ExecuteDataset(sqlConn, sqlStr).Tables[0];
-            return value;
+            return ExecuteDataset(sqlConn, sqlStr).Tables[0];
         }
 
         public DateTime getTopDateTime(ViewMeDataMain vMeDataMain, Int32 CountRecord)
@@ -243,8 +241,7 @@ namespace Dal.MeterCfg
             if (!string.IsNullOrEmpty(orderby))
                 orderby = " order by " + orderby;
             string sql = string.Format("select {3} {0} from {4} {1} {2}", col, where, orderby, topstr, TableNAME);
-            DataTable dt = ExecuteDataset(sqlConn, sql).Tables[0];
-            return dt;
+            return ExecuteDataset(sqlConn, sql).Tables[0];
         }
         public List<String> getExcelTableColumn(string sqlcon, string tableName)
         {

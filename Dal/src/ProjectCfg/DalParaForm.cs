@@ -25,8 +25,7 @@ namespace Dal.ProjectCfg
         public DataTable GetTimeInfo(string sqlConn)
         {
             string sqlStr = @"SELECT * FROM [TimeInfo] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 获得单位代码
@@ -36,8 +35,7 @@ namespace Dal.ProjectCfg
         public DataTable GetUnitCode(string sqlConn)
         {
             string sqlStr = @"SELECT * FROM [UnitCode] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 得到仪表为C3000的单位数据
@@ -47,8 +45,7 @@ namespace Dal.ProjectCfg
         public DataTable GetC3000UnitCode(string sqlConn)
         {
             string sqlStr = @"SELECT * FROM [C3000UnitCode] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 得到仪表为R5000的单位数据
@@ -58,8 +55,7 @@ namespace Dal.ProjectCfg
         public DataTable GetR5000UnitCode(string sqlConn)
         {
             string sqlStr = @"SELECT * FROM [R5000UnitCode] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 获得标签代码
@@ -69,8 +65,7 @@ namespace Dal.ProjectCfg
         public DataTable GetR3000TagCode(string sqlConn)
         {
             string sqlStr = @"SELECT * FROM [TagCode] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 获得开始时间
@@ -81,8 +76,7 @@ namespace Dal.ProjectCfg
         public DataTable GetStartTime(string sqlConn,string meterDBName)
         {
             string sqlStr = @"select top 1 [Time] from [" + meterDBName + "] ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
         /// <summary>
         /// 获得结束时间
@@ -93,8 +87,7 @@ namespace Dal.ProjectCfg
         public DataTable GetEndTime(string sqlConn, string meterDBName)
         {
             string sqlStr = @"select top 1 [Time] from [" + meterDBName + "] Order By [id] Desc ";
-            DataTable dt = (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
-            return dt;
+            return (ExecuteDataset(sqlConn, sqlStr)).Tables[0];
         }
     }
 }

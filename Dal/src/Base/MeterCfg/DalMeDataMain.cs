@@ -293,8 +293,7 @@ namespace Dal.Base.MeterCfg
                 strOrder = " order by " + orderby;
             }
             string strSql = string.Format(@"select {3} {0} from MeDataMain {1} {2}", strCol, strWhere, strOrder, strTop);
-            DataTable dt = ExecuteDataset(sqlConn, strSql).Tables[0];
-            return dt;
+            return ExecuteDataset(sqlConn, strSql).Tables[0];
         }
 
         #endregion  基本方法
