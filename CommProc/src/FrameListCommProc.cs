@@ -244,12 +244,6 @@ namespace CommProc
             {
                 _frameList = new List<Frame>();
             }
-            // Parse handlers are attached once, however many frames are added. Send detaches them.
-            ParseSucceedEvent -= new ParseResultHandler(this.OnParseSuccess);
-            ParseFailedEvent -= new ParseResultHandler(this.OnParseFail);
-            ParseSucceedEvent += new ParseResultHandler(this.OnParseSuccess);
-            ParseFailedEvent += new ParseResultHandler(this.OnParseFail);
-
             _frameList.Add(frame);
         }
 
@@ -274,6 +268,8 @@ namespace CommProc
 
         public bool Send()
         {
+            // Parse handlers are attached once per send, however many frames were added, and
+            // detached when it ends.
             ParseSucceedEvent -= new ParseResultHandler(this.OnParseSuccess);
             ParseFailedEvent -= new ParseResultHandler(this.OnParseFail);
             ParseSucceedEvent += new ParseResultHandler(this.OnParseSuccess);
