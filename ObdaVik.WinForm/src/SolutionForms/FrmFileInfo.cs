@@ -152,6 +152,25 @@ namespace ObdaVik.WinForm.SolutionForms
         }
 
         /// <summary>
+        /// Saves the channel on screen (SetCfg). On text that is not a number the wait form is
+        /// hidden, the error is shown, nothing is saved and false is returned.
+        /// </summary>
+        private bool SaveShownCfg()
+        {
+            try
+            {
+                SetCfg(CurrrentCfgIndex);
+                return true;
+            }
+            catch (FormatException)
+            {
+                _wait.Hide();
+                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Loads listCfg[index] into the edit fields. It also takes snapshots of the range and
         /// decimal texts, which the Leave handlers restore when input is rejected.
         /// </summary>
@@ -234,15 +253,8 @@ namespace ObdaVik.WinForm.SolutionForms
         private void btnLast_Click(object sender, EventArgs e)
         {
             // The current channel's edits are saved before the index moves, or they would be lost.
-            try
-            {
-                SetCfg(CurrrentCfgIndex);
-            }
-            catch (FormatException)
-            {
-                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            if (!SaveShownCfg())
                 return;
-            }
             CurrrentCfgIndex--;
             // Stepping back from the first channel wraps to the last. For example, with 8
             // channels, index 0 goes to 7.
@@ -267,15 +279,8 @@ namespace ObdaVik.WinForm.SolutionForms
         private void btnNext_Click(object sender, EventArgs e)
         {
             // The current channel's edits are saved before the index moves.
-            try
-            {
-                SetCfg(CurrrentCfgIndex);
-            }
-            catch (FormatException)
-            {
-                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            if (!SaveShownCfg())
                 return;
-            }
             CurrrentCfgIndex++;
             // Stepping past the last channel wraps to index 0.
             if (CurrrentCfgIndex < listCfg.Count)
@@ -300,16 +305,8 @@ namespace ObdaVik.WinForm.SolutionForms
 
             // The channel on screen has not been saved by navigation yet, so it is saved here
             // first.
-            try
-            {
-                SetCfg(CurrrentCfgIndex); //保存最后通道信息修改
-            }
-            catch (FormatException)
-            {
-                _wait.Hide();
-                MessageBox.Show(m_R.GetString("MsgErro"), m_R.GetString("MsgTip"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            if (!SaveShownCfg()) //保存最后通道信息修改
                 return;
-            }
             // The channel configuration is written first. The chart settings are only written if
             // that succeeds.
             if (m_rManage.UpdateCfg(listCfg, txtRectPath.Text+ HIS_DB.METER_CONFIG_PATH) && mod != null)
