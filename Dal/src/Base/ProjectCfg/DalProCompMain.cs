@@ -116,24 +116,24 @@ namespace Dal.Base.ProjectCfg
             string strSql = "update ProCompMain set [CMName] = @CMName ,[DaySpan] = @DaySpan ,[HourSpan] = @HourSpan ,[MinuteSpan] = @MinuteSpan ,"
                 + "[CreateTime] = @CreateTime ,[ModifyTime] = @ModifyTime ,[CMState] = @CMState  where [Id]=@Id";
             OleDbParameter[] parms = new OleDbParameter[8];
-            parms[0] = new OleDbParameter("@Id", OleDbType.Integer, 4);
-            parms[1] = new OleDbParameter("@CMName", OleDbType.VarChar, 100);
-            parms[2] = new OleDbParameter("@DaySpan", OleDbType.SmallInt, 2);
-            parms[3] = new OleDbParameter("@HourSpan", OleDbType.SmallInt, 2);
-            parms[4] = new OleDbParameter("@MinuteSpan", OleDbType.Integer, 4);
-            parms[5] = new OleDbParameter("@CreateTime", OleDbType.Date);
-            parms[6] = new OleDbParameter("@ModifyTime", OleDbType.Date);
-            parms[7] = new OleDbParameter("@CMState", OleDbType.SmallInt, 2);
-            parms[0].Value = model.Id;
-            parms[1].Value = model.CMName;
-            parms[2].Value = model.DaySpan;
-            parms[3].Value = model.HourSpan;
-            parms[4].Value = model.MinuteSpan;
-            parms[5].Value = model.CreateTime;
-            parms[6].Value = model.ModifyTime;
-            parms[7].Value = model.CMState;
+            parms[0] = new OleDbParameter("@CMName", OleDbType.VarChar, 100);
+            parms[1] = new OleDbParameter("@DaySpan", OleDbType.SmallInt, 2);
+            parms[2] = new OleDbParameter("@HourSpan", OleDbType.SmallInt, 2);
+            parms[3] = new OleDbParameter("@MinuteSpan", OleDbType.Integer, 4);
+            parms[4] = new OleDbParameter("@CreateTime", OleDbType.Date);
+            parms[5] = new OleDbParameter("@ModifyTime", OleDbType.Date);
+            parms[6] = new OleDbParameter("@CMState", OleDbType.SmallInt, 2);
+            parms[7] = new OleDbParameter("@Id", OleDbType.Integer, 4);
+            parms[0].Value = model.CMName;
+            parms[1].Value = model.DaySpan;
+            parms[2].Value = model.HourSpan;
+            parms[3].Value = model.MinuteSpan;
+            parms[4].Value = model.CreateTime;
+            parms[5].Value = model.ModifyTime;
+            parms[6].Value = model.CMState;
+            parms[7].Value = model.Id;
 
-            if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parms.Skip(1).Concat(parms.Take(1)).ToArray()) > 0)
+            if (ExecuteNonQuery(sqlConn, strSql, DB.ReadAndWrite, parms) > 0)
             {
                 return true;
             }
