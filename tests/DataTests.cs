@@ -56,6 +56,7 @@ public class DataTests
 
         Assert.True(BllProjectMain.Instance().Delete(conn, id));
         Assert.Equal(0, BllProjectMain.Instance().getCountByShmKeyAndShmPath(conn, "K1", @"C:\Groups\G1"));
+        Assert.Equal(id + 1, BllProjectMain.Instance().Add(conn, group));
     }
 
     // Each new history database is recorded as not enabled and then enabled through Update, as MeterDBSave does.

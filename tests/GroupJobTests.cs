@@ -374,6 +374,10 @@ public class GroupJobTests
         Assert.Equal("M2", Sql(Path.Combine(Group("G1"), "M2", "MeterConfig.mdb"), "select MeterName from MeterInfo"));
         Assert.Equal("M2|\\M2\\MeterConfig.mdb", Sql(Path.Combine(Group("G1"), "ProjectConfig.mdb"), "select DBName, DBDiscPath from ProjectDB"));
         Assert.True(File.Exists(Path.Combine(Group("G1"), "M2", "M2.shj")));
+        tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
+        Call(tree, "ToolStripMenuItemReName_Click", null, EventArgs.Empty);
+        tree.treeViewGuid.SelectedNode.EndEdit(false);
+        Assert.False(tree.treeViewGuid.LabelEdit);
 
         tree.treeViewGuid.SelectedNode = tree.treeViewGuid.Nodes[0].Nodes[0];
         Answer(Reply(DialogResult.Yes));
@@ -417,7 +421,7 @@ public class GroupJobTests
         MakeGroup(main, "G1");
         string port = Environment.GetEnvironmentVariable("RECORDER_PORT");
         AddFoundMeter(main, port, Fill("tbxAddStart", "0", "btnFind_Click"), Reply(DialogResult.OK));
-        Assert.Equal(new[] { "新建仪表组", "搜索仪表", "起始地址有误（应在1～247之间）！", "搜索仪表", "仪表型号", "加入仪表组" }, Shown);
+        Assert.Equal(new[] { "新建仪表组", "搜索仪表", "起始地址有误（应在1～247之间）！", "搜索仪表", "仪表型号", "加入仪表组", "仪表加入成功！" }, Shown);
         Assert.Equal("G1:C1000_1", Tree(main));
         Assert.Equal("127.0.0.1|" + port + "|5|1|" + His("select Id from RecInfo where Name='C1000'"),
             Sql(Path.Combine(Group("G1"), "C1000_1", "MeterConfig.mdb"), "select IPAddress, FenreTroPort, RecAddress, CommTypeId, RecInfoId from MeterInfo"));
@@ -460,7 +464,8 @@ public class GroupJobTests
                 Call(f, "btnImport_Click", null, EventArgs.Empty);
                 Call(f, "btnCancel_Click", null, EventArgs.Empty);
                 return true;
-            });
+            },
+            Reply(DialogResult.OK));
         Call(main, "toolSerch_Click", null, EventArgs.Empty);
     }
 

@@ -3,7 +3,7 @@
 // Mono.Data.Sqlite. It has only the types and members that the program calls, binds parameters by
 // position and returns Jet's value types as Jet does, and translates only the Jet SQL that the
 // program sends and SQLite refuses (TOP n, [;database=...], MSysObjects, MOD, CDate, a typeless
-// AUTOINCREMENT column, ALTER TABLE ... ADD of several columns, an unquoted .Check column, DISTINCT TOP n),
+// AUTOINCREMENT column, ALTER TABLE ... ADD of several columns, an unquoted .Check column, DISTINCT TOP n, @@IDENTITY),
 // and names a column that several joined tables share "Table.Column", as Jet does.
 // An Excel connection (Jet's "Excel 8.0" extended properties) reads its sheet through ExcelDataReader.
 using System.Collections.Generic;
@@ -100,7 +100,7 @@ namespace System.Data.OleDb
     public sealed class OleDbCommand : IDisposable
     {
         private static readonly Regex Token = new Regex(
-            @"'(?:[^']|'')*'|\[;database=[^\]]*\]\.|\[[^\]]*\]|@\w+|\?|\bMOD\b|\bMSysObjects\b|(?<!KEY\s*)\bAUTOINCREMENT\b|(?<=\.)Check\b",
+            @"'(?:[^']|'')*'|\[;database=[^\]]*\]\.|\[[^\]]*\]|@@IDENTITY\b|@\w+|\?|\bMOD\b|\bMSysObjects\b|(?<!KEY\s*)\bAUTOINCREMENT\b|(?<=\.)Check\b",
             RegexOptions.IgnoreCase);
         private static readonly Regex Top = new Regex(@"\bselect\s+(distinct\s+)?top\s+(\d+)\s", RegexOptions.IgnoreCase);
         private static readonly Regex Alter = new Regex(@"^\s*(ALTER\s+TABLE\s+\S+\s+ADD\s)(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -159,7 +159,7 @@ namespace System.Data.OleDb
             cmd.CommandText = Token.Replace(sql, t =>
             {
                 string s = t.Value;
-                if (s[0] == '@' || s == "?")
+                if ((s[0] == '@' && s[1] != '@') || s == "?")
                 {
                     // Jet binds by position: the n-th placeholder takes the n-th parameter, whatever its name.
                     string name = "@p" + position;
@@ -173,6 +173,7 @@ namespace System.Data.OleDb
                     case "MSYSOBJECTS": return "sqlite_master";
                     case "AUTOINCREMENT": return "INTEGER PRIMARY KEY AUTOINCREMENT";
                     case "CHECK": return "[Check]";
+                    case "@@IDENTITY": return "last_insert_rowid()";
                 }
                 return s.StartsWith("[;") ? "" : s;
             });

@@ -646,6 +646,7 @@ namespace ObdaVik.WinForm.SolutionForms
             // A null Label means the edit ended with no change, so nothing is renamed.
             if (e.Label == null)
             {
+                treeViewGuid.LabelEdit = false;
                 return;
             }
 

@@ -28,7 +28,7 @@ namespace Dal.Base.HisCfg
         {
             // OLE DB binds parameters by position, not by name, so the order of cmdParms must
             // match the order of the placeholders in this statement.
-            string sql = "insert into CommPortNoType ([LanguageId],[TypeId],[CommPortNoName])values(@LanguageId,@TypeId,@CommPortNoName)";
+            string sql = "insert into CommPortNoType ([LanguageId],[TypeId],[CommPortNoName])values(@LanguageId,@TypeId,@CommPortNoName);select @@IDENTITY";
         
                 OleDbParameter[] cmdParms ={
                 new OleDbParameter("@LanguageId",OleDbType.Integer,4),
@@ -40,8 +40,7 @@ namespace Dal.Base.HisCfg
                 cmdParms[2].Value = model.CommPortNoName;
             
 
-            // The scalar result is whatever the provider hands back for an insert. A null result
-            // maps to 0, and any other value is parsed as an int.
+            // The scalar result is the new row's Id (@@IDENTITY). A null result maps to 0.
             object obj = ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, cmdParms);
             if (obj == null)
             {

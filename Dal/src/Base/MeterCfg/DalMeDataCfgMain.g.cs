@@ -50,7 +50,7 @@ namespace Dal.Base.MeterCfg
         /// </summary>
         public virtual int Add(string sqlConn, ModMeDataCfgMain model)
         {
-            string strSql = "insert into MeDataCfgMain ([Desc],[IntervalTime],[IntervalTimeTypeId],[DataFormId],[HisDataLenId],[PrintComPortId],[CodeFormId],[NumAI],[NumAO],[NumDI],[NumDO],[NumContr],[NumMath],[CollectCycle],[RefCycle],[ScreenPro],[CodeForm],[CreateTime],[ModifyTime],[MeterState])values(@Desc,@IntervalTime,@IntervalTimeTypeId,@DataFormId,@HisDataLenId,@PrintComPortId,@CodeFormId,@NumAI,@NumAO,@NumDI,@NumDO,@NumContr,@NumMath,@CollectCycle,@RefCycle,@ScreenPro,@CodeForm,@CreateTime,@ModifyTime,@MeterState)";
+            string strSql = "insert into MeDataCfgMain ([Desc],[IntervalTime],[IntervalTimeTypeId],[DataFormId],[HisDataLenId],[PrintComPortId],[CodeFormId],[NumAI],[NumAO],[NumDI],[NumDO],[NumContr],[NumMath],[CollectCycle],[RefCycle],[ScreenPro],[CodeForm],[CreateTime],[ModifyTime],[MeterState])values(@Desc,@IntervalTime,@IntervalTimeTypeId,@DataFormId,@HisDataLenId,@PrintComPortId,@CodeFormId,@NumAI,@NumAO,@NumDI,@NumDO,@NumContr,@NumMath,@CollectCycle,@RefCycle,@ScreenPro,@CodeForm,@CreateTime,@ModifyTime,@MeterState);select @@IDENTITY";
 
             OleDbParameter[] parameters = {
                            new OleDbParameter("@Desc", OleDbType.VarChar,200),

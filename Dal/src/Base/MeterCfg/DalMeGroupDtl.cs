@@ -200,7 +200,7 @@ namespace Dal.Base.MeterCfg
                 + "[TimeSpan],[StrDate],[FileName],[RecName],[FileId],[MeDataCfgId],[GroupMainId],[MeGroupDataId])";
             sql += " values(@HisChlNum,@RlyChlName,@Tag,@Decimal,@AISample,"
                 + "@Unit,@ChlRangeL,@ChlRangeH,@ChlDesc,@ChlUserInfo,@ChlColor,@Check,@RecPath,"
-                + "@TimeSpan,@StrDate,@FileName,@RecName,@FileId,@MeDataCfgId,@GroupMainId,@MeGroupDataId)";
+                + "@TimeSpan,@StrDate,@FileName,@RecName,@FileId,@MeDataCfgId,@GroupMainId,@MeGroupDataId);select @@IDENTITY";
 
             OleDbParameter[] paras = { 
                new OleDbParameter("@HisChlNum",OleDbType.Integer),
@@ -247,8 +247,7 @@ namespace Dal.Base.MeterCfg
             paras[19].Value = model.GroupMainId;
             paras[20].Value = model.MeGroupDataMainID;
 
-            // The insert has no identity SELECT, so any value that comes back decides the result;
-            // null becomes 0.
+            // The new row's Id (@@IDENTITY); null becomes 0.
             object o = ExecuteScalar(sqlConn, sql, DB.ReadAndWrite, paras);
 
             if (o == null)

@@ -128,7 +128,7 @@ namespace Dal.Base.MeterCfg
             string strSql = "insert into  QueryCondition ([SaveName],[SaveTime],[CurrentProject],[CurrentProLocation],"
                 + "[CurrentRect],[CurrentStartTime],[CurrentEndTime],[CurrentText],[CurrentForms])"
                 + "values(@SaveName,@SaveTime,@CurrentProject,@CurrentProLocation,@CurrentRect,"
-                + "@CurrentStartTime,@CurrentEndTime,@CurrentText,@CurrentForms)";
+                + "@CurrentStartTime,@CurrentEndTime,@CurrentText,@CurrentForms);select @@IDENTITY";
             OleDbParameter[] parms = new OleDbParameter[9];
             parms[0] = new OleDbParameter("@SaveName", OleDbType.VarChar);
             parms[1] = new OleDbParameter("@SaveTime", OleDbType.VarChar);

@@ -38,12 +38,12 @@ namespace Dal.Base.ProjectCfg
 
         #region Add(...)
         /// <summary>
-        /// 插入数据，并返回最大自增id
+        /// 插入数据，并返回新记录的自增id
         /// </summary>
         public virtual int Add(string sqlConn, ModProCompMain model)
         {
             string strSql = "insert into ProCompMain ([CMName],[DaySpan],[HourSpan],[MinuteSpan],[CreateTime],[ModifyTime],[CMState])"
-                + "values(@CMName,@DaySpan,@HourSpan,@MinuteSpan,@CreateTime,@ModifyTime,@CMState);select max(id) from ProCompMain";
+                + "values(@CMName,@DaySpan,@HourSpan,@MinuteSpan,@CreateTime,@ModifyTime,@CMState);select @@IDENTITY";
             OleDbParameter[] parms = new OleDbParameter[7];
             parms[0] = new OleDbParameter("@CMName", OleDbType.VarChar, 100);
             parms[1] = new OleDbParameter("@DaySpan", OleDbType.SmallInt, 2);

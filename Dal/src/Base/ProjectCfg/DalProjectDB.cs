@@ -35,7 +35,7 @@ namespace Dal.Base.ProjectCfg
 		/// </summary>
         public virtual int Add(string sqlConn,ModProjectDB model)
         {
-            string strSql = "insert into ProjectDB ([ProjectMainId],[DBName],[DBDiscPath],[DBAbsPath],[DBKey],[DBType],[DBCreateTime],[CreateTime],[ModifyTime],[DBState],[IsEvent])values(@ProjectMainId,@DBName,@DBDiscPath,@DBAbsPath,@DBKey,@DBType,@DBCreateTime,@CreateTime,@ModifyTime,@DBState,@IsEvent)";
+            string strSql = "insert into ProjectDB ([ProjectMainId],[DBName],[DBDiscPath],[DBAbsPath],[DBKey],[DBType],[DBCreateTime],[CreateTime],[ModifyTime],[DBState],[IsEvent])values(@ProjectMainId,@DBName,@DBDiscPath,@DBAbsPath,@DBKey,@DBType,@DBCreateTime,@CreateTime,@ModifyTime,@DBState,@IsEvent);select @@IDENTITY";
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@ProjectMainId", OleDbType.Integer,4),
 					new OleDbParameter("@DBName", OleDbType.VarChar),

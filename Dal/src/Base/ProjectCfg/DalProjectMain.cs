@@ -39,7 +39,7 @@ namespace Dal.Base.ProjectCfg
         public virtual int Add(string sqlConn,Model.DB.ProjectCfg.ModProjectMain model)
         {
             string strSql = "insert into ProjectMain ([ProName],[ShmPath],[ShmKey],[CreateTime],[ModifyTime],[State])" +
-                            "values(@ProName,@ShmPath,@ShmKey,@CreateTime,@ModifyTime,@State)";
+                            "values(@ProName,@ShmPath,@ShmKey,@CreateTime,@ModifyTime,@State);select @@IDENTITY";
             OleDbParameter[] parameters = {
                     new OleDbParameter("@ProName", OleDbType.VarChar,      100),
                     new OleDbParameter("@ShmPath", OleDbType.VarChar,           -1),
