@@ -4,7 +4,9 @@ using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Device;
 using DeviceService;
 using General;
@@ -179,6 +181,28 @@ namespace mHIS.Tests
             Assert.True(Wait(() => dropped != null, 20));
             Assert.Same(meter, dropped);
             Assert.True(failed > meter.viewModMeterInfo.ReSendTime + 1);
+        }
+
+        // Replies a device may give: a custom unit whose lead byte 0xAD is followed by a byte that
+        // names no unit, and a history start time with a zero read pointer and no valid time.
+        [Fact]
+        public void ConfigAndStartTimeReplies_OddUnitAndZeroPointer_AreParsed()
+        {
+            Meter meter = NewMeter("C3000", 1);
+            byte[] config = new byte[40];
+            config[18] = 0xFF;
+            config[19] = 0xAD;
+            config[20] = 0x41;
+            Task<bool> parse = Task.Run(() => Parse(new Protocol.Fenretro.AIConfigReadFrame22(meter, 0), config));
+            Assert.True(parse.Wait(5000));
+
+            Assert.True(Parse(new Protocol.Fenretro.GetHisStartTimeFrame16(meter, 0, DateTime.Now.AddHours(-1), DateTime.Now), new byte[20]));
+            Assert.Equal("无数据", meter.commStatistic.CommDesc);
+        }
+
+        static bool Parse(Frame frame, byte[] data)
+        {
+            return (bool)typeof(Frame).GetMethod("ParsePrivateData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frame, new object[] { data, (uint)data.Length });
         }
 
         public void Dispose()

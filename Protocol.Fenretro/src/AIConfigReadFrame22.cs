@@ -88,8 +88,8 @@ namespace Protocol.Fenretro
                             {
                                 DataRow[] rows = XMLConfig.Instance.dtR5000UnitInfo.Select("UnitCode=" + data[i + 1]);
                                 unitStr += rows[0].ItemArray[3].ToString();
-                                i += 2;
                             }
+                            i += 2;
                         }
                         else
                         {

@@ -43,6 +43,16 @@ namespace Protocol.Fenretro
             // not parsed.
             if (!_readHisDataFinished)
             {
+                //mr1500 TL3会出现HIS_INDEX_LEN(12)读取指针如果是0--时间会出现TIME没8位效验ERR码--2点整也会出现这种情况
+                int dataLen = System.BitConverter.ToInt16(data, 12);
+                // A zero read pointer at byte 12 means the device has nothing to send; it is checked
+                // before the time, whose bytes are then not valid.
+                if (dataLen == 0)
+                {
+                    _controler.commStatistic.CommDesc = "无数据";
+                    _controler.commStatistic.ReceivePercent = 100;
+                    return true;
+                }
                 DateTime dtBegin;
                 // Bytes 5-10 hold the start time of the stored history, with the year counted from
                 // 2000.
@@ -57,16 +67,6 @@ namespace Protocol.Fenretro
                 else
                 {
                     _controler.ModReadHis.StartTime = dtBegin.ToString();//这里是最大的时间
-                }
-                //mr1500 TL3会出现HIS_INDEX_LEN(12)读取指针如果是0--时间会出现TIME没8位效验ERR码--2点整也会出现这种情况
-                int dataLen = System.BitConverter.ToInt16(data, 12);
-                // A zero read pointer at byte 12 means the device has nothing to send, even if the
-                // time was parsed.
-                if (dataLen == 0)
-                {
-                    _controler.commStatistic.CommDesc = "无数据";
-                    _controler.commStatistic.ReceivePercent = 100;
-                    return true;
                 }
             }
             else
