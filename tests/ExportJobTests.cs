@@ -363,6 +363,23 @@ public class ExportJobTests : IClassFixture<ExportJobTests.Printer>
             Assert.Equal(new[] { "正在导出，确定要关闭吗？" }, robot.Said);
             Assert.False(File.Exists(stopped));
             Assert.True(main.Visible && main.Enabled && !main.IsDisposed);
+
+            // Its window closed while it runs, No answered, it stays open and the export ends.
+            string kept = HIS_DB.HIS_CONFIG_STRATUP_PATH + "/R3.xls";
+            using (robot = new Robot(
+                f => Click(excel = f, "btnExcel_Click"),
+                f =>
+                {
+                    SaveAs(f, kept);
+                    excel.BeginInvoke((Action)(() => excel.Close()));
+                },
+                Box(DialogResult.No),
+                f => { Assert.True(excel.Visible); f.DialogResult = DialogResult.OK; }))
+            {
+                Tool(main._Data, "导出");
+            }
+            Assert.Equal(new[] { "正在导出，确定要关闭吗？", "导出完成，是否打开文件？" }, robot.Said);
+            Assert.Equal(6, File.ReadAllLines(kept).Length);
         });
     }
 

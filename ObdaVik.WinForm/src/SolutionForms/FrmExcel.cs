@@ -712,12 +712,12 @@ namespace ObdaVik.WinForm.SolutionForms
                 if (MessageBox.Show(m_R.GetString("MsgClose"),
                     m_R.GetString("MsgTip"), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                 {
+                    e.Cancel = true;
                     return;
                 }
                 else
                 {
-                    // Answering No returns without setting e.Cancel, so the form still closes.
-                    // On Yes the running WriteExcel closes it, as for btnClose_Click.
+                    // On Yes the running WriteExcel closes the form, as for btnClose_Click.
                     IsBreak = true;
                     e.Cancel = true;
                     return;
