@@ -197,8 +197,7 @@ namespace DBAccess
                 catch
                 {
                     // A failed ALTER is taken to mean the columns already exist. AddState is still
-                    // set so the ALTER is not tried again for this meter. The global
-                    // HIS_DB.AddState switches all later samples to the update path.
+                    // set so the ALTER is not tried again for this meter.
                     meter.AddState = true;
                     HIS_DB.AddState = true;
                 }
@@ -226,9 +225,8 @@ namespace DBAccess
                     // first channel of the read range, ChNumber - HisChlNum + 1; every other
                     // channel updates the row with the same Time. For example, ChNumber 8 and
                     // HisChlNum 4 give first channel 5. The first channel's sample must therefore
-                    // be written before the others of the same timestamp. Once HIS_DB.AddState is
-                    // set, every later sample takes the update branch.
-                    if (Convert.ToInt16(meter.controlerHISData.HISDataTable.Rows[0].ItemArray[3]) == (meter.ModReadHis.ChNumber - meter.HisChlNum + 1) && !(HIS_DB.AddState))
+                    // be written before the others of the same timestamp.
+                    if (Convert.ToInt16(meter.controlerHISData.HISDataTable.Rows[0].ItemArray[3]) == (meter.ModReadHis.ChNumber - meter.HisChlNum + 1))
                     {
                         MyCom.CommandText = "Insert into [" + saveTblName + "] ([Time],[" + FIELD_CODE.DB + Convert.ToInt16(meter.controlerHISData.HISDataTable.Rows[0].ItemArray[3]) + "]) values ('" + Convert.ToDateTime(meter.controlerHISData.HISDataTable.Rows[0].ItemArray[1]).ToString("yyyy-MM-dd HH:mm:ss") + "'," + meter.controlerHISData.HISDataTable.Rows[0].ItemArray[2] + ") ";
                         MyCom.ExecuteNonQuery();

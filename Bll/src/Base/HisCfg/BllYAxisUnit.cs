@@ -16,9 +16,9 @@ namespace Bll.Base.HisCfg
 		/// <summary>
 		/// Each call returns a new object.
 		/// </summary>
-		public static Bll.HisCfg.BllTimeType Instance()
+		public static Bll.HisCfg.BllYAxisUnit Instance()
 		{
-			return new Bll.HisCfg.BllTimeType();
+			return new Bll.HisCfg.BllYAxisUnit();
 		}
 
 		/// <summary>
