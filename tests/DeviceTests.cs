@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Device;
@@ -193,16 +192,11 @@ namespace mHIS.Tests
             config[18] = 0xFF;
             config[19] = 0xAD;
             config[20] = 0x41;
-            Task<bool> parse = Task.Run(() => Parse(new Protocol.Fenretro.AIConfigReadFrame22(meter, 0), config));
+            Task parse = Task.Run(() => Mhis.Call(new Protocol.Fenretro.AIConfigReadFrame22(meter, 0), "ParsePrivateData", config, (uint)config.Length));
             Assert.True(parse.Wait(5000));
 
-            Assert.True(Parse(new Protocol.Fenretro.GetHisStartTimeFrame16(meter, 0, DateTime.Now.AddHours(-1), DateTime.Now), new byte[20]));
+            Assert.True((bool)Mhis.Call(new Protocol.Fenretro.GetHisStartTimeFrame16(meter, 0, DateTime.Now.AddHours(-1), DateTime.Now), "ParsePrivateData", new byte[20], 20u));
             Assert.Equal("无数据", meter.commStatistic.CommDesc);
-        }
-
-        static bool Parse(Frame frame, byte[] data)
-        {
-            return (bool)typeof(Frame).GetMethod("ParsePrivateData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frame, new object[] { data, (uint)data.Length });
         }
 
         public void Dispose()
